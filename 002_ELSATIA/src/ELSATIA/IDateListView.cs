@@ -1,0 +1,12 @@
+using NorleVel.Core.UIAdapter;
+
+namespace ELSATIA
+{
+	public interface IDateListView
+	{
+		/// <summary>
+		/// Value picker used to choose a date.
+		/// </summary>
+		IValuePicker DatePicker { get; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace ELSATIA
+{
+	public interface IDiaporamaPinView
+	{
+		int Id { get; }
+		/// <summary>
+		/// Sets the pin image by resource name.
+		/// </summary>
+		void SetImage (string imageName);
+	}
+}

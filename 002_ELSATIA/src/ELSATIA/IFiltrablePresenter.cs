@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace ELSATIA
+{
+	public interface IFiltrablePresenter
+	{
+		Dictionary<string, object> PossibleFilters { get; }
+		/// <summary>
+		/// Called when the user applies the selected filters.
+		/// </summary>
+		void FilterApplyCallback ();
+	}
+}

@@ -1,0 +1,20 @@
+using NorleVel.Core.UIAdapter;
+using NorleVel.Core.Utilities;
+
+namespace ELSATIA
+{
+    /// <summary>
+    /// Interface for every application view for statistic purpose
+    /// </summary>
+    public interface IOTQStatisticTrackedView
+    {
+        /// <summary>
+        /// Category, id and name under which the view is reported to analytics.
+        /// </summary>
+        string StatisticCategory { get; }
+
+        string StatisticEntityId { get; }
+
+        string StatisticEntityName { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using NorleVel.Core.UIAdapter;
+using NorleVel.Core.Utilities;
+
+namespace ELSATIA
+{
+    public interface IUsefullInfoDetailView
+    {
+        ILabel TitleLabel { get; }
+        /// <summary>
+        /// The detail body is supplied as HTML.
+        /// </summary>
+        void SetHtmlContent(string html);
+    }
+}

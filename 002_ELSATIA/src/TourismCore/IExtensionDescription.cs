@@ -1,0 +1,13 @@
+using System;
+
+namespace TourismCore
+{
+    public interface IExtensionDescription
+    {
+        int Id { get; }
+        /// <summary>
+        /// Id together with Type identifies an extension.
+        /// </summary>
+        ExtensionTypeEnum Type { get; }
+    }
+}

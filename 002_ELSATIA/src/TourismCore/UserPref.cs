@@ -1,0 +1,84 @@
+using System.Linq;
+using NorleVel.Core.DeviceAdapter;
+
+namespace TourismCore
+{
+    /// <summary>This business object contains the clientside of every setting the user has set himself.</summary>
+    public class UserPref
+    {
+        #region Constructor
+        /// <summary>Creates a new instance of the UserPref class.</summary>
+        public UserPref()
+        {
+            // The first load does not raise LanguageChanged, since no language was set before.
+            LoadPref(true);
+        }
+        #endregion
+
+        public void LoadPref()
+        {
+            LoadPref(false);
+        }
+
+        void LoadPref(bool initial)
+        {            
+            var iPreferedLanguageId = Services.Device.GetIntSettingForKey(SettingKeyEnumLanguage);
+            LanguageEnum language = LanguageEnum.None;
+            if (iPreferedLanguageId == (int)LanguageEnum.Deutsch)
+                language = LanguageEnum.Deutsch;
+            else
+                if (iPreferedLanguageId == (int)LanguageEnum.English)
+                    language = LanguageEnum.English;
+
+            // LanguageChanged fires only when a reload finds a different stored language.
+            if (initial == false && language != preferedLanguage)
+            {
+                // preferedLanguage is written only on a non-initial load, so a language stored
+                // before construction stays unused until LoadPref() is called.
+                preferedLanguage = language;
+                Services.LanguageChanged();
+            }
+
+            var metricInt = Services.Device.GetIntSettingForKey(SettingKeyEnumMetric);
+            // Any stored value other than KM or Mile becomes None, which defers to the device
+            // default.
+            if (metricInt == (int)MetricUnitEnum.KM)
+                currentMetric = MetricUnitEnum.KM;
+            else if (metricInt == (int)MetricUnitEnum.Mile)
+                currentMetric = MetricUnitEnum.Mile;
+            else
+                currentMetric = MetricUnitEnum.None;
+        }
+
+        MetricUnitEnum currentMetric = MetricUnitEnum.None;
+        /// <summary>The user specified metric unit</summary>
+        public MetricUnitEnum MetricUnit
+        {
+            get
+            {
+                // None means unset: the device's mile setting decides, and KM is the fallback.
+                if (currentMetric != MetricUnitEnum.None)
+                    return currentMetric;
+                else if (Services.Device.UseMiles)
+                    return MetricUnitEnum.Mile;
+                return MetricUnitEnum.KM;
+            }
+        }
+
+        LanguageEnum preferedLanguage = LanguageEnum.None;
+        /// <summary>The selected language of the user from the settings, or the phone's language is the user has not specified another one.</summary>
+        public LanguageEnum PreferedLanguage
+        {
+            get
+            {
+                // None means unset, and the phone's language is used instead.
+                if (preferedLanguage != LanguageEnum.None)
+                    return preferedLanguage;
+                return Services.Device.CurrentLanguage;
+            }
+        }
+
+        public const string SettingKeyEnumLanguage = "language";
+        public const string SettingKeyEnumMetric = "metric";
+    }
+}
