@@ -72,7 +72,7 @@ namespace NorleVel.Core
                 typeT = typeFactory.GetRealType(typeT);
             }
 
-            var typeMap = new TypePropertyMap(typeT, lazyLoading: true);
+            var typeMap = new TypePropertyMap(typeT, useFieldAccessor: true);
             while (dbReader.Read())
             {
                 if (propertyNames == null)

@@ -163,7 +163,7 @@ namespace NorleVel.Core.Data
 
         bool IsAssociatedProperty (string fieldName, string propertyName)
         {
-            return fieldName.Contains (string.Format ("<{0}>", propertyName)) || fieldName == propertyName;
+            return fieldName.Contains (string.Format ("<{0}>", propertyName)) || fieldName == propertyName || fieldName == "m_" + propertyName;
         }
 
         #endregion

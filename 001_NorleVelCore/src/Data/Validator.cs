@@ -59,7 +59,7 @@ namespace NorleVel.Core.Data
 			if (IsNull (value))
 			{
 				// A null value skips every custom rule; CanBeNull alone decides the result.
-				ValidationStatus status = CanBeNull ? ValidationStatus.ValidNull : ValidationStatus.InvalidValueNull;
+				ValidationStatus status = CanBeNull ? ValidationStatus.Valid : ValidationStatus.InvalidNull;
 				return new ValidationResult (status);
 			}		
 

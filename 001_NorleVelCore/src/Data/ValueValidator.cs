@@ -32,7 +32,7 @@ namespace NorleVel.Core.Data
 			// Null or empty text is judged by CanBeNull without calling the parser.
 			if (string.IsNullOrEmpty (textValue))
 			{
-				ValidationStatus status = validator.CanBeNull ? ValidationStatus.ValidNull : ValidationStatus.InvalidValueNull;
+				ValidationStatus status = validator.CanBeNull ? ValidationStatus.Valid : ValidationStatus.InvalidNull;
 				return new ValidationResult (status);
 			}
 
@@ -49,7 +49,7 @@ namespace NorleVel.Core.Data
 		{
 			if (IsNullValue (nullableValue))
 			{
-				ValidationStatus status = validator.CanBeNull ? ValidationStatus.ValidNull : ValidationStatus.InvalidValueNull;
+				ValidationStatus status = validator.CanBeNull ? ValidationStatus.Valid : ValidationStatus.InvalidNull;
 				return new ValidationResult (status);
 			}
 

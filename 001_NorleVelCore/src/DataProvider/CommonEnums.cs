@@ -8,7 +8,19 @@ namespace NorleVel.Core.DataProvider
     public enum CacheOption
     {
         Enabled = 1,
-        Disabled
+        Disabled,
+        Cached,
+        InCache,
+        InMemory,
+        /// <summary>
+        /// Read through the cache under a lock; an empty result is not kept.
+        /// </summary>
+        CacheWithSync,
+        /// <summary>
+        /// Neither reads nor writes the cache.
+        /// </summary>
+        Direct,
+        NoCacheMemory
     }
 }
 
@@ -33,6 +45,8 @@ namespace NorleVel.Core.DeviceAdapter
         French = 1,
 
         English,
+
+        Spanish,
     }
 
     /// <summary>

@@ -274,7 +274,8 @@ namespace NorleVel.Core.MDroid
         public enum LayoutType
         {
             NoOverlap,
-            WithOverlap
+            WithOverlap,
+            EqualSplit = NoOverlap
         }
     }
 }

@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
-using NorleVel.Core.IOAdapter;
 using NorleVel.Core.UIAdapter;
 
 namespace NorleVel.Core.MDroid

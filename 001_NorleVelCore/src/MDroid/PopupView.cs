@@ -1,7 +1,6 @@
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using NorleVel.Core.UIAdapter.Interfaces;
 using System;
 using NorleVel.Core.MDroid;
 

@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Android.Graphics;
 using Android.Views;
-using NorleVel.Core.UIAdapter.Interfaces;
 using NorleVel.Core.UIAdapter;
 
 namespace NorleVel.Core.MDroid

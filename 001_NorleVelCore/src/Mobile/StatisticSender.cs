@@ -41,7 +41,7 @@ namespace NorleVel.Core.Mobile
 		{
 			// The send is handed to the device main thread; the request itself then completes
 			// asynchronously.
-			device.MainThread(() => DoSend(flags));
+			device.MainThread.Invoke(() => DoSend(flags));
 		}
 
 

@@ -81,7 +81,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void AlignUnder (this RelativeLayout layout, View aView, View otherView, int margin)
+		public static void AlignUnder (this RelativeLayout layout, View aView, View otherView, int margin = 0)
 		{
 			var p = CreateParams (aView, otherView, LayoutRules.Below, LayoutRules.AlignLeft);
 			p.TopMargin = margin.Dip ();
@@ -105,7 +105,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void CenterUnder (this RelativeLayout layout, View aView, View otherView, int margin)
+		public static void CenterUnder (this RelativeLayout layout, View aView, View otherView, int margin = 0)
 		{
 			var p = CreateParams (aView, otherView, LayoutRules.Below, LayoutRules.CenterHorizontal);
 			p.TopMargin = margin.Dip ();
@@ -121,7 +121,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void CenterOnTop (this RelativeLayout layout, View aView, int margin)
+		public static void CenterOnTop (this RelativeLayout layout, View aView, int margin = 0)
 		{
 			var p = CreateParams (aView, LayoutRules.AlignParentTop, LayoutRules.CenterHorizontal);
 			p.TopMargin = margin.Dip ();
@@ -129,7 +129,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void CenterOnBottom (this RelativeLayout layout, View aView, int margin)
+		public static void CenterOnBottom (this RelativeLayout layout, View aView, int margin = 0)
 		{
 			var p = CreateParams (aView, LayoutRules.AlignParentBottom, LayoutRules.CenterHorizontal);
 			p.BottomMargin = margin.Dip ();
@@ -137,7 +137,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void CenterOnLeft (this RelativeLayout layout, View aView, int margin)
+		public static void CenterOnLeft (this RelativeLayout layout, View aView, int margin = 0)
 		{
 			var p = CreateParams (aView, LayoutRules.AlignParentLeft, LayoutRules.CenterVertical);
 			p.LeftMargin = margin.Dip ();
@@ -181,7 +181,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void MoveToTopLeft (this RelativeLayout layout, View aView, int topMargin, int leftMargin)
+		public static void MoveToTopLeft (this RelativeLayout layout, View aView, int topMargin = 0, int leftMargin = 0)
 		{
 			var p = CreateParams (aView, LayoutRules.AlignParentTop, LayoutRules.AlignParentLeft);
 			p.LeftMargin = leftMargin.Dip ();
@@ -217,7 +217,7 @@ namespace System
 			AddIfNoParent (layout, aView);
 		}
 
-		public static void MoveUnder (this RelativeLayout layout, View aView, View otherView, int topMargin, int leftMargin)
+		public static void MoveUnder (this RelativeLayout layout, View aView, View otherView, int topMargin = 0, int leftMargin = 0)
 		{
 			var p = CreateParams (aView, otherView, LayoutRules.Below);
 			p.LeftMargin = leftMargin.Dip ();

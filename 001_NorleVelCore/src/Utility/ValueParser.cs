@@ -3,11 +3,11 @@ using System.Globalization;
 
 namespace NorleVel.Core.Utility
 {
-	public class ValueParser
+	public static class ValueParser
 	{
 		#region INT methods
 
-		public static int GetInt(string textData)
+		public static int GetInt(this string textData)
 		{
 			return GetInt((object)textData);
 		}
@@ -52,7 +52,7 @@ namespace NorleVel.Core.Utility
 			return (double)GetDecimal(data);
 		}
 
-		public static decimal GetDecimal(object data)
+		public static decimal GetDecimal(this object data)
 		{
 			if (data == null)
 			{
@@ -93,7 +93,7 @@ namespace NorleVel.Core.Utility
 
 		#region DateTime related methods
 
-		public static DateTime GetDateTime(object data)
+		public static DateTime GetDateTime(this object data)
 		{
 			if(data == null)
 			{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NorleVel.Core.Collections;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
 using Attribute = TourismCore.Attribute;

@@ -30,7 +30,7 @@ namespace ELSATIA
 		public void SendComment(string externalId, Comment comment)
 		{
 			// Every language other than French is sent as English.
-			var lang = Services.PreferedLanguage == LanguageEnum.FR ? "FR" : "EN";
+			var lang = Services.PreferedLanguage == LanguageEnum.French ? "FR" : "EN";
 
 			AddValue ("lang", lang);
 			AddValue ("memberid", externalId);

@@ -5,9 +5,6 @@ using NorleVel.Core.DeviceAdapter;
 using TourismCore;
 using NorleVel.Core.DataProvider;
 using System.Data.Common;
-using Android.Content;
-using NorleVel.Core.DataProvider.SQLite;
-using Android.Locations;
 
 namespace ELSATIA
 {

@@ -34,7 +34,7 @@ namespace ELSATIA
                     // Built once and cached. The region filter is added only when the list isn't
                     // fixed to one region and the place type isn't MajorAttraction.
                     BuildPossibleFilters();
-                    if (!RegionId.HasValue && ((CustomPlaceType)(int)m_rootPresenter.PlaceType) != CustomPlaceType.MajorAttraction)
+                    if (!RegionId.HasValue && ((int)m_rootPresenter.PlaceType) != CustomPlaceType.MajorAttraction)
                     {
                         AddRegionToFilter();
                     }
@@ -177,7 +177,7 @@ namespace ELSATIA
 
             cell.Subtitle1.Text = place.ListSummary;
 
-            cell.Distance.Text = StandardFormat.ConvertDistance(place.DistanceFromUser, Services.UserPref.MetricUnit == NorleVel.Core.DeviceAdapter.MetricUnitEnum.Kilometer, Services.GetText);
+            cell.Distance.Text = StandardFormat.ConvertDistance(place.DistanceFromUser, Services.UserPref.MetricUnit == NorleVel.Core.DeviceAdapter.MetricUnitEnum.Km, Services.GetText);
 
             ((IPlaceListCell)cell).FilterTextList = null;
 

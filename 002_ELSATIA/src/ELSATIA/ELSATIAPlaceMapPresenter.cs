@@ -3,7 +3,6 @@ using NorleVel.Core.UIAdapter;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TourismCore.Services;
 using TourismCore;
 
 namespace ELSATIA
@@ -38,6 +37,11 @@ namespace ELSATIA
             this.ZoomToShowItems = 10;
             this.MaximumDistanceFromMapablesInMeters = 5000;
             m_attributesContext = attributesContext;
+        }
+
+        public ELSATIAPlaceMapPresenter(Func<IEnumerable<IMapable>> placesMethod)
+            : this(placesMethod, null)
+        {
         }
 
         public ELSATIAPlaceMapPresenter(IMapable singlePlace, int[] attributesContext)
@@ -110,7 +114,7 @@ namespace ELSATIA
 
             if (DisplayDisclosure)
             {
-                annotation.SetDisclosureButtonImage(Settings.MapAnnotationDisclosureImage);
+                annotation.SetDisclosureButtonImage(Services.Settings.MapAnnotationDisclosureImage);
             }
             else
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorleVel.Core.Device;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
 using TourismCore;

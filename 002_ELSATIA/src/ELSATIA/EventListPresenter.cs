@@ -110,7 +110,7 @@ namespace ELSATIA
 
             if (displayDistance)
             {
-                cell.Distance.Text = StandardFormat.ConvertDistance(post.DistanceFromUser, (Services.UserPref.MetricUnit == MetricUnitEnum.Metric), Services.GetText);
+                cell.Distance.Text = StandardFormat.ConvertDistance(post.DistanceFromUser, (Services.UserPref.MetricUnit == MetricUnitEnum.Km), Services.GetText);
             }
             else
             {

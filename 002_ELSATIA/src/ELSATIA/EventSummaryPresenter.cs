@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using NorleVel.Core;
 using NorleVel.Core.DeviceAdapter;
-using NorleVel.Core.Framework;
-using NorleVel.Core.Messaging;
-using NorleVel.Core.Model;
 using NorleVel.Core.Mobile;
-using NorleVel.Core.Serialization;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
-using TourismCore.Mobile;
-using TourismCore.UIAdapter;
 
 namespace ELSATIA
 {

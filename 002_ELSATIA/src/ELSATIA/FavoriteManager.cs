@@ -4,7 +4,6 @@ using System.Linq;
 using NorleVel.Core;
 using NorleVel.Core.Mobile;
 using TourismCore;
-using TourismCore.Services.ModelQuery;
 using NorleVel.Core.UIAdapter;
 
 namespace ELSATIA
@@ -41,7 +40,7 @@ namespace ELSATIA
             
             // Menus with no attribute ids can never match, so they are dropped once here rather
             // than in every lookup.
-            var possibleMenus = Common.GetAllMenus().ToEnumerable()
+            var possibleMenus = Services.ModelQuery.Common.GetAllMenus().ToEnumerable()
                 .Where(x => x.AttributeIds.Count() > 0).ToList();
 
             foreach (var item in favorites)

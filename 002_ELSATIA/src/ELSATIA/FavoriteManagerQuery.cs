@@ -1,7 +1,6 @@
 using NorleVel.Core.DataProvider;
 using TourismCore;
 using System.Data.Common;
-using NorleVel.Core.DataProvider.SQLite;
 
 namespace ELSATIA
 {

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using NorleVel.Core.UIAdapter;
-using NorleVel.DefaultViewAdapter;
 using NorleVel.Core.Mobile;
 using TourismCore;
 using NorleVel.Core.DeviceAdapter;
-using NorleVel.Core.Framework;
 
 namespace ELSATIA
 {

@@ -4,8 +4,7 @@ using System.Linq;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
 using NorleVel.Core;
-using TourismCore.Services.ModelQuery;
-using TourismCore.Services;
+using TourismCore;
 
 namespace ELSATIA
 {
@@ -24,7 +23,7 @@ namespace ELSATIA
         /// </summary>
         public FavoriteSummaryPresenter()
         {
-            m_menuEntry = (MenuEx)Common.GetAllMenus().GetByTypeId((int)CustomMenuTypeEnum.Favorites).FirstOrDefault();
+            m_menuEntry = (MenuEx)Services.ModelQuery.Common.GetAllMenus().GetByTypeId((int)CustomMenuTypeEnum.Favorites).FirstOrDefault();
             Initialize();
         }
 

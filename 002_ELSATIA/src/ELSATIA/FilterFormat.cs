@@ -173,7 +173,7 @@ namespace ELSATIA
 
 		static bool UseMiles
 		{
-			get { return Services.MetricUnit == NorleVel.Core.DeviceAdapter.MetricUnitEnum.Mile; }
+			get { return Services.MetricUnit == NorleVel.Core.DeviceAdapter.MetricUnitEnum.Miles; }
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using NorleVel.Core.DataProvider.ELSATIACore;
 using System.Collections.Generic;
 using NorleVel.Core.UIAdapter;
 

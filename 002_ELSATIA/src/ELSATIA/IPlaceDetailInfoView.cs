@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NorleVel.Core.UIAdapter;
-using NorleVel.Core.Utilities;
 
 
 namespace ELSATIA

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NorleVel.Core.UIAdapter;
-using NorleVel.Core.Utilities;
 
 namespace ELSATIA
 {

@@ -1,5 +1,4 @@
 using NorleVel.Core.UIAdapter;
-using NorleVel.Core.Utilities;
 
 namespace ELSATIA
 {

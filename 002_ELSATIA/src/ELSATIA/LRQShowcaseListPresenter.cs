@@ -3,8 +3,6 @@ using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
 using NorleVel.Core.DeviceAdapter;
 using TourismCore;
-using NorleVel.Core.mCommonTaskTracking.ObjLib;
-using NorleVel.Core.mCommonTaskTracking.AsyncLib;
 using System.Collections.Generic;
 
 namespace ELSATIA
@@ -77,7 +75,7 @@ namespace ELSATIA
 			var regionSummary = GetItemAt(index);
 			cell.Title.Text = regionSummary.Title;
 			cell.Subtitle1.Text = regionSummary.Summary;
-			cell.Distance.Text = StandardFormat.ConvertDistance(regionSummary.DistanceFromUser, (Services.UserPref.MetricUnit == MetricUnitEnum.KiloMeter), Services.GetText);
+			cell.Distance.Text = StandardFormat.ConvertDistance(regionSummary.DistanceFromUser, (Services.UserPref.MetricUnit == MetricUnitEnum.Km), Services.GetText);
 
 			if (regionSummary.HasThumbnail)
 			{

@@ -7,7 +7,6 @@ using NorleVel.Core.Mobile;
 using NorleVel.Core.DeviceAdapter;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
-using TourismCore.Utilities;
 
 namespace ELSATIA
 {
@@ -68,7 +67,7 @@ namespace ELSATIA
 		{
 			// Only the MAP_DB_SCHEMA package is used; without one dbInfo stays null and the
 			// download button does nothing.
-			this.dbInfo = packages.FirstOrDefault (x => x.Type == PackageDescription.TypeEnum.MAP_DB_SCHEMA);
+			this.dbInfo = packages.FirstOrDefault (x => x.Type == PackageDescription.TypeEnum.Database);
 			if (this.dbInfo != null) {
 				// Size is shown in kilobytes, for example 5242880 bytes gives 5120.
 				this.view.DownloadDetail.Text = string.Format (Services.GetText ("UpdateNewMap"), this.dbInfo.SizeInByte / 1024);

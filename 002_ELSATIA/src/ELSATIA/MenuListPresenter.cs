@@ -442,28 +442,28 @@ namespace ELSATIA
 
             switch (menuType)
             {
-                case MenuTypeEnum.Attraction:
+                case var _ when menuType == MenuTypeEnum.Attraction:
                     type = PlaceTypeEnum.Attraction;
                     break;
-                case MenuTypeEnum.Business:
+                case var _ when menuType == MenuTypeEnum.Business:
                     type = PlaceTypeEnum.Shop;
                     break;
-                case MenuTypeEnum.Lodging:
+                case var _ when menuType == MenuTypeEnum.Lodging:
                     type = PlaceTypeEnum.Lodging;
                     break;
-                case MenuTypeEnum.Restaurant:
+                case var _ when menuType == MenuTypeEnum.Restaurant:
                     type = PlaceTypeEnum.Restaurant;
                     break;
-                case (MenuTypeEnum)CustomMenuTypeEnum.MustSeeAttraction:
+                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.MustSeeAttraction:
                     type = CustomPlaceType.MajorAttraction;
                     break;
-                case (MenuTypeEnum)CustomMenuTypeEnum.EventTheaters:
+                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.EventTheaters:
                     type = CustomPlaceType.Theater;
                     break;
-                case (MenuTypeEnum)CustomMenuTypeEnum.Bit:
+                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.Bit:
                     type = CustomPlaceType.BIT;
                     break;
-                case (MenuTypeEnum)CustomMenuTypeEnum.PublicWashroom:
+                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.PublicWashroom:
                     type = CustomPlaceType.Toilette;
                     break;
                 default:
@@ -482,10 +482,10 @@ namespace ELSATIA
 
             switch (menuType)
             {
-                case MenuTypeEnum.Event:
+                case var _ when menuType == MenuTypeEnum.Event:
                     type = PostTypeEnum.Event;
                     break;
-                case MenuTypeEnum.Promotion:
+                case var _ when menuType == MenuTypeEnum.Promotion:
                     type = PostTypeEnum.Promotion;
                     break;
                 default:

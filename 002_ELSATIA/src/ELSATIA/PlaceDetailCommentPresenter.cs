@@ -1,13 +1,5 @@
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using NorleVel.Core.DeviceAdapter;
-using TourismCore.Mobile;
 using TourismCore;
-using TourismCore.UIAdapter;
 
 namespace ELSATIA
 {

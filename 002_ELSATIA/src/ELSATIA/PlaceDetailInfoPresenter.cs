@@ -4,12 +4,7 @@ using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
 using System.Linq;
 using TourismCore;
-using TourismCore.Mobile;
-using TourismCore.UIAdapter;
 using NorleVel.Core;
-using NorleVel.Core.Framework;
-using NorleVel.Core.Model;
-using Android.App;
 
 namespace ELSATIA
 {
@@ -327,7 +322,7 @@ namespace ELSATIA
 					imageView.SetDataImage (m_place.Image);
 				} else {
 					var target = new ImageTarget (imageView);
-					var loader = TourismCore.Services.NewImageLoader (fallback:ResourceString.SlideshowFallback , target:target);
+					var loader = TourismCore.Services.NewImageLoader (null, errorImageFile:ResourceString.SlideshowFallback , target:target);
 					// Shifts past the local image at index 0: slide 2 reads URL 1. An index
 					// outside the URL list makes ElementAt throw.
 					var urlIndex = UseLocalImageInSlide ? index - 1 : index;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NorleVel.Core.Mobile;
 using TourismCore;
-using TourismCore.Services;
 
 namespace ELSATIA
 {
@@ -52,7 +51,7 @@ namespace ELSATIA
                                     int regionId)
         {
             AttributesMenuContext = attributesId;
-            m_region = ModelQuery.Region.GetRegionById(regionId) as RegionEx;
+            m_region = Services.ModelQuery.Region.GetRegionById(regionId) as RegionEx;
             MenuType = menuType;
 
             Initialize(placeId);
@@ -77,7 +76,7 @@ namespace ELSATIA
 		/// </summary>
 		private void Initialize (int placeId)
 		{
-			m_place = ModelQuery.Place.GetPlaceById (placeId) as PlaceEx;
+			m_place = Services.ModelQuery.Place.GetPlaceById (placeId) as PlaceEx;
 			RestoreState = new RestoreState ();
 			RestoreState.SetState (MenuTypeIdKey, MenuType);
 			RestoreState.SetState (PlaceIdKey, placeId);
@@ -104,7 +103,7 @@ namespace ELSATIA
 			get {
 				// Comments are shown only when the place allows them and internet access is
 				// available.
-				return Place.DisplayComments && Network.IsInternetAvailable;
+				return Place.DisplayComments && Services.Network.IsInternetAvailable;
 			}
 		}
 
@@ -153,7 +152,7 @@ namespace ELSATIA
 			// writes them back into the new RestoreState.
 			MenuType = (MenuTypeEnum)state.ReadInt (MenuTypeIdKey);
             int regionId = state.ReadInt(RegionIdKey);
-            m_region = ModelQuery.Region.GetRegionById(regionId) as RegionEx;  
+            m_region = Services.ModelQuery.Region.GetRegionById(regionId) as RegionEx;  
 			AttributesMenuContext = ModelHelper.ParseCSVList (state.ReadString (AttributeCSVListKey)).ToArray ();
 
 			Initialize (state.ReadInt (PlaceIdKey));

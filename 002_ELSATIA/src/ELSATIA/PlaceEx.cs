@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NorleVel.Core.Diagnostics;
 using NorleVel.Core.Mobile;
 using System.Globalization;
 using System.Linq;
-using ELSATIA.Utils.Model;
 using TourismCore;
 using Attribute = TourismCore.Attribute;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NorleVel.Core.Mobile;
 using TourismCore;
-using TourismCore.Services;
 
 namespace ELSATIA
 {
@@ -47,7 +46,7 @@ namespace ELSATIA
         {
             // Uses the first menu of the QuebecRoad custom type as the section for this
             // constructor.
-            m_menuEntry = (MenuEx)ModelQuery.Common.GetAllMenus().GetByTypeId((int)CustomMenuTypeEnum.QuebecRoad).FirstOrDefault();
+            m_menuEntry = (MenuEx)Services.ModelQuery.Common.GetAllMenus().GetByTypeId((int)CustomMenuTypeEnum.QuebecRoad).FirstOrDefault();
             this.PlaceType = placeType;
             RegionId = regionId;
 
@@ -74,11 +73,11 @@ namespace ELSATIA
 			RestoreState.SetState(RegionIdKey, RegionId.GetValueOrDefault());
 
 			// Clears filters saved in the session so a newly opened section starts unfiltered.
-			AppSession.RemoveObject (FilterPresenter.SessionKey);
+			Services.AppSession.RemoveObject (FilterPresenter.SessionKey);
 
 			if (m_menuEntry != null) {
 				if (m_menuEntry.ParentId.HasValue) {
-					m_parentEntry = ModelQuery.Common.GetAllMenus().GetById (m_menuEntry.ParentId.Value);
+					m_parentEntry = Services.ModelQuery.Common.GetAllMenus().GetById (m_menuEntry.ParentId.Value);
 				}	
 			}
 		}
@@ -148,7 +147,7 @@ namespace ELSATIA
                                               this.Region);
 			}
 
-			ViewFlow.NavigateTo (placeDetailPresenter);
+			Services.ViewFlow.NavigateTo (placeDetailPresenter);
 		}
 
 		/// <summary>
@@ -158,9 +157,9 @@ namespace ELSATIA
 		/// </summary>
 		void CheckFilterSession ()
 		{
-			if (AppSession.CheckKey ("Filters")) {
+			if (Services.AppSession.CheckKey ("Filters")) {
 				
-				Dictionary<string, object> filters = AppSession.GetDictionaryForKey ("Filters");
+				Dictionary<string, object> filters = Services.AppSession.GetDictionaryForKey ("Filters");
 				int numberOfWidgetFilter = filters.Count;
 				if (filters.ContainsKey ("complexFilters")) {
 					int numberOfComplexFilters = ((Dictionary<int, FilterValues>)filters ["complexFilters"]).Count;
@@ -208,7 +207,7 @@ namespace ELSATIA
 
 		public RegionEx Region {
 			get {
-                return ModelQuery.Region.GetRegionById(RegionId.Value) as RegionEx;
+                return Services.ModelQuery.Region.GetRegionById(RegionId.Value) as RegionEx;
 			}
 		}
 
@@ -351,9 +350,9 @@ namespace ELSATIA
 		private int CountNumberOfComplexFilters ()
 		{
 			int numberOfComplexFilter = 0;
-			if (AppSession.CheckKey ("Filters")) {
+			if (Services.AppSession.CheckKey ("Filters")) {
 				
-				Dictionary<string, object> filters = AppSession.GetDictionaryForKey ("Filters");
+				Dictionary<string, object> filters = Services.AppSession.GetDictionaryForKey ("Filters");
 				if (filters.ContainsKey ("complexFilters")) {
 					numberOfComplexFilter = ((Dictionary<int, FilterValues>)filters ["complexFilters"]).Count;
 				}
@@ -397,7 +396,7 @@ namespace ELSATIA
 		public void RestoreFromState(RestoreState state)
 		{
 			int menuEntryId = state.ReadInt(MenuEntryIdKey);
-			this.m_menuEntry = ModelQuery.Common.GetAllMenus().GetById(menuEntryId) as MenuEx;
+			this.m_menuEntry = Services.ModelQuery.Common.GetAllMenus().GetById(menuEntryId) as MenuEx;
             this.PlaceType = (PlaceTypeEnum)state.ReadInt(PlaceTypeKey);
 			// Zero stands for no region, since Initialize saves a missing region as 0; RegionId is
 			// left unchanged in that case.

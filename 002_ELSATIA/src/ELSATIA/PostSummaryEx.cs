@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NorleVel.Core.Mobile;
 using TourismCore;
-using TourismCore.Utilities;
 
 namespace ELSATIA
 {

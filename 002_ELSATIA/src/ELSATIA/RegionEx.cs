@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ELSATIA.Utils.Model;
 using TourismCore;
 
 namespace ELSATIA

@@ -177,7 +177,7 @@ namespace ELSATIA
             get { return false; }
         }
 
-        public TourismCore.PlaceEx CurrentPlace
+        public PlaceEx CurrentPlace
         {
             get { return null; }
         }

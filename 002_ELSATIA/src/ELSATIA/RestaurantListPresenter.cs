@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using NorleVel.Core.Diagnostics;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
-using ELSATIA.Utils.Model;
 using System.Linq;
 using TourismCore;
 using Attribute = TourismCore.Attribute;
-using ELSATIA.ViewController.QueryBuilder;
 
 namespace ELSATIA
 {

@@ -2,6 +2,7 @@ using NorleVel.Core.Mobile;
 using System.Collections.Generic;
 using System.Linq;
 using NorleVel.Core.UIAdapter;
+using NorleVel.Core.DeviceAdapter;
 using System.IO;
 
 namespace ELSATIA

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorleVel.Core.Shared;
 using NorleVel.Core.Mobile;
 
 namespace TourismCore {

@@ -80,7 +80,7 @@ namespace TourismCore
 			return result;
 		}
 
-		public object GetBinaryData (IExtensionDescription extension)
+		public byte[] GetBinaryData (IExtensionDescription extension)
 		{
 			var queryBuilder = this.NewQueryBuilder ();
 			// extension must be non-null, since its Id is read without a check.

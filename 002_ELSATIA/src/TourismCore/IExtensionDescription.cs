@@ -9,5 +9,6 @@ namespace TourismCore
         /// Id together with Type identifies an extension.
         /// </summary>
         ExtensionTypeEnum Type { get; }
+        string Text { get; }
     }
 }

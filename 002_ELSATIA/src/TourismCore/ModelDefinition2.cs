@@ -10,6 +10,7 @@ namespace TourismCore
         private List<int> parentIds;
         private Attribute parent;
         private Attribute root;
+        private AttributeList allAttributes;
 
         #region Properties
 
@@ -35,6 +36,7 @@ namespace TourismCore
         /// </summary>
         public void Initialize(AttributeList allAttributes)
         {
+            this.allAttributes = allAttributes;
             // A child is any attribute listing this Id anywhere in its parent chain, not only
             // direct children, so HasChild is true for grandparents too.
             foreach (var child in allAttributes.ToEnumerable())
@@ -54,6 +56,14 @@ namespace TourismCore
             {
                 root = allAttributes.GetAttributeById((int)RootId);
             }
+        }
+
+        /// <summary>
+        /// Attributes of the list given to Initialize that have this one in their parent chain.
+        /// </summary>
+        public List<Attribute> FetchChildAttributes()
+        {
+            return allAttributes.ToEnumerable().Where(x => x.IsChildOf(Id)).ToList();
         }
         #endregion
 

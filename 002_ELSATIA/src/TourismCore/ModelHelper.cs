@@ -6,7 +6,7 @@ namespace TourismCore {
 		/// Null or empty input gives an empty list; any blank or non-numeric item makes int.Parse
 		/// throw, so "1,,2" fails.
 		/// </summary>
-		public static List<int> ParseCSVList(string csvList) {
+		public static List<int> ParseCSVList(this string csvList) {
             List<int> parsedList = new List<int>();
 
 			if (string.IsNullOrEmpty(csvList)) {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using NorleVel.Core.Controller;
 using NorleVel.Core.DeviceAdapter;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
@@ -188,7 +187,7 @@ namespace TourismCore
             cell.Subtitle1.Text = place.ListSummary;
             cell.Distance.Text = StandardFormat.ConvertDistance(
                 place.DistanceFromUser, 
-                Services.UserPref.MetricUnit == MetricUnitEnum.imperial, 
+                Services.UserPref.MetricUnit == MetricUnitEnum.Km, 
                 Services.GetText);
 
             // Load image from memory data if it's available

@@ -133,7 +133,7 @@ namespace TourismCore
 		PostSqlBuilder SelectPostSummaries ()
 		{
 			return
-				this
+				(PostSqlBuilder)this
 				.SelectPostBase ()
 				.Select ("P.Thumbnail");
 		}
@@ -160,7 +160,7 @@ namespace TourismCore
 		PostSqlBuilder SelectPostBase ()
 		{
 			return
-				this
+				(PostSqlBuilder)this
 				.Select ("P.PostId as Id", "P.PostTypeId as InnerType", "PL.Title", "PL.Summary", 
 					"P.ImageUrl", "P.[Order]")
 				.Select("P.IsCanceled", "P.AttributeCSVList")

@@ -89,7 +89,7 @@ namespace TourismCore
 		RegionSqlBuilder SelectRegionBase ()
 		{
 			return
-				this
+				(RegionSqlBuilder)this
 				.Select ("R.RegionId as Id", "RL.Title", "RL.Summary", "R.Latitude", "R.Longitude")
 				.From ("Region R")
 				.Join ("RegionLocalize RL", "R.RegionId = RL.RegionId")

@@ -94,9 +94,9 @@ namespace TourismCore
 		/// </summary>
 		/// <returns>The extension child.</returns>
 		/// <param name="key">Key.</param>
-		protected IEnumerable<IExtensionDescription> GetExtensionChild(int key)
+		protected List<IExtensionDescription> GetExtensionChild(int key)
 		{
-			return extensionStore.GetExtensionChild (key).Cast<IExtensionDescription> ();
+			return extensionStore.GetExtensionChild (key).Cast<IExtensionDescription> ().ToList ();
 		}
 
 		/// <summary>

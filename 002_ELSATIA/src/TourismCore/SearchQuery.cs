@@ -35,6 +35,14 @@ namespace TourismCore
         }
 
         /// <summary>
+        /// The columns are the subtitle column, then the CompareInfo column.
+        /// </summary>
+        public List<SearchResult> GetPlaceSearchResult(int[] placeIds, string[] columns)
+        {
+            return GetPlaceSearchResult(placeIds, columns[0], columns[1]);
+        }
+
+        /// <summary>
         /// A null or empty compareColumn leaves out the CompareInfo column.
         /// </summary>
         public List<SearchResult> GetPlaceSearchResult(int[] placeIds, string subtitleColumn, string compareColumn)
@@ -185,7 +193,7 @@ namespace TourismCore
                     {
                         for (int j=0; j<allChanges.Count; j++)
                         {
-                            yield return new SearchIndexUpdate(context.LanguageId, allChanges[j]);
+                            yield return allChanges[j].ToSearchIndexUpdate();
                         }
                     } 
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorleVel.Core.Mobile;
-using NorleVel.Core.Shared;
 
 namespace TourismCore {
     /// <summary>

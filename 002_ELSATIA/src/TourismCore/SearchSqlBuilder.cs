@@ -12,6 +12,16 @@ namespace TourismCore
         {
         }
 
+        /// <summary>
+        /// Text of the query built so far, to run with the parameters of SqlParams.
+        /// </summary>
+        public string Sql
+        {
+            get { return ToString(); }
+        }
+
+        public object SqlParams { get; } = new SqlParams();
+
         public void SelectPlaceResult(int[] placeIds, string subtitleColumn)
         {
             SelectPlaceResult(placeIds, subtitleColumn, null);

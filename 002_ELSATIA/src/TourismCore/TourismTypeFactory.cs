@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NorleVel.Core.DataProvider;
-using NorleVel.Core.Shared;
 
 namespace TourismCore {
 	/// <summary>

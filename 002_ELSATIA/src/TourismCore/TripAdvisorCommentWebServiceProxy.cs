@@ -87,29 +87,29 @@ namespace TourismCore
         {
             switch (menuType)
             {
-                case MenuTypeEnum.Attraction:
+                case var _ when menuType == MenuTypeEnum.Attraction:
                     return new AttractionOptions
                         {
                             clientLoginID = ClientLoginID,
-                            domain = (Services.PreferedLanguage == LanguageEnum.fr_CA ? "fr" : "en"),
+                            domain = (Services.PreferedLanguage == LanguageEnum.French ? "fr" : "en"),
                             maxUserReviews = 100,
                             clientID = externalId
                         };
 
-                case MenuTypeEnum.Lodging:
+                case var _ when menuType == MenuTypeEnum.Lodging:
                     return new HotelOptions2
                         {
                             clientLoginID = ClientLoginID,
-                            domain = (Services.PreferedLanguage == LanguageEnum.fr_CA ? "fr" : "en"),
+                            domain = (Services.PreferedLanguage == LanguageEnum.French ? "fr" : "en"),
                             maxUserReviews = 100,
                             clientID = externalId
                         };
 
-                case MenuTypeEnum.Restaurant:
+                case var _ when menuType == MenuTypeEnum.Restaurant:
                     return new RestaurantOptions
                         {
                             clientLoginID = ClientLoginID,
-                            domain = (Services.PreferedLanguage == LanguageEnum.fr_CA ? "fr" : "en"),
+                            domain = (Services.PreferedLanguage == LanguageEnum.French ? "fr" : "en"),
                             maxUserReviews = 100,
                             clientID = externalId
                         };

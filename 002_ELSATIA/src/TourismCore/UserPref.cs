@@ -23,9 +23,9 @@ namespace TourismCore
         void LoadPref(bool initial)
         {            
             var iPreferedLanguageId = Services.Device.GetIntSettingForKey(SettingKeyEnumLanguage);
-            LanguageEnum language = LanguageEnum.None;
-            if (iPreferedLanguageId == (int)LanguageEnum.Deutsch)
-                language = LanguageEnum.Deutsch;
+            LanguageEnum language = LanguageEnum.Automatic;
+            if (iPreferedLanguageId == (int)LanguageEnum.French)
+                language = LanguageEnum.French;
             else
                 if (iPreferedLanguageId == (int)LanguageEnum.English)
                     language = LanguageEnum.English;
@@ -42,37 +42,37 @@ namespace TourismCore
             var metricInt = Services.Device.GetIntSettingForKey(SettingKeyEnumMetric);
             // Any stored value other than KM or Mile becomes None, which defers to the device
             // default.
-            if (metricInt == (int)MetricUnitEnum.KM)
-                currentMetric = MetricUnitEnum.KM;
-            else if (metricInt == (int)MetricUnitEnum.Mile)
-                currentMetric = MetricUnitEnum.Mile;
+            if (metricInt == (int)MetricUnitEnum.Km)
+                currentMetric = MetricUnitEnum.Km;
+            else if (metricInt == (int)MetricUnitEnum.Miles)
+                currentMetric = MetricUnitEnum.Miles;
             else
-                currentMetric = MetricUnitEnum.None;
+                currentMetric = MetricUnitEnum.Automatic;
         }
 
-        MetricUnitEnum currentMetric = MetricUnitEnum.None;
+        MetricUnitEnum currentMetric = MetricUnitEnum.Automatic;
         /// <summary>The user specified metric unit</summary>
         public MetricUnitEnum MetricUnit
         {
             get
             {
                 // None means unset: the device's mile setting decides, and KM is the fallback.
-                if (currentMetric != MetricUnitEnum.None)
+                if (currentMetric != MetricUnitEnum.Automatic)
                     return currentMetric;
                 else if (Services.Device.UseMiles)
-                    return MetricUnitEnum.Mile;
-                return MetricUnitEnum.KM;
+                    return MetricUnitEnum.Miles;
+                return MetricUnitEnum.Km;
             }
         }
 
-        LanguageEnum preferedLanguage = LanguageEnum.None;
+        LanguageEnum preferedLanguage = LanguageEnum.Automatic;
         /// <summary>The selected language of the user from the settings, or the phone's language is the user has not specified another one.</summary>
         public LanguageEnum PreferedLanguage
         {
             get
             {
                 // None means unset, and the phone's language is used instead.
-                if (preferedLanguage != LanguageEnum.None)
+                if (preferedLanguage != LanguageEnum.Automatic)
                     return preferedLanguage;
                 return Services.Device.CurrentLanguage;
             }

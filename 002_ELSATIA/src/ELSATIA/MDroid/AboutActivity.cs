@@ -27,9 +27,9 @@ namespace ELSATIA.MDroid
             ViewStyle.SetDefaultBackground (tabBar);
             // Tab order follows argument order; each tab gets its own new presenter.
             tabBar.SetChilds (
-                new AboutCreditView(this, new ELSATIA.Presenter.AboutCreditPresenter()),
-                new AboutInfoView (this, new ELSATIA.Presenter.AboutInfoPresenter ()),
-                new AboutHelpView (this, new ELSATIA.Presenter.AboutGardanexPresenter())
+                new AboutCreditView(this, new ELSATIA.AboutCreditPresenter()),
+                new AboutInfoView (this, new ELSATIA.AboutInfoPresenter ()),
+                new AboutHelpView (this, new ELSATIA.AboutGardanexPresenter())
                 );
         }
 

@@ -107,7 +107,7 @@ namespace ELSATIA.MDroid
 		}
 
 		/// <summary>
-		/// The French logo is used only for LanguageEnum.FR; every other language falls back to the
+		/// The French logo is used only for LanguageEnum.French; every other language falls back to the
 		/// English logo. Both branches register the same AboutButtons.ELSATIA key.
 		/// </summary>
 		void AddRealisationBlock ()
@@ -119,7 +119,7 @@ namespace ELSATIA.MDroid
 			title.SetMaxWidth (260.Dip ());
 			ImageButton tourismTortezoLogo;
 			switch (Services.PreferedLanguage) {
-			case LanguageEnum.FR:
+			case LanguageEnum.French:
 				tourismTortezoLogo = MakeButton (AboutButtons.ELSATIA, Resource.Drawable.about_elsatia_logo, 200, 80);
 				break;
 			default:
@@ -574,10 +574,10 @@ namespace ELSATIA.MDroid
 			titleLabel.Text = Services.GetText ("AboutTitleELSATIA");
 
 			var companyLogo = new ImageView (Context);
-			// The French image is shown only for LanguageEnum.FR; every other language gets the
+			// The French image is shown only for LanguageEnum.French; every other language gets the
 			// English image.
 			switch (Services.PreferedLanguage) {
-			case LanguageEnum.FR:
+			case LanguageEnum.French:
 				companyLogo.SetImageResource (Resource.Drawable.to_tortezo_logo);
 				break;
 			default:

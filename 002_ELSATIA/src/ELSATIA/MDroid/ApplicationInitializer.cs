@@ -4,14 +4,10 @@ using Mono.Data.Sqlite;
 
 using NorleVel.Core.DeviceAdapter;
 using NorleVel.Core.MDroid;
-using NorleVel.Core.IOSUIKit;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.DataProvider;
 using Android.Graphics;
 
-using TourismCore.Adapter;
-using TourismCore.UI;
-using TourismCore.DataModel;
 
 namespace ELSATIA.MDroid {
 	/// <summary>

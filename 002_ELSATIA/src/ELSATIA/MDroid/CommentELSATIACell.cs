@@ -75,15 +75,15 @@ namespace ELSATIA.MDroid
 
 		public override void AdjustLayout()
 		{
-            MoveToTopLeft(TextTitle, md_topBottomPadding);
+            this.MoveToTopLeft(TextTitle, md_topBottomPadding);
 
             // Each view is stacked under the previous one, so the rows must be placed top to
             // bottom in this order.
-            AlignUnder(Rating, TextTitle, 2);
-            AlignUnder(TextSubTitle1, Rating, 3);
-            AlignUnder(TextSubTitle2, TextSubTitle1, 1);
+            this.AlignUnder(Rating, TextTitle, 2);
+            this.AlignUnder(TextSubTitle1, Rating, 3);
+            this.AlignUnder(TextSubTitle2, TextSubTitle1, 1);
 
-            MoveRightUnder(TextDistance, TextSubTitle2,1,2);
+            this.MoveRightUnder(TextDistance, TextSubTitle2,1,2);
           
 		}
 

@@ -10,7 +10,6 @@ namespace ELSATIA.MDroid
 	using Android.Content.Res;
 	using NorleVel.Core.MDroid;
 	using NorleVel.Core.UIAdapter;
-	using TourismCore.Services;
 
 	/// <summary>
 	/// The form is portrait-only, and its fixed 280 dip wide inputs are centred in the container.

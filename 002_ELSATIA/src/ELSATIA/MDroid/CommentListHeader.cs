@@ -163,31 +163,31 @@ namespace ELSATIA.MDroid
             int topOffset = 0;
             if(buttonContainer != null)
             {
-                CenterOnTop(buttonContainer);
+                this.CenterOnTop(buttonContainer);
                 buttonContainer.Center(buttonAdd);
                 // The title is pushed down by the bar height so it starts below the add button
                 // when the bar exists.
                 topOffset = buttonContainerHeight;
             }
 
-            CenterOnBottom(noCommentLabel);
+            this.CenterOnBottom(noCommentLabel);
 
-            MoveToTopLeft(m_titleLabel, topOffset + 10, 15);
-            AlignUnder(m_subtitleLabel, m_titleLabel, -4);
-            AlignUnder(urlButton, m_titleLabel, -4);
+            this.MoveToTopLeft(m_titleLabel, topOffset + 10, 15);
+            this.AlignUnder(m_subtitleLabel, m_titleLabel, -4);
+            this.AlignUnder(urlButton, m_titleLabel, -4);
 
             // The review count label is always hidden here, so ReviewCountLabel text is set but
             // not shown after each layout pass.
             m_subtitleLabel.Visibility = ViewStates.Gone;
 
             AdjustImageSize();
-            AlignRight(ratingImage, m_titleLabel, 5);
+            this.AlignRight(ratingImage, m_titleLabel, 5);
 
             // Only positions the stars if they were already created, so a layout pass alone does
             // not build the indicator.
             if (rating != null)
             {
-                AlignRight(Rating, m_titleLabel, 5);
+                this.AlignRight(Rating, m_titleLabel, 5);
             }
         }
 

@@ -61,7 +61,7 @@ namespace ELSATIA.MDroid
 
 		public override void AdjustLayout()
 		{
-            MoveToTopLeft(TextTitle, md_topBottomPadding);
+            this.MoveToTopLeft(TextTitle, md_topBottomPadding);
 
             // Recomputed on every layout pass because the thumbnail image can be set after
             // initialization; without a drawable the wrap-content size is kept.
@@ -77,11 +77,11 @@ namespace ELSATIA.MDroid
             }
 
             // Thumbnail replaces the star row in the stack, so the subtitles hang under it.
-            AlignUnder(Thumbnail, TextTitle, 2);
-            AlignUnder(TextSubTitle1, Thumbnail, 1);
-            AlignUnder(TextSubTitle2, TextSubTitle1,1);
+            this.AlignUnder(Thumbnail, TextTitle, 2);
+            this.AlignUnder(TextSubTitle1, Thumbnail, 1);
+            this.AlignUnder(TextSubTitle2, TextSubTitle1,1);
 
-            MoveRightUnder(TextDistance, TextSubTitle2,1,2);
+            this.MoveRightUnder(TextDistance, TextSubTitle2,1,2);
           
 		}
 

@@ -1,5 +1,4 @@
 using NorleVel.Core.MDroid;
-using NorleVel.Core.Utilities;
 using NorleVel.Core.Mobile;
 using Android.Graphics.Drawables;
 using Android.Graphics;

@@ -1,8 +1,6 @@
 using System;
 using Android.Widget;
 using NorleVel.Core.MDroid;
-using ELSATIA.Model;
-using ELSATIA.Presenter;
 using Com.Gardanex.Thirdpartycomponent;
 
 namespace ELSATIA.MDroid

@@ -3,7 +3,6 @@ using Android.Widget;
 using Android.Views;
 using Android.Graphics;
 
-using NorleVel.Core.Models;
 using NorleVel.Core.MDroid;
 
 using TourismCore;

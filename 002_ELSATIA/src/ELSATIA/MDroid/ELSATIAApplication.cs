@@ -6,14 +6,13 @@ using Android.Runtime;
 using NorleVel.Core.MDroid;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.DeviceAdapter;
-using NorleVel.Core.Localization;
 
-using ELSATIA.MCommon;
 using Android.Widget ;
 using System.Diagnostics;
 
 namespace ELSATIA.MDroid
 {
+	[Application]
 	public class ELSATIAApplication : Application, IApplication
     {
         Activity ch;//current activity

@@ -6,8 +6,6 @@ using NorleVel.Core.MDroid;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.DataProvider;
 using NorleVel.Core.DeviceAdapter;
-using TourismCore.Controls;
-using TourismCore.UI;
 
 namespace ELSATIA.MDroid
 {

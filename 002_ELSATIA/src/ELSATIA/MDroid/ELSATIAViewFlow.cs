@@ -3,7 +3,6 @@ using System;
 using Android.App;
 using Android.Content;
 
-using ELSATIA.MCommon;
 
 using NorleVel.Core.DeviceAdapter;
 using NorleVel.Core.Mobile;

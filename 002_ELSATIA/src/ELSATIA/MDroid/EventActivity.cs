@@ -5,14 +5,9 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using NorleVel.Core.Kernel.Services;
 using NorleVel.Core.MDroid;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
-using TourismCore.UIModels;
-using TourismCore.UserProfile;
-using TourismCore.Filters;
-using TourismCore.SearchScreen.HwS;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 

@@ -7,7 +7,6 @@ using NorleVel.Core.UIAdapter;
 using Android.Content.Res;
 using Android.Graphics;
 using TourismCore;
-using NorleVel.Core.Kernel.Services;
 using Android.Graphics.Drawables;
 
 namespace ELSATIA.MDroid

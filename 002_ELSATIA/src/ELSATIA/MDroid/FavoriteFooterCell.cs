@@ -3,15 +3,11 @@ using Android.Widget;
 using Android.Views.Animations;
 using Android.App;
 using Android.Content;
-using NorleVel.Core.DeviceAdapter.MDroid;
 using Android.Graphics;
 using Android.Text;
 using Android.Util;
 using NorleVel.Core.DataProvider;
 using NorleVel.Core.Mobile;
-using NorleVel.MDroid;
-using NorleVel.Core.DataViewAdapter;
-using ELSATIA.RessourcesAndroid;
 using TourismCore;
 
 namespace ELSATIA.MDroid

@@ -1,4 +1,3 @@
-using NorleVel.Core.Utilities;
 using NorleVel.Core.MDroid;
 using TourismCore;
 using Android.Content;

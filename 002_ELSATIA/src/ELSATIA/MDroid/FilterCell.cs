@@ -1,9 +1,7 @@
 using NorleVel.Core.MDroid;
-using ELSATIA.Model;
 using Android.Widget;
 using Android.Views;
 using Com.Gardanex.Thirdpartycomponent;
-using ELSATIA.Presenter;
 using NorleVel.Core.UIAdapter;
 
 namespace ELSATIA.MDroid

@@ -14,10 +14,10 @@ namespace ELSATIA.MDroid
         ActivityBar topBar;
         TextView titleView;
         FilterListView list;
-        ELSATIA.Presenter.FilterListPresenter presenter;
+        ELSATIA.FilterListPresenter presenter;
 
 
-        public FilterListPicker (Context ctx, ELSATIA.Presenter.FilterListPresenter presenter) : base (ctx)
+        public FilterListPicker (Context ctx, ELSATIA.FilterListPresenter presenter) : base (ctx)
         {
             AnimationResource = Resource.Style.PopUpAnimation;
             this.presenter = presenter;

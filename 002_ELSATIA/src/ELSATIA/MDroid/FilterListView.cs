@@ -1,5 +1,4 @@
 using NorleVel.Core.MDroid;
-using ELSATIA.Presenter;
 using Android.Content;
 using Android.Graphics;
 

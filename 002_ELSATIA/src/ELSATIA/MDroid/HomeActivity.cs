@@ -23,7 +23,6 @@ using Android.Widget;
 using Android.Views.InputMethods;
 using ELSATIA.MDroid;
 using NorleVel.Core;
-using ELSATIA.MDroid.Views;
 using NorleVel.Core.MDroid;
 using Android.Graphics.Drawables;
 using Android.Provider;
@@ -32,8 +31,6 @@ using Android.Support.V4.Widget;
 using Android.Text.Style;
 using NorleVel.Core.DeviceAdapter;
 using static TourismCore.Services;
-using ELSATIA.MDroid.Controllers;
-using ELSATIA.MDroid.Views.Cells;
 
 namespace ELSATIA.MDroid
 {
@@ -87,12 +84,12 @@ namespace ELSATIA.MDroid
 
 		void OnStartDelayed ()
 		{
-			UserLocator.UpdateLocationOnce ();
+			Services.UserLocator.UpdateLocationOnce ();
 		}
 
 		void OnStartAsync ()
 		{
-            WebPackage.DownloadNewPackages ();
+            Services.WebPackage.DownloadNewPackages ();
 		}
 
 		public override void CreateUIControls ()

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Content.PM;
 using NorleVel.Core.Mobile;
 using NorleVel.Core.UIAdapter;
-using ELSATIA.Presenter;
 
 namespace ELSATIA.MDroid
 {

@@ -5,27 +5,15 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using NorleVel.Core.Kernel.Services;
 using NorleVel.Core.MDroid;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
-using TourismCore.UIModels;
-using TourismCore.UserProfile;
-using TourismCore.Filters;
-using TourismCore.SearchScreen.HwS;
 using Android.Content.Res;
 using Android.Media;
 using Android.Graphics;
 using Android.Text;
-using NorleVel.Core.Kernel.Base;
-using TourismCore.Venue;
 using Android.Graphics.Drawables;
 using Android.Net;
-using NorleVel.Core.Cache;
-using NorleVel.Core.Kernel.Services.Log;
-using NorleVel.Core.Kernel.Services.Error;
-using NorleVel.Core.Presentation;
-using NorleVel.Core.Kernel.MVP;
 
 namespace ELSATIA.MDroid
 {

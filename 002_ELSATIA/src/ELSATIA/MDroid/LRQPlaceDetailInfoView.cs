@@ -13,7 +13,6 @@ using Android.Runtime;
 using Object = Java.Lang.Object;
 using String = System.String;
 using ICharSequence = Java.Lang.ICharSequence;
-using NorleVel.Core.Kernel.Services;
 
 namespace ELSATIA.MDroid
 {

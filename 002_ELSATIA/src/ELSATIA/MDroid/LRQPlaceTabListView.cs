@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.Content.Res;
 using Android.Graphics;
 using TourismCore;
-using NorleVel.Core.Kernel.Services;
 using Android.Graphics.Drawables;
 
 namespace ELSATIA.MDroid

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Widget;
 using Android.Views;
 
-using NorleVel.Core.Models;
 using NorleVel.Core.MDroid;
 
 using TourismCore;

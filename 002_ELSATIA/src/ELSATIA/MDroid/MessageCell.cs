@@ -7,11 +7,7 @@ using Android.Views;
 using Android.Widget;
 
 using NorleVel.Core.MDroid;
-using TourismCore.Resources;
 using NorleVel.Core.DataProvider;
-using NorleVel.Core.IOSUIKit;
-using TourismCore.SqlSchema;
-using TourismCore.DataModel;
 
 
 namespace ELSATIA.MDroid

@@ -1,6 +1,5 @@
 using Android.Content;
 using NorleVel.Core.MDroid;
-using NorleVel.Core.IOSUIKit;
 using Android.Graphics;
 using Android.Widget;
 using Android.Views;

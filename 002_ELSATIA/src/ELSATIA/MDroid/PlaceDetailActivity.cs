@@ -5,7 +5,6 @@ using Android.Views;
 using NorleVel.Core.MDroid;
 using Android.Widget;
 using Org.Apmem.Tools.Layouts;
-using NorleVel.Core.MDroid.UIComponents;
 
 namespace ELSATIA.MDroid
 {

@@ -170,7 +170,7 @@ namespace ELSATIA.MDroid
 		/// </summary>
 		public new bool LoadUrl (string url)
 		{
-			var scheme = url.GetStringUrlScheme();
+			var scheme = ResourceString.GetStringUrlScheme(url);
 			if (scheme == "mailto" || scheme == "geo" || scheme == "tel") {
 				var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
 				Android.App.Activity currentActivity = ((IApplication)(Android.App.Application.Context)).RunningActivity;

@@ -4,7 +4,6 @@ using System.Linq;
 using Android.Content;
 using NorleVel.Core.MDroid;
 using Android.Widget;
-using NorleVel.Core.UIAdapter.Implementation;
 using Android.OS;
 using NorleVel.Core.UIAdapter;
 using Android.Util;

@@ -7,7 +7,6 @@ using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Locations;
 using Android.OS;
-using NorleVel.Core.UIAdapter.Implementation;
 using Android.Runtime;
 using Android.Views;
 using Android.Support.V4.Widget;

@@ -2,8 +2,6 @@ using Android.Widget;
 using Android.Views;
 using Android.Graphics;
 using NorleVel.Core.MDroid;
-using ELSATIA.Model;
-using ELSATIA.Presenter;
 
 using Com.Gardanex.Thirdpartycomponent;
 

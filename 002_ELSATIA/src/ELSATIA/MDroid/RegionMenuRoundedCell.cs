@@ -3,8 +3,6 @@ using Android.Widget;
 using Android.Graphics.Drawables;
 using NorleVel.Core.MDroid;
 using Android.Graphics;
-using TourismCore.DataModel;
-using TourismCore.UI;
 
 namespace ELSATIA.MDroid
 {

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Widget;
 using NorleVel.Core.MDroid;
 using Android.Graphics;
-using TourismCore.UI;
 
 
 namespace ELSATIA.MDroid

@@ -5,6 +5,7 @@ using NorleVel.Core.UIAdapter;
 
 using Android.Views;
 using Android.Widget;
+using LayoutParams = Android.Views.ViewGroup.LayoutParams;
 using NorleVel.Core.MDroid;
 using TourismCore;
 

@@ -43,6 +43,30 @@ namespace ELSATIA.MDroid {
 			// aapt resource value: 0x7f040009
 			public const int slide_from_right_out = 2130968585;
 			
+			// aapt resource value: 0x7f04000a
+			public const int filter_button_animdown = 2130968586;
+			
+			// aapt resource value: 0x7f04000b
+			public const int filter_button_animup = 2130968587;
+			
+			// aapt resource value: 0x7f04000c
+			public const int rotate_clockwise = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int rotate_counter_clockwise = 2130968589;
+			
+			// aapt resource value: 0x7f04000e
+			public const int slide_in_left = 2130968590;
+			
+			// aapt resource value: 0x7f04000f
+			public const int slide_in_right = 2130968591;
+			
+			// aapt resource value: 0x7f040010
+			public const int slide_out_left = 2130968592;
+			
+			// aapt resource value: 0x7f040011
+			public const int slide_out_right = 2130968593;
+			
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -769,6 +793,402 @@ namespace ELSATIA.MDroid {
 			// aapt resource value: 0x7f0200bb
 			public const int wheel_val = 2130837691;
 			
+			// aapt resource value: 0x7f0200bc
+			public const int about = 2130837692;
+			
+			// aapt resource value: 0x7f0200bd
+			public const int about_amalgame_logo = 2130837693;
+			
+			// aapt resource value: 0x7f0200be
+			public const int about_capital_desk_logo = 2130837694;
+			
+			// aapt resource value: 0x7f0200bf
+			public const int about_cio_logo = 2130837695;
+			
+			// aapt resource value: 0x7f0200c0
+			public const int about_cld_logo = 2130837696;
+			
+			// aapt resource value: 0x7f0200c1
+			public const int about_elsatia_logo = 2130837697;
+			
+			// aapt resource value: 0x7f0200c2
+			public const int about_elsatia_logo_en = 2130837698;
+			
+			// aapt resource value: 0x7f0200c3
+			public const int about_gardanex_logo = 2130837699;
+			
+			// aapt resource value: 0x7f0200c4
+			public const int about_leb_logo = 2130837700;
+			
+			// aapt resource value: 0x7f0200c5
+			public const int about_ministre_logo = 2130837701;
+			
+			// aapt resource value: 0x7f0200c6
+			public const int about_mtq_logo = 2130837702;
+			
+			// aapt resource value: 0x7f0200c7
+			public const int about_pdp_logo = 2130837703;
+			
+			// aapt resource value: 0x7f0200c8
+			public const int about_pic_logo = 2130837704;
+			
+			// aapt resource value: 0x7f0200c9
+			public const int about_support_btn = 2130837705;
+			
+			// aapt resource value: 0x7f0200ca
+			public const int about_velrivio_logo = 2130837706;
+			
+			// aapt resource value: 0x7f0200cb
+			public const int about_ville_logo = 2130837707;
+			
+			// aapt resource value: 0x7f0200cc
+			public const int action_button_list = 2130837708;
+			
+			// aapt resource value: 0x7f0200cd
+			public const int action_button_map = 2130837709;
+			
+			// aapt resource value: 0x7f0200ce
+			public const int arrow_right = 2130837710;
+			
+			// aapt resource value: 0x7f0200cf
+			public const int arrowAccessory = 2130837711;
+			
+			// aapt resource value: 0x7f0200d0
+			public const int AverageRatingStarGray = 2130837712;
+			
+			// aapt resource value: 0x7f0200d1
+			public const int AverageRatingStarYellow = 2130837713;
+			
+			// aapt resource value: 0x7f0200d2
+			public const int background_color = 2130837714;
+			
+			// aapt resource value: 0x7f0200d3
+			public const int black_arrow_drawable = 2130837715;
+			
+			// aapt resource value: 0x7f0200d4
+			public const int Bt_back = 2130837716;
+			
+			// aapt resource value: 0x7f0200d5
+			public const int btn_close = 2130837717;
+			
+			// aapt resource value: 0x7f0200d6
+			public const int btn_map = 2130837718;
+			
+			// aapt resource value: 0x7f0200d7
+			public const int btn_slideshow = 2130837719;
+			
+			// aapt resource value: 0x7f0200d8
+			public const int btnFavorite = 2130837720;
+			
+			// aapt resource value: 0x7f0200d9
+			public const int btnFavoriteSelected = 2130837721;
+			
+			// aapt resource value: 0x7f0200da
+			public const int button_red = 2130837722;
+			
+			// aapt resource value: 0x7f0200db
+			public const int CheckBoxChecked = 2130837723;
+			
+			// aapt resource value: 0x7f0200dc
+			public const int CheckBoxUnchecked = 2130837724;
+			
+			// aapt resource value: 0x7f0200dd
+			public const int checkmark = 2130837725;
+			
+			// aapt resource value: 0x7f0200de
+			public const int CheckOff = 2130837726;
+			
+			// aapt resource value: 0x7f0200df
+			public const int CheckOn = 2130837727;
+			
+			// aapt resource value: 0x7f0200e0
+			public const int circle_gray = 2130837728;
+			
+			// aapt resource value: 0x7f0200e1
+			public const int circle_light = 2130837729;
+			
+			// aapt resource value: 0x7f0200e2
+			public const int closesearchbutton = 2130837730;
+			
+			// aapt resource value: 0x7f0200e3
+			public const int credits = 2130837731;
+			
+			// aapt resource value: 0x7f0200e4
+			public const int deleteButton = 2130837732;
+			
+			// aapt resource value: 0x7f0200e5
+			public const int DesclosureIndicatorN = 2130837733;
+			
+			// aapt resource value: 0x7f0200e6
+			public const int detailScheduleButton = 2130837734;
+			
+			// aapt resource value: 0x7f0200e7
+			public const int detailScheduleButtonTap = 2130837735;
+			
+			// aapt resource value: 0x7f0200e8
+			public const int disclosure = 2130837736;
+			
+			// aapt resource value: 0x7f0200e9
+			public const int ELSATIAIcon_Info = 2130837737;
+			
+			// aapt resource value: 0x7f0200ea
+			public const int filledstar = 2130837738;
+			
+			// aapt resource value: 0x7f0200eb
+			public const int filter_check_selected = 2130837739;
+			
+			// aapt resource value: 0x7f0200ec
+			public const int filter_check_unselected = 2130837740;
+			
+			// aapt resource value: 0x7f0200ed
+			public const int filter_count_rounded_corners = 2130837741;
+			
+			// aapt resource value: 0x7f0200ee
+			public const int filter_range_slider_dot = 2130837742;
+			
+			// aapt resource value: 0x7f0200ef
+			public const int filter_star_selected = 2130837743;
+			
+			// aapt resource value: 0x7f0200f0
+			public const int filter_star_unselected = 2130837744;
+			
+			// aapt resource value: 0x7f0200f1
+			public const int filter_sum_divider = 2130837745;
+			
+			// aapt resource value: 0x7f0200f2
+			public const int fmDetailFavoriteOff = 2130837746;
+			
+			// aapt resource value: 0x7f0200f3
+			public const int FooterTopLogo = 2130837747;
+			
+			// aapt resource value: 0x7f0200f4
+			public const int FooterTopLogoES = 2130837748;
+			
+			// aapt resource value: 0x7f0200f5
+			public const int forward = 2130837749;
+			
+			// aapt resource value: 0x7f0200f6
+			public const int GreyButton = 2130837750;
+			
+			// aapt resource value: 0x7f0200f7
+			public const int help = 2130837751;
+			
+			// aapt resource value: 0x7f0200f8
+			public const int icon_call = 2130837752;
+			
+			// aapt resource value: 0x7f0200f9
+			public const int icon_disclosure = 2130837753;
+			
+			// aapt resource value: 0x7f0200fa
+			public const int icon_navigate = 2130837754;
+			
+			// aapt resource value: 0x7f0200fb
+			public const int icon_slider_zoom = 2130837755;
+			
+			// aapt resource value: 0x7f0200fc
+			public const int icon_slideshowplay = 2130837756;
+			
+			// aapt resource value: 0x7f0200fd
+			public const int icon_website = 2130837757;
+			
+			// aapt resource value: 0x7f0200fe
+			public const int img_cancel_en = 2130837758;
+			
+			// aapt resource value: 0x7f0200ff
+			public const int img_cancel_fr = 2130837759;
+			
+			// aapt resource value: 0x7f020100
+			public const int img_lgpbitacora = 2130837760;
+			
+			// aapt resource value: 0x7f020101
+			public const int img_pin = 2130837761;
+			
+			// aapt resource value: 0x7f020102
+			public const int img_placeholder_about = 2130837762;
+			
+			// aapt resource value: 0x7f020103
+			public const int img_placeholder_activities = 2130837763;
+			
+			// aapt resource value: 0x7f020104
+			public const int img_placeholder_contact = 2130837764;
+			
+			// aapt resource value: 0x7f020105
+			public const int img_placeholder_events = 2130837765;
+			
+			// aapt resource value: 0x7f020106
+			public const int img_placeholder_explore = 2130837766;
+			
+			// aapt resource value: 0x7f020107
+			public const int img_placeholder_gastronomy = 2130837767;
+			
+			// aapt resource value: 0x7f020108
+			public const int img_placeholder_images = 2130837768;
+			
+			// aapt resource value: 0x7f020109
+			public const int img_placeholder_infos = 2130837769;
+			
+			// aapt resource value: 0x7f02010a
+			public const int img_placeholder_lodging = 2130837770;
+			
+			// aapt resource value: 0x7f02010b
+			public const int img_placeholder_shopping = 2130837771;
+			
+			// aapt resource value: 0x7f02010c
+			public const int img_star_sel = 2130837772;
+			
+			// aapt resource value: 0x7f02010d
+			public const int img_star_unsel = 2130837773;
+			
+			// aapt resource value: 0x7f02010e
+			public const int img_sun_sel = 2130837774;
+			
+			// aapt resource value: 0x7f02010f
+			public const int img_sun_unsel = 2130837775;
+			
+			// aapt resource value: 0x7f020110
+			public const int item_image_background = 2130837776;
+			
+			// aapt resource value: 0x7f020111
+			public const int LeftArrowOrange = 2130837777;
+			
+			// aapt resource value: 0x7f020112
+			public const int ListViewArrow = 2130837778;
+			
+			// aapt resource value: 0x7f020113
+			public const int ListViewCheck = 2130837779;
+			
+			// aapt resource value: 0x7f020114
+			public const int loading_box = 2130837780;
+			
+			// aapt resource value: 0x7f020115
+			public const int loading_box_click = 2130837781;
+			
+			// aapt resource value: 0x7f020116
+			public const int login_background = 2130837782;
+			
+			// aapt resource value: 0x7f020117
+			public const int mag_glass_icon = 2130837783;
+			
+			// aapt resource value: 0x7f020118
+			public const int mail_Icon = 2130837784;
+			
+			// aapt resource value: 0x7f020119
+			public const int mainButton = 2130837785;
+			
+			// aapt resource value: 0x7f02011a
+			public const int mustseefooter = 2130837786;
+			
+			// aapt resource value: 0x7f02011b
+			public const int points = 2130837787;
+			
+			// aapt resource value: 0x7f02011c
+			public const int points_large = 2130837788;
+			
+			// aapt resource value: 0x7f02011d
+			public const int points_selected = 2130837789;
+			
+			// aapt resource value: 0x7f02011e
+			public const int points_selected_large = 2130837790;
+			
+			// aapt resource value: 0x7f02011f
+			public const int prompt_icon = 2130837791;
+			
+			// aapt resource value: 0x7f020120
+			public const int quicklinksarrow = 2130837792;
+			
+			// aapt resource value: 0x7f020121
+			public const int RangeSliderBack = 2130837793;
+			
+			// aapt resource value: 0x7f020122
+			public const int rating_selected = 2130837794;
+			
+			// aapt resource value: 0x7f020123
+			public const int rating_unselected = 2130837795;
+			
+			// aapt resource value: 0x7f020124
+			public const int refresh = 2130837796;
+			
+			// aapt resource value: 0x7f020125
+			public const int right_arrow = 2130837797;
+			
+			// aapt resource value: 0x7f020126
+			public const int RightArrowOrange = 2130837798;
+			
+			// aapt resource value: 0x7f020127
+			public const int rounded_corners_white_10 = 2130837799;
+			
+			// aapt resource value: 0x7f020128
+			public const int rounded_list_alone = 2130837800;
+			
+			// aapt resource value: 0x7f020129
+			public const int rounded_list_alone_pressed = 2130837801;
+			
+			// aapt resource value: 0x7f02012a
+			public const int rounded_list_top = 2130837802;
+			
+			// aapt resource value: 0x7f02012b
+			public const int rounded_list_top_pressed = 2130837803;
+			
+			// aapt resource value: 0x7f02012c
+			public const int searchButton = 2130837804;
+			
+			// aapt resource value: 0x7f02012d
+			public const int setting_box_bottom = 2130837805;
+			
+			// aapt resource value: 0x7f02012e
+			public const int setting_box_bottom_click = 2130837806;
+			
+			// aapt resource value: 0x7f02012f
+			public const int setting_box_middle = 2130837807;
+			
+			// aapt resource value: 0x7f020130
+			public const int setting_box_middle_click = 2130837808;
+			
+			// aapt resource value: 0x7f020131
+			public const int setting_box_top = 2130837809;
+			
+			// aapt resource value: 0x7f020132
+			public const int setting_box_top_click = 2130837810;
+			
+			// aapt resource value: 0x7f020133
+			public const int star = 2130837811;
+			
+			// aapt resource value: 0x7f020134
+			public const int star_outline = 2130837812;
+			
+			// aapt resource value: 0x7f020135
+			public const int tab_list_icon = 2130837813;
+			
+			// aapt resource value: 0x7f020136
+			public const int tab_map_icon = 2130837814;
+			
+			// aapt resource value: 0x7f020137
+			public const int tab_reviews = 2130837815;
+			
+			// aapt resource value: 0x7f020138
+			public const int tab_selected = 2130837816;
+			
+			// aapt resource value: 0x7f020139
+			public const int tab_unselected = 2130837817;
+			
+			// aapt resource value: 0x7f02013a
+			public const int tabbar_list = 2130837818;
+			
+			// aapt resource value: 0x7f02013b
+			public const int textBoxLarge = 2130837819;
+			
+			// aapt resource value: 0x7f02013c
+			public const int textBoxLargeBorder = 2130837820;
+			
+			// aapt resource value: 0x7f02013d
+			public const int to_tortezo_logo = 2130837821;
+			
+			// aapt resource value: 0x7f02013e
+			public const int to_tortezo_logo_en = 2130837822;
+			
+			// aapt resource value: 0x7f02013f
+			public const int unfilledstar = 2130837823;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -839,6 +1259,21 @@ namespace ELSATIA.MDroid {
 			// aapt resource value: 0x7f0a0007
 			public const int wide = 2131361799;
 			
+			// aapt resource value: 0x7f0a0014
+			public const int btnDisclosure = 2131361812;
+			
+			// aapt resource value: 0x7f0a0015
+			public const int imgBackground = 2131361813;
+			
+			// aapt resource value: 0x7f0a0016
+			public const int viewSubtitle = 2131361814;
+			
+			// aapt resource value: 0x7f0a0017
+			public const int viewThumbnail = 2131361815;
+			
+			// aapt resource value: 0x7f0a0018
+			public const int viewTitle = 2131361816;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -864,6 +1299,9 @@ namespace ELSATIA.MDroid {
 			
 			// aapt resource value: 0x7f030000
 			public const int MapCalloutLayout = 2130903040;
+			
+			// aapt resource value: 0x7f030001
+			public const int CustomAppMapCrallout = 2130903041;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -996,6 +1434,15 @@ namespace ELSATIA.MDroid {
 			
 			// aapt resource value: 0x7f090000
 			public const int Theme_Splash = 2131296256;
+			
+			// aapt resource value: 0x7f090002
+			public const int FilterViewAnimation = 2131296258;
+			
+			// aapt resource value: 0x7f090003
+			public const int PickerPopupAnimation = 2131296259;
+			
+			// aapt resource value: 0x7f090004
+			public const int PopUpAnimation = 2131296260;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

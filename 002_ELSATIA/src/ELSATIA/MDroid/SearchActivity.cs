@@ -11,8 +11,6 @@ namespace ELSATIA.MDroid
 	using NorleVel.Core.MDroid;
 	using NorleVel.Core.UIAdapter;
 	
-	using TourismCore.Services;
-	using TourismCore.Utilities;
 	using Android.Views.InputMethods;
 
 	[Activity(Label = "SearchActivity", ScreenOrientation = ScreenOrientation.Portrait)]
@@ -56,7 +54,7 @@ namespace ELSATIA.MDroid
 		/// </summary>
 		void OnCloseButtonTouched (object sender, EventArgs e)
 		{
-			ViewFlow.DismissModal (true);
+			TourismCore.Services.ViewFlow.DismissModal (true);
 		}
 
 		public override void UpdateLayout ()

@@ -3,7 +3,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using NorleVel.Core.MDroid;
-using TourismCore.Utilities;
 
 namespace ELSATIA.MDroid
 {

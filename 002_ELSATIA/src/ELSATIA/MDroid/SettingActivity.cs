@@ -7,10 +7,7 @@ using NorleVel.Core.Mobile;
 using Android.Graphics;
 using Android.Content.PM;
 using Android.Text;
-using NorleVel.Core.Events;
 using Android.Views;
-using ELSATIA.Model;
-using ELSATIA.Presenter;
 
 namespace ELSATIA.MDroid
 {

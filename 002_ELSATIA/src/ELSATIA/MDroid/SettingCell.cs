@@ -1,8 +1,6 @@
 using NorleVel.Core.MDroid;
 using Android.Widget;
 using Android.Views;
-using ELSATIA.Presenter;
-using ELSATIA.Model;
 
 namespace ELSATIA.MDroid
 {

@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.Graphics.Drawables;
 using NorleVel.Core.MDroid;
 using Android.Graphics;
-using TourismCore.DataModel;
 
 namespace ELSATIA.MDroid
 {

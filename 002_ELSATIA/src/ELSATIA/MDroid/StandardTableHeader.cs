@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.Views;
 using Android.Graphics;
 using Android.App;
-using NorleVel.Core.UIAdapter.Implementation;
 using NorleVel.Core.UIAdapter;
 using Android.Runtime;
 using Android.OS;

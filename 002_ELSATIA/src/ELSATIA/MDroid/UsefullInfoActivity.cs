@@ -3,8 +3,6 @@ using Android.Content.PM;
 using NorleVel.Core.MDroid;
 using NorleVel.Core.UIAdapter;
 using TourismCore;
-using TourismCore.Outputs.Services;
-using TourismCore.Outputs.Entities;
 
 namespace ELSATIA.MDroid
 {

@@ -8,7 +8,6 @@ using Android.Gms.Maps.Model;
 using Android.Gms.Maps;
 using Android.OS;
 using Android.Views;
-using TourismCore.Outputs.Entities;
 using Android.Graphics;
 using NorleVel.Core.Mobile;
 

@@ -5,7 +5,6 @@ using Android.Widget;
 using Android.Views;
 using Android.Graphics;
 using NorleVel.Core.Mobile;
-using TourismCore.Outputs.Entities;
 
 namespace ELSATIA.MDroid
 {

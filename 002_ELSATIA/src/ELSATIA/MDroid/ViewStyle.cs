@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Android.Widget;
 using Android.Content;
 using Android.Graphics.Drawables;
-using NorleVel.Core.Mobile.Model;
 using NorleVel.Core.MDroid;
 using Com.Gardanex.Thirdpartycomponent;
 using Android.App;
@@ -67,16 +66,16 @@ namespace ELSATIA.MDroid
 			return stateResourceMap.ToStateListDrawableColor ();
 		}
 
-		public static TextStyle NewTextStyle(float fontSize, Android.Graphics.Color color, string typeFaceName, Android.Graphics.TypefaceStyle fontStyle)
+		public static TextStyle NewTextStyle(float size, Android.Graphics.Color color, string font, Android.Graphics.TypefaceStyle style = Android.Graphics.TypefaceStyle.Normal)
 		{   
-			TextStyle style = new TextStyle
+			TextStyle textStyle = new TextStyle
 			{
 				Color = color,
-				Size = fontSize,
-				Typeface = GetCustomTypeface(typeFaceName),
-				TypefaceStyle = fontStyle
+				Size = size,
+				Typeface = GetCustomTypeface(font),
+				TypefaceStyle = style
 			};
-			return style;
+			return textStyle;
 		}
 
 		public static void SetMenuChildCell(MenuChildCell cell)

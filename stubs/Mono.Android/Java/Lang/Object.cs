@@ -7,11 +7,23 @@ namespace Java.Lang
     public class Object : IJavaObject, IDisposable
     {
         public Object() { }
-        public Object(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
+        public Object(IntPtr handle, JniHandleOwnership transfer) { SetHandle(handle, transfer); }
 
         public IntPtr Handle { get; protected set; }
         protected virtual IntPtr ThresholdClass => IntPtr.Zero;
         protected virtual Type ThresholdType => GetType();
+
+        // Binds this peer to its Java object, so that handle maps back to this object.
+        protected internal void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            Handle = value;
+            JNIEnv.SetPeer(value, this);
+        }
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+        {
+            return (T)JNIEnv.GetPeer(handle, typeof(T));
+        }
 
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
@@ -28,14 +40,4 @@ namespace Java.Lang
         public override bool Equals(object obj) => obj is Integer i && i.Value == Value;
         public override int GetHashCode() => Value;
     }
-}
-
-namespace Android.Runtime
-{
-    public interface IJavaObject : IDisposable
-    {
-        IntPtr Handle { get; }
-    }
-
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
 }

@@ -1,0 +1,9 @@
+namespace NorleVel.Core.UIAdapter
+{
+	/// <summary>
+	/// What IFacebook.Publish posts.
+	/// </summary>
+	public class FacebookPost
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ELSATIA
+{
+	/// <summary>
+	/// View of the about screen.
+	/// </summary>
+	public interface IAboutView
+	{
+	}
+}

@@ -1,0 +1,25 @@
+namespace TourismCore.TripAdvisorContentService
+{
+    using System;
+    
+    /// <remarks/>
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    public partial class getAttractionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal getAttractionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public TourismCore.TripAdvisorContentService.Attraction Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((TourismCore.TripAdvisorContentService.Attraction)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace TourismCore.TripAdvisorContentService
+{
+    using System;
+    
+    /// <remarks/>
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    public partial class getPhotosCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal getPhotosCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public TourismCore.TripAdvisorContentService.CdsPhoto[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((TourismCore.TripAdvisorContentService.CdsPhoto[])(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace ELSATIA.Tests
+{
+    /// <summary>Runs the app through the launcher, as ./start does, with commands on its stdin, and returns what it printed.</summary>
+    public static class AppRun
+    {
+        static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>A new run folder (the app's HOME, where it copies its databases).</summary>
+        public static string NewHome()
+        {
+            var home = Path.Combine(Path.GetTempPath(), "elsatia-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            return home;
+        }
+
+        public static string Run(string commands, string lang = "en_US.UTF-8", string home = null)
+        {
+            var info = new ProcessStartInfo("mono", Path.Combine(bin, "Launcher.exe"))
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+                WorkingDirectory = bin, StandardOutputEncoding = System.Text.Encoding.UTF8,
+            };
+            info.EnvironmentVariables["HOME"] = home ?? NewHome();
+            info.EnvironmentVariables["LANG"] = lang;
+            info.EnvironmentVariables["LC_ALL"] = lang;
+            using (var process = Process.Start(info))
+            {
+                process.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
+                process.StandardInput.Close();
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output + error.Result;
+            }
+        }
+    }
+}
