@@ -116,7 +116,7 @@ INSERT INTO TextLocalize VALUES
  ('CommentTextPlaceholder',1,'Commentaire'),('CommentTextPlaceholder',2,'Comment'),
  ('CommentTitlePlaceholder',1,'Titre'),('CommentTitlePlaceholder',2,'Title'),
  ('CurrentLocation',1,'Ma position'),('CurrentLocation',2,'My location'),('DetailPlace',1,'Lieu'),('DetailPlace',2,'Place'),
- ('DetailSchedule',1,'Horaire'),('DetailSchedule',2,'Schedule'),('DetailScheduleClosed',1,'Fermé'),('DetailScheduleClosed',2,'Closed'),
+ ('DetailSchedule',1,'Horaire'),('DetailSchedule',2,'Schedule'),('DetailScheduleClosed',1,'Fermé : '),('DetailScheduleClosed',2,'Closed: '),
  ('DetailUnitCount',1,'Nombre d''unités'),('DetailUnitCount',2,'Unit count'),
  ('DisplayExpandableText',1,'Lire la suite'),('DisplayExpandableText',2,'Read more'),
  ('EventDatePickerFormat',1,'dddd d MMMM yyyy'),('EventDatePickerFormat',2,'dddd, MMMM d, yyyy'),
@@ -188,6 +188,7 @@ INSERT INTO TextLocalize VALUES
  ('SysCloseAndNavigate',1,'Quitter l''application pour l''itinéraire vers'),('SysCloseAndNavigate',2,'Leave the app for directions to'),
  ('SysEmailCreateAccount',1,'Aucun compte de courriel. Voulez-vous en configurer un ?'),('SysEmailCreateAccount',2,'No e-mail account. Do you want to set one up?'),
  ('SysNavigate',1,'Itinéraire'),('SysNavigate',2,'Directions'),
+ ('SysMile',1,'mille'),('SysMile',2,'mile'),('SysMiles',1,'milles'),('SysMiles',2,'miles'),
  ('SysNoConnectionBody',1,'Aucune connexion Internet.'),('SysNoConnectionBody',2,'No Internet connection.'),('SysOK',1,'OK'),('SysOK',2,'OK'),
  ('TabAvis',1,'Avis'),('TabAvis',2,'Reviews'),('TabCredits',1,'Crédits'),('TabCredits',2,'Credits'),('TabHelp',1,'Aide'),('TabHelp',2,'Help'),
  ('TabInfo',1,'Info'),('TabInfo',2,'Info'),('TabList',1,'Liste'),('TabList',2,'List'),('TabMap',1,'Carte'),('TabMap',2,'Map'),
@@ -202,9 +203,9 @@ INSERT INTO Attribute (AttributeId, ParentCSVList, [Order]) VALUES
  (1,NULL,1),(2,'1',1),(3,'1',2),(100,NULL,1),(101,'100',1),(102,'100,101',1),(103,'100,101',2),(201,NULL,1),(202,'201',1),
  (203,'201',2),(301,NULL,1),(302,'301',1),(303,'301',2),(401,NULL,1),(402,'401',1),(501,NULL,1),(502,'501',1),(503,'501',2),
  (601,NULL,1),(602,'601',1),(603,'601',2),(604,'601',3),(701,NULL,1),(702,'701',1),(704,'701',2),(801,NULL,1),(802,'801',2),
- (803,'801',3),(804,'801',4),(900,NULL,1),(902,'900',1),(903,'900,902',1),(934,'900',2),(1000,NULL,1),(1001,'1000',1),
+ (803,'801',3),(804,'801',4),(805,'801',5),(806,'801',1),(900,NULL,1),(902,'900',1),(903,'900,902',1),(934,'900',2),(1000,NULL,1),(1001,'1000',1),
  (1100,NULL,1),(1101,'1100',1),(1102,'1100',2),(1200,NULL,1),(1201,'1200',1),(1202,'1200',2),(1300,NULL,1),(1301,'1300',1),
- (1302,'1300',2),(2001,NULL,1),(5301,NULL,1),(5302,'5301',1),(5800,NULL,1),(5801,'5800',1);
+ (1302,'1300',2),(1500,NULL,1),(1600,NULL,1),(1700,NULL,1),(2001,NULL,1),(5301,NULL,1),(5302,'5301',1),(5800,NULL,1),(5801,'5800',1);
 INSERT INTO AttributeLocalize VALUES
  (1,1,'Région'),(1,2,'Region'),(2,1,'Québec'),(2,2,'Québec'),(3,1,'Charlevoix'),(3,2,'Charlevoix'),
  (100,1,'Activités'),(100,2,'Activities'),(101,1,'Type d''activité'),(101,2,'Activity type'),(102,1,'Musée'),(102,2,'Museum'),
@@ -215,12 +216,13 @@ INSERT INTO AttributeLocalize VALUES
  (601,1,'Prix'),(601,2,'Price'),(602,1,';25'),(602,2,';25'),(603,1,'25;50'),(603,2,'25;50'),(604,1,'50;'),(604,2,'50;'),
  (701,1,'Type d''hébergement'),(701,2,'Lodging type'),(702,1,'Hôtel'),(702,2,'Hotel'),(704,1,'Gîte'),(704,2,'Bed and breakfast'),
  (801,1,'Classification'),(801,2,'Rating'),(802,1,'2 étoiles'),(802,2,'2 stars'),(803,1,'3 étoiles'),(803,2,'3 stars'),
- (804,1,'4 étoiles'),(804,2,'4 stars'),(900,1,'Magasinage'),(900,2,'Shopping'),(902,1,'Boutique'),(902,2,'Store'),
+ (804,1,'4 étoiles'),(804,2,'4 stars'),(805,1,'5 étoiles'),(805,2,'5 stars'),(806,1,'1 étoile'),(806,2,'1 star'),(900,1,'Magasinage'),(900,2,'Shopping'),(902,1,'Boutique'),(902,2,'Store'),
  (903,1,'Vêtements'),(903,2,'Clothing'),(934,1,'Grand magasin'),(934,2,'Department store'),
  (1000,1,'Information touristique'),(1000,2,'Tourist information'),(1001,1,'Bureau d''accueil'),(1001,2,'Welcome centre'),
  (1100,1,'Commerces'),(1100,2,'Stores'),(1101,1,'Mode'),(1101,2,'Fashion'),(1102,1,'Café'),(1102,2,'Café'),
  (1200,1,'Se rendre'),(1200,2,'Getting here'),(1201,1,'En voiture'),(1201,2,'By car'),(1202,1,'En avion'),(1202,2,'By plane'),
  (1300,1,'Se déplacer'),(1300,2,'Moving around'),(1301,1,'Transport en commun'),(1301,2,'Public transit'),(1302,1,'À vélo'),(1302,2,'By bike'),
+ (1500,1,'Restauration'),(1500,2,'Dining'),(1600,1,'Hébergement'),(1600,2,'Lodging'),(1700,1,'Boutiques'),(1700,2,'Shops'),
  (2001,1,'Avis'),(2001,2,'Reviews'),(5301,1,'Langues parlées'),(5301,2,'Spoken languages'),(5302,1,'Français'),(5302,2,'French'),
  (5800,1,'Prix d''entrée'),(5800,2,'Admission'),(5801,1,'Gratuit'),(5801,2,'Free');
 
@@ -277,25 +279,25 @@ UPDATE Slide SET Image = (SELECT b FROM img);
 -- 102 must-see, 104 washroom, 105 theatre; attribute 2001 turns the reviews tab on
 INSERT INTO Place (PlaceId, PlaceTypeId, RegionId, Latitude, Longitude, AttributeCSVList, HasSummaryExtension, ImageUrl,
   Phone, TollFreePhone, Email, PostalCode, ExternalId) VALUES
- (1001,1,1,46.8123,-71.2145,'2,301,302,401,402,501,502,601,602,2001,5301,5302',1,'http://mobileserver.example/images/bistro.png','418 555-0101',NULL,'info@bistro.example','G1R 1A1','R-1001'),
- (1002,1,1,46.8101,-71.2080,'2,301,303,501,503,601,603',0,'http://mobileserver.example/images/pizzeria.png','418 555-0102',NULL,NULL,'G1R 1A2','R-1002'),
- (1011,2,1,46.8110,-71.2060,'2,701,702,801,804,2001',0,'http://mobileserver.example/images/hotel.png','418 555-0111','1 800 555-0111',NULL,'G1R 2B1','H-1011'),
- (1012,2,2,47.4400,-70.5000,'3,701,704,801,803',0,NULL,'418 555-0112',NULL,'gite@example.org','G0A 1A1','H-1012'),
- (1021,3,1,46.8080,-71.2150,'2,900,902,903',0,NULL,'418 555-0121',NULL,NULL,'G1R 3C1','S-1021'),
- (1022,3,2,47.4300,-70.5100,'3,900,934',0,NULL,'418 555-0122',NULL,NULL,'G0A 1A2','S-1022'),
- (1031,4,1,46.8080,-71.2200,'2,100,101,102,2001',0,'http://mobileserver.example/images/musee.png','418 555-0131',NULL,NULL,'G1R 4D1','A-1031'),
- (1032,4,1,46.8030,-71.2150,'2,100,101,103',0,'http://mobileserver.example/images/parc.png','418 555-0132',NULL,NULL,'G1R 4D2','A-1032'),
- (1041,101,1,46.8130,-71.2110,'2,1000,1001',0,NULL,'418 555-0141','1 877 555-0141',NULL,'G1R 5E1','B-1041'),
- (1042,101,2,47.4350,-70.5050,'3,1000,1001',0,NULL,'418 555-0142',NULL,NULL,'G0A 1A3','B-1042'),
+ (1001,1,1,46.8123,-71.2145,'2,302,402,502,602,2001,5302',1,'http://mobileserver.example/images/bistro.png','418 555-0101',NULL,'info@bistro.example','G1R 1A1','R-1001'),
+ (1002,1,1,46.8101,-71.2080,'2,303,503,603',0,'http://mobileserver.example/images/pizzeria.png','418 555-0102',NULL,NULL,'G1R 1A2','R-1002'),
+ (1011,2,1,46.8110,-71.2060,'2,702,804,2001',0,'http://mobileserver.example/images/hotel.png','418 555-0111','1 800 555-0111',NULL,'G1R 2B1','H-1011'),
+ (1012,2,2,47.4400,-70.5000,'3,704,803',0,NULL,'418 555-0112',NULL,'gite@example.org','G0A 1A1','H-1012'),
+ (1021,3,1,46.8080,-71.2150,'2,903',0,NULL,'418 555-0121',NULL,NULL,'G1R 3C1','S-1021'),
+ (1022,3,2,47.4300,-70.5100,'3,934',0,NULL,'418 555-0122',NULL,NULL,'G0A 1A2','S-1022'),
+ (1031,4,1,46.8080,-71.2200,'2,102,2001',0,'http://mobileserver.example/images/musee.png','418 555-0131',NULL,NULL,'G1R 4D1','A-1031'),
+ (1032,4,1,46.8030,-71.2150,'2,103',0,'http://mobileserver.example/images/parc.png','418 555-0132',NULL,NULL,'G1R 4D2','A-1032'),
+ (1041,101,1,46.8130,-71.2110,'2,1001',0,NULL,'418 555-0141','1 877 555-0141',NULL,'G1R 5E1','B-1041'),
+ (1042,101,2,47.4350,-70.5050,'3,1001',0,NULL,'418 555-0142',NULL,NULL,'G0A 1A3','B-1042'),
  (1051,102,1,46.8120,-71.2050,'2',0,'http://mobileserver.example/images/chateau.png','418 555-0151',NULL,NULL,'G1R 6F1','M-1051'),
  (1052,102,2,47.4200,-70.4800,'3',0,'http://mobileserver.example/images/falaises.png',NULL,NULL,NULL,'G0A 1A4','M-1052'),
  (1061,104,1,46.8125,-71.2070,'2',0,NULL,NULL,NULL,NULL,NULL,NULL),(1062,104,1,46.8090,-71.2120,'2',0,NULL,NULL,NULL,NULL,NULL,NULL),
  (1071,105,1,46.8095,-71.2130,'2',0,NULL,'418 555-0171',NULL,NULL,'G1R 7G1','T-1071'),
  (1072,105,2,47.4380,-70.5020,'3',0,NULL,'418 555-0172',NULL,NULL,'G0A 1A5','T-1072'),
  (1081,5,1,46.8150,-71.2100,NULL,0,NULL,NULL,NULL,NULL,'G1R 8H1',NULL),(1082,5,2,47.4360,-70.5010,NULL,0,NULL,NULL,NULL,NULL,'G0A 1A6',NULL),
- (1091,3,11,46.8112,-71.2200,'1100,1101',0,NULL,'418 555-0191',NULL,NULL,'G1R 1B1','L-1091'),
- (1092,3,11,46.8108,-71.2170,'1100,1102',0,NULL,'418 555-0192',NULL,NULL,'G1R 1B2','L-1092'),
- (1093,3,12,46.8140,-71.2280,'1100,1101',0,NULL,'418 555-0193',NULL,NULL,'G1K 1C1','L-1093');
+ (1091,3,11,46.8112,-71.2200,'1101',0,NULL,'418 555-0191',NULL,NULL,'G1R 1B1','L-1091'),
+ (1092,3,11,46.8108,-71.2170,'1102',0,NULL,'418 555-0192',NULL,NULL,'G1R 1B2','L-1092'),
+ (1093,3,12,46.8140,-71.2280,'1101',0,NULL,'418 555-0193',NULL,NULL,'G1K 1C1','L-1093');
 UPDATE Place SET Thumbnail = (SELECT b FROM img), Image = (SELECT b FROM img) WHERE PlaceTypeId IN (1,2,3,4,102,105);
 INSERT INTO PlaceLocalize VALUES
  (1001,1,'Le Petit Bistro','Cuisine du marché','<p>Bistro de quartier, produits locaux.</p>','12, rue Saint-Jean',NULL,'Québec','QC','http://www.example.org/fr/bistro'),
@@ -318,8 +320,8 @@ INSERT INTO PlaceLocalize VALUES
  (1041,2,'Infotouriste Centre','Welcome and information','<p>Maps, advice and bookings.</p>','12 Sainte-Anne Street',NULL,'Québec','QC',NULL),
  (1042,1,'Bureau touristique de Charlevoix','Accueil régional',NULL,'444, boulevard Mgr-De Laval',NULL,'Baie-Saint-Paul','QC',NULL),
  (1042,2,'Charlevoix Tourist Office','Regional welcome',NULL,'444 Mgr-De Laval Boulevard',NULL,'Baie-Saint-Paul','QC',NULL),
- (1051,1,'Château Exemple','L''emblème de la ville','<p>Vue sur le fleuve depuis la terrasse.</p>','1, rue des Carrières',NULL,'Québec','QC',NULL),
- (1051,2,'Example Castle','The city''s landmark','<p>River view from the boardwalk.</p>','1 des Carrières Street',NULL,'Québec','QC',NULL),
+ (1051,1,'Château Exemple','L''emblème de la ville','<p>Vue sur le fleuve depuis la <a href="http://www.example.org/fr/terrasse">terrasse</a>.</p>','1, rue des Carrières',NULL,'Québec','QC',NULL),
+ (1051,2,'Example Castle','The city''s landmark','<p>River view from the <a href="http://www.example.org/en/boardwalk">boardwalk</a>.</p>','1 des Carrières Street',NULL,'Québec','QC',NULL),
  (1052,1,'Falaises de Charlevoix','Panorama sur le fleuve','<p>Belvédère ouvert toute l''année.</p>','Route 362',NULL,'Les Éboulements','QC',NULL),
  (1052,2,'Charlevoix Cliffs','River panorama','<p>Lookout open all year.</p>','Route 362',NULL,'Les Éboulements','QC',NULL),
  (1061,1,'Toilettes du Vieux-Port','Accès gratuit',NULL,'100, quai Saint-André',NULL,'Québec','QC',NULL),
@@ -380,12 +382,12 @@ INSERT INTO RegionExtension VALUES (1,8201),(1,8202),(1,8203),(1,8204),(1,8205),
 
 -- posts (PostTypeId): 1 event, 101 FAQ, 102 getting here, 103 moving around; published 2020-01-01
 INSERT INTO Post (PostId, PostTypeId, RegionId, [Order], IsCanceled, AttributeCSVList, PublicationDate, ImageUrl, Phone, ExternalId) VALUES
- (2001,1,NULL,1,0,'201,202,5800,5801',0,'http://mobileserver.example/images/festival.png','418 555-0201','E-2001'),
- (2002,1,NULL,2,0,'201,203',0,NULL,'418 555-0202','E-2002'),
- (2003,1,NULL,3,1,'201,203',0,NULL,NULL,'E-2003'),
+ (2001,1,NULL,1,0,'202,5801',0,'http://mobileserver.example/images/festival.png','418 555-0201','E-2001'),
+ (2002,1,NULL,2,0,'203',0,NULL,'418 555-0202','E-2002'),
+ (2003,1,NULL,3,1,'203',0,NULL,NULL,'E-2003'),
  (3001,101,NULL,1,0,NULL,0,NULL,NULL,'F-3001'),(3002,101,NULL,2,0,NULL,0,NULL,NULL,'F-3002'),
- (3011,102,NULL,1,0,'1200,1201',0,NULL,NULL,'F-3011'),(3012,102,NULL,2,0,'1200,1202',0,NULL,NULL,'F-3012'),
- (3021,103,NULL,1,0,'1300,1301',0,NULL,NULL,'F-3021'),(3022,103,NULL,2,0,'1300,1302',0,NULL,NULL,'F-3022');
+ (3011,102,NULL,1,0,'1201',0,NULL,NULL,'F-3011'),(3012,102,NULL,2,0,'1202',0,NULL,NULL,'F-3012'),
+ (3021,103,NULL,1,0,'1301',0,NULL,NULL,'F-3021'),(3022,103,NULL,2,0,'1302',0,NULL,NULL,'F-3022');
 UPDATE Post SET PublicationDate = (SELECT y2020 FROM t);
 UPDATE Post SET Thumbnail = (SELECT b FROM img), Image = (SELECT b FROM img) WHERE PostTypeId = 1;
 INSERT INTO PostLocalize VALUES

@@ -66,7 +66,12 @@ namespace Launcher
                     foreach (var c in Visible(g.GetChildAt(i))) yield return c;
         }
 
-        static string Text(View v) => (v as TextView)?.Text;
+        /// <summary>The text a view shows; a web view shows the text of its page, else its address; a tappable image (a button without text: its background) shows "@" and its drawable's name; an empty edit field its hint.</summary>
+        static string Text(View v) => (v is Button k && k.Text == "" && IdName(k.BackgroundResource, "Drawable") is string back ? "@" + back : null) ?? (v is EditText e && e.Text == "" ? e.Hint : (v as TextView)?.Text) ?? PageText(v as Android.Webkit.WebView) ?? (v as Android.Webkit.WebView)?.Url ?? (v is ImageView b && (b is ImageButton || b.HasOnClickListeners) && IdName(b.Drawable?.ResourceId ?? 0, "Drawable") is string name ? "@" + name : null);
+
+        /// <summary>The text of the page a web view was given as data (its head and tags left out).</summary>
+        static string PageText(Android.Webkit.WebView w) => w?.Data == null ? null
+            : System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(w.Data, "(?s)<head.*?</head>|<[^>]*>", " "), @"\s+", " ").Trim());
 
         /// <summary>Taps the first visible clickable view or list row that shows text (the top dialog first).</summary>
         public static bool Tap(string text)
@@ -86,6 +91,10 @@ namespace Launcher
         {
             for (var v = hit; v != null; v = v.Parent as View)
             {
+                // A view that takes no taps lets them through to a tappable sibling under it that fills their parent.
+                if (!v.Clickable && v.Parent is ViewGroup p && Enumerable.Range(0, p.ChildCount).Select(p.GetChildAt)
+                    .FirstOrDefault(s => s != v && s.HasOnClickListeners && s.LayoutParameters?.Width == -1 && s.LayoutParameters?.Height == -1) is View under)
+                { under.PerformClick(); return; }
                 if (v.Parent is AdapterView list)
                 {
                     int position = Enumerable.Range(0, list.ChildCount).First(i => list.GetChildAt(i) == v);
@@ -94,7 +103,45 @@ namespace Launcher
                 }
                 if (v.HasOnClickListeners) { v.PerformClick(); return; }
             }
-            hit.PerformClick();
+            // No click listener: a finger down and up, offered from the view under it up to its parents.
+            for (var v = hit; v != null; v = v.Parent as View)
+                if (v.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0)))
+                {
+                    v.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 0, 0, 0));
+                    return;
+                }
+        }
+
+        /// <summary>"[TEXT] FROM TO": a finger drag from FROM to TO percent of the width along the first widget of a library's own kind
+        /// (a slider) after the view showing TEXT; without TEXT, across the screen: offered to its root view, and what that does not
+        /// take goes to the activity, as Android does with touches no view takes.</summary>
+        public static bool Drag(string argument)
+        {
+            var parts = argument.Split(' ');
+            if (parts.Length < 2 || !int.TryParse(parts[parts.Length - 2], out int from) || !int.TryParse(parts[parts.Length - 1], out int to)) return false;
+            string text = string.Join(" ", parts.Take(parts.Length - 2));
+            var activity = ActivityHost.Current;
+            if (activity == null) return false;
+            Func<MotionEvent, bool> send = e => activity.ContentView?.DispatchTouchEvent(e) == true || activity.OnTouchEvent(e);
+            int width = activity.Resources.DisplayMetrics.WidthPixels;
+            if (text != "")
+            {
+                var views = Roots.Reverse().SelectMany(Visible).ToList();
+                int at = views.FindIndex(v => Text(v) == text);
+                if (at < 0) at = views.FindIndex(v => Text(v)?.Contains(text) == true);
+                var slider = views.Skip(at + 1).FirstOrDefault(v => at >= 0 && !(v is ViewGroup) && v.GetType().Assembly != typeof(View).Assembly && v.GetType().Assembly != App);
+                if (slider == null) return false;
+                width = Math.Max(slider.Width, slider.LayoutParameters?.Width ?? 0);
+                send = slider.DispatchTouchEvent;
+            }
+            ActivityHost.Post(() =>
+            {
+                send(MotionEvent.Obtain(0, 0, MotionEventActions.Down, width * from / 100f, 0, 0));
+                send(MotionEvent.Obtain(0, 0, MotionEventActions.Move, width * to / 100f, 0, 0));
+                send(MotionEvent.Obtain(0, 0, MotionEventActions.Up, width * to / 100f, 0, 0));
+            });
+            Idle();
+            return true;
         }
 
         /// <summary>Types text into the focused edit field, else the first visible one.</summary>
@@ -104,6 +151,18 @@ namespace Launcher
             var field = fields.FirstOrDefault(f => f.FindFocus() == f) ?? fields.FirstOrDefault();
             if (field == null) return false;
             ActivityHost.Post(() => { field.RequestFocus(); field.Text = text; field.OnEditorAction(Android.Views.InputMethods.ImeAction.Done); });
+            Idle();
+            return true;
+        }
+
+        /// <summary>"LAT LON": a GPS fix reported to the device's location service.</summary>
+        public static bool Locate(string argument)
+        {
+            var p = argument.Split(' ');
+            if (p.Length != 2 || !double.TryParse(p[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double lat)
+                || !double.TryParse(p[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double lon)) return false;
+            var service = (Android.Locations.LocationManager)Application.Context.GetSystemService(Context.LocationService);
+            service.ReportLocation(new Android.Locations.Location(Android.Locations.LocationManager.GpsProvider) { Latitude = lat, Longitude = lon });
             Idle();
             return true;
         }
@@ -130,6 +189,7 @@ namespace Launcher
             var id = IdName(v.Id);
             if (id != null) line += " #" + id;
             if (!string.IsNullOrEmpty(Text(v))) line += " \"" + Text(v).Replace("\n", "\\n") + "\"";
+            if (v is EditText e && e.Text == "" && !string.IsNullOrEmpty(e.Hint)) line += " [hint]";
             if (v is CompoundButton c && c.Checked) line += " [checked]";
             if (v.Selected) line += " [selected]";
             if (!v.Enabled) line += " [disabled]";
@@ -139,14 +199,14 @@ namespace Launcher
                 for (int i = 0; i < g.ChildCount; i++) Print(g.GetChildAt(i), own ? depth + 1 : depth, sb);
         }
 
-        static Dictionary<int, string> ids;
+        static readonly Dictionary<string, Dictionary<int, string>> names = new Dictionary<string, Dictionary<int, string>>();
 
-        static string IdName(int id)
+        static string IdName(int id, string kind = "Id")
         {
-            if (ids == null)
+            if (!names.TryGetValue(kind, out var ids))
             {
-                var idClass = Types.FirstOrDefault(t => t.FullName == "ELSATIA.MDroid.Resource+Id");
-                ids = new Dictionary<int, string>();
+                var idClass = Types.FirstOrDefault(t => t.FullName == "ELSATIA.MDroid.Resource+" + kind);
+                names[kind] = ids = new Dictionary<int, string>();
                 foreach (var f in idClass?.GetFields() ?? new FieldInfo[0])
                     if (f.IsLiteral && f.FieldType == typeof(int)) ids[(int)f.GetRawConstantValue()] = f.Name;
             }

@@ -41,10 +41,10 @@ namespace WebServices
 
         static void Main(string[] args)
         {
-            int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("WEBSERVICES_PORT") ?? "8765");
+            int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("ELSATIA_PORT") ?? "8765");
             comments = Load("Comments.xml");
             foreach (var archive in Load("Packages.xml").Elements("Archive").Where(a => a.Attribute("Map") != null))
-                maps[archive.Attribute("Name").Value] = BuildMap(archive.Attribute("Map").Value, Path.Combine(Path.GetTempPath(), archive.Attribute("Name").Value + "-" + port + ".mbtiles"));
+                maps[archive.Attribute("Name").Value] = BuildMap(archive.Attribute("Map").Value, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, archive.Attribute("Name").Value + "-" + port + ".mbtiles"));
             // Mono's HttpListener only takes requests for other hosts (as a proxy gets them) when bound to every address,
             // so the server reads HTTP itself on the loopback address.
             var listener = new TcpListener(IPAddress.Loopback, port);
@@ -84,48 +84,56 @@ namespace WebServices
             {
                 Answer(client);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                Console.WriteLine("Connection dropped: " + e.Message);
+                // The client went away or sent no HTTP: its connection ends here.
             }
         }
 
+        // Answers the requests of one connection until the client closes it.
         static void Answer(TcpClient client)
         {
             using (client)
             using (var stream = client.GetStream())
-            {
-                var request = ReadLine(stream).Split(' ');
-                var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                for (var line = ReadLine(stream); line != ""; line = ReadLine(stream))
+                while (AnswerOne(stream))
                 {
-                    int colon = line.IndexOf(':');
-                    headers[line.Substring(0, colon)] = line.Substring(colon + 1).Trim();
                 }
-                string value;
-                if (headers.TryGetValue("Expect", out value) && value.ToLowerInvariant() == "100-continue")
-                    Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                var body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
-                for (int read = 0, n = 1; read < body.Length && n > 0; read += n)
-                    n = stream.Read(body, read, body.Length - read);
+        }
 
-                var host = headers.TryGetValue("Host", out value) ? value.Split(':')[0].ToLowerInvariant() : "";
-                var path = Regex.Replace(request[1], "^[a-z]+://[^/]*", "");
-                Reply reply;
-                try
-                {
-                    reply = Route(request[0], host, path, Encoding.UTF8.GetString(body));
-                }
-                catch (Exception e)
-                {
-                    reply = Text(500, e.Message);
-                }
-                Console.WriteLine("{0} {1} {2}{3}", reply.Status, request[0], host, path);
-                Write(stream, Encoding.ASCII.GetBytes(string.Format(
-                    "HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\n\r\n",
-                    reply.Status, (HttpStatusCode)reply.Status, reply.Type, reply.Body.Length)));
-                Write(stream, reply.Body);
+        static bool AnswerOne(Stream stream)
+        {
+            var request = ReadLine(stream).Split(' ');
+            if (request.Length < 3)
+                return false;
+            var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (var line = ReadLine(stream); line != ""; line = ReadLine(stream))
+            {
+                int colon = line.IndexOf(':');
+                headers[line.Substring(0, colon)] = line.Substring(colon + 1).Trim();
             }
+            string value;
+            if (headers.TryGetValue("Expect", out value) && value.ToLowerInvariant() == "100-continue")
+                Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
+            var body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
+            for (int read = 0, n = 1; read < body.Length && n > 0; read += n)
+                n = stream.Read(body, read, body.Length - read);
+
+            var host = headers.TryGetValue("Host", out value) ? value.Split(':')[0].ToLowerInvariant() : "";
+            var path = Regex.Replace(request[1], "^[a-z]+://[^/]*", "");
+            Reply reply;
+            try
+            {
+                reply = Route(request[0], host, path, Encoding.UTF8.GetString(body));
+            }
+            catch (Exception e)
+            {
+                reply = Text(500, e.Message);
+            }
+            Write(stream, Encoding.ASCII.GetBytes(string.Format(
+                "HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\n\r\n",
+                reply.Status, (HttpStatusCode)reply.Status, reply.Type, reply.Body.Length)));
+            Write(stream, reply.Body);
+            return !(headers.TryGetValue("Connection", out value) && value.ToLowerInvariant() == "close");
         }
 
         static string ReadLine(Stream stream)
@@ -184,6 +192,8 @@ namespace WebServices
                 return PostComment(body);
             if ((m = Regex.Match(path, @"^/ELSATIAService/favorite\.svc/v1/GetFavorites/(.+)$")).Success)
                 return Favorites(Uri.UnescapeDataString(m.Groups[1].Value));
+            if ((m = Regex.Match(path, @"^/(?:social|apps)/(\w+)(?:\?.*)?$")).Success && File.Exists(Path.Combine(DataDir, "Pages", m.Groups[1].Value + ".html")))
+                return new Reply { Type = "text/html; charset=utf-8", Body = File.ReadAllBytes(Path.Combine(DataDir, "Pages", m.Groups[1].Value + ".html")) };
             return Text(404, "Not found: " + path);
         }
 
@@ -201,7 +211,7 @@ namespace WebServices
             var archive = Load("Packages.xml").Elements("Archive").FirstOrDefault(a => (string)a.Attribute("Name") == name);
             var data = new XElement("Data");
             if (archive != null && archive.Attribute("Map") != null)
-                data.Add(new XElement("MAP_DB_SCHEMA", new XAttribute("Size", new FileInfo(maps[name]).Length), Base + "maps/" + name + ".mbtiles"));
+                data.Add(new XElement("Database", new XAttribute("Size", new FileInfo(maps[name]).Length), Base + "maps/" + name + ".mbtiles"));
             else if (archive != null && (int)archive.Attribute("SchemaVersion") == schema)
                 foreach (var p in archive.Elements("Package"))
                 {

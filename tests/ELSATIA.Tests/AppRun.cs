@@ -8,6 +8,23 @@ namespace ELSATIA.Tests
     public static class AppRun
     {
         static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly Lazy<string> proxy = new Lazy<string>(StartServer);
+
+        /// <summary>The replacement server, started once for the test run on a free port; the app reaches it as its http_proxy.</summary>
+        public static string Proxy => proxy.Value;
+
+        static string StartServer()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "WebServices.exe") + " " + port)
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            return "http://127.0.0.1:" + port;
+        }
 
         /// <summary>A new run folder (the app's HOME, where it copies its databases).</summary>
         public static string NewHome()
@@ -27,6 +44,7 @@ namespace ELSATIA.Tests
             info.EnvironmentVariables["HOME"] = home ?? NewHome();
             info.EnvironmentVariables["LANG"] = lang;
             info.EnvironmentVariables["LC_ALL"] = lang;
+            info.EnvironmentVariables["http_proxy"] = Proxy;
             using (var process = Process.Start(info))
             {
                 process.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");

@@ -54,7 +54,13 @@ namespace NorleVel.Core.MDroid
 
         public void Mail (string address, string subject, string body)
         {
-            throw new NotImplementedException ();
+            var email = new Intent (Intent.ActionSend);
+            email.SetType ("plain/text");
+            email.PutExtra (Intent.ExtraEmail, new[] { address });
+            email.PutExtra (Intent.ExtraSubject, subject);
+            email.PutExtra (Intent.ExtraText, body);
+            email.AddFlags (ActivityFlags.NewTask);
+            Android.App.Application.Context.StartActivity (email);
         }
 
         public void NavigateTo (double? sourceLatitude, double? sourceLongitude, string name, double? targetLatitude, double? targetLongitude)
@@ -84,6 +90,7 @@ namespace NorleVel.Core.MDroid
         
         public void SetupMail (string mailUrl)
         {
+            DroidDevice.StartIntentFromUrl (@"android.intent.action.VIEW", mailUrl);
         }
         #endregion
     }

@@ -101,11 +101,13 @@ namespace NorleVel.Core.MDroid
 		private void FinishWebRequest(IAsyncResult result){
 			try {
 				var response = request.EndGetResponse(result);
-				Stream responseStream = response.GetResponseStream();
+				Stream responseStream = new MemoryStream();
+				using(response) response.GetResponseStream().CopyTo(responseStream);
+				responseStream.Position = 0;
 				if(onDataReceived != null){
 					DroidDevice.SharedInstance.MainThread.Invoke(delegate {
-						// The response stream is handed to the UI thread callback, which must read
-						// and dispose it.
+						// The response was read whole and closed above, which frees its
+						// connection for the next request.
 						onDataReceived(responseStream);
 					});
 				}

@@ -242,6 +242,7 @@ namespace NorleVel.Core.MDroid
 			var cv = CreateCalloutView (40);
 			var mapable = markerMap.FirstOrDefault(x => x.Key.Id.Equals(marker.Id)).Value;
 			cv.CurrentMapable = mapable;
+			cv.DisclosureClick += () => OnCalloutDisclosureClick (cv);
 			OnCalloutViewShown (cv);
 			var cv2 = (Android.Views.View)cv;
 

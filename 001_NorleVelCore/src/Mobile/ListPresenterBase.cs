@@ -24,13 +24,15 @@ namespace NorleVel.Core.Mobile
 		public bool HasCellHeader { get; set; }
 
 		/// <summary>
-		/// Makes the working list the shown one; without a working list the shown one stays.
+		/// Makes the working list the shown one, so the next pass prepares a new one; without a
+		/// working list the shown one stays.
 		/// </summary>
 		protected virtual void ReloadListView()
 		{
 			if (WorkingModelList != null)
 			{
 				ModelList = WorkingModelList;
+				WorkingModelList = null;
 			}
 		}
 

@@ -298,6 +298,8 @@ namespace ELSATIA
         {
             // The filter must run before the cache reset, because the reset rereads complexFilters
             // from the session and discards texts from the previous filter set.
+            WorkingSet = GetPlaces();
+            WorkingSet.UpdateDistanceFromUser();
             ApplyCurrentFilter();
             ResetComplexFilterTextCache();
         }

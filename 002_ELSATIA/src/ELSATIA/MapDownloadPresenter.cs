@@ -65,7 +65,7 @@ namespace ELSATIA
 		/// <param name="packages">Packages.</param>
 		private void OnPackageListReceived (List<PackageDescription> packages)
 		{
-			// Only the MAP_DB_SCHEMA package is used; without one dbInfo stays null and the
+			// Only the Database package is used; without one dbInfo stays null and the
 			// download button does nothing.
 			this.dbInfo = packages.FirstOrDefault (x => x.Type == PackageDescription.TypeEnum.Database);
 			if (this.dbInfo != null) {

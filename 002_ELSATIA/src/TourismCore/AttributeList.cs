@@ -32,23 +32,16 @@ namespace TourismCore {
             return new AttributeList(attributes);
         }
 
-        /// <summary>
-        /// Yields only the attribute whose Id matches, or nothing if none does; no descendants are
-        /// walked.
-        /// </summary>
         public IEnumerable<Attribute> GetAttributeHierarchy(int rootAttributeId) {
             foreach (var attribute in models) {
-                if (attribute.Id == rootAttributeId) {
+                if (attribute.Id == rootAttributeId || attribute.IsChildOf(rootAttributeId)) {
                     yield return attribute;
-
-                    break;
                 }
             }
         }
 
         /// <summary>
-        /// Yields the root attribute only when it has no children; yields nothing if it has
-        /// children or the id is absent.
+        /// Yields the root attribute when it has no children, else its descendants that have none.
         /// </summary>
         public IEnumerable<Attribute> GetAttributeLeaves(int rootAttributeId) {
             foreach (var attribute in models) {
@@ -58,7 +51,9 @@ namespace TourismCore {
                         yield return attribute;
                         break;
                     }
-
+                    foreach (var child in childAttributes.Where(x => !x.HasChild)) {
+                        yield return child;
+                    }
                     break;
                 }
             }

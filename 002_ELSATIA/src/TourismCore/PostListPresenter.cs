@@ -12,6 +12,7 @@ namespace TourismCore
     {
         protected UIOption currentSortOption;
         int unfilteredWorkingCount = 0;
+        int loadCount;
         protected IListView listView;
         protected int UnfilteredCount { get; set; }
 
@@ -120,8 +121,9 @@ namespace TourismCore
             
             Func<object> method = () => PostsGetMethod();
             // No error callback is passed, so a failed load never hides the loading indicator from
-            // this class.
-            Services.CallDbAsync(method, OnPostsReceived, null);
+            // this class. Only the latest load is shown; an earlier one finishing later is dropped.
+            int load = ++loadCount;
+            Services.CallDbAsync(method, x => { if (load == loadCount) OnPostsReceived(x); else Notification.StopLoading(); }, null);
         }
         #endregion
 

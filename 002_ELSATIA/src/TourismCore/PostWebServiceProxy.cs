@@ -90,6 +90,7 @@ namespace TourismCore {
                 LocalDatabaseHelper.SaveXmlToDatabase(data, this.makeDbConnection);
             } catch (Exception) {
             }
+            data.Dispose();
 
             if (eventReceivedCallback != null) {
                 eventReceivedCallback(eventId);
@@ -101,6 +102,7 @@ namespace TourismCore {
                 LocalDatabaseHelper.SaveXmlToDatabase(data, this.makeDbConnection);
             } catch (Exception) {
             }
+            data.Dispose();
 
             if (eventReceivedCallback != null) {
                 eventReceivedCallback(externalId);
@@ -125,7 +127,9 @@ namespace TourismCore {
                     device.MainThread.Invoke(() => EventDownloaded(insertUpdateCount > 0));
                 }
             } finally {
-                // Cleared even if the save throws, so later downloads are not blocked.
+                // Cleared even if the save throws, so later downloads are not blocked; closing the
+                // reply frees its connection.
+                data.Dispose();
                 isDownloading = false;
             }
         }

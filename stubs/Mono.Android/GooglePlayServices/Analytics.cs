@@ -11,13 +11,12 @@ namespace Android.Gms.Analytics
 
         public static GoogleAnalytics GetInstance(Context context) => instance;
         public void SetLocalDispatchPeriod(int dispatchPeriodInSeconds) { }
-        public Tracker NewTracker(string trackingId) => new Tracker(trackingId);
+        public Tracker NewTracker(string trackingId) => new Tracker();
     }
 
     public class Tracker : Java.Lang.Object
     {
-        internal Tracker(string trackingId) { TrackingId = trackingId; }
-        public string TrackingId { get; }
+        internal Tracker() { }
         public void EnableAdvertisingIdCollection(bool enabled) { }
         public void EnableAutoActivityTracking(bool enabled) { }
         public void EnableExceptionReporting(bool enable) { }

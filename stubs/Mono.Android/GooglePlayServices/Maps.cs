@@ -39,7 +39,6 @@ namespace Android.Gms.Maps
     public sealed class GoogleMap : Java.Lang.Object
     {
         readonly MapView view;
-        readonly List<Marker> markers = new List<Marker>();
         readonly List<TileOverlay> overlays = new List<TileOverlay>();
         readonly Dictionary<Marker, View> markerViews = new Dictionary<Marker, View>();
         IInfoWindowAdapter adapter;
@@ -50,7 +49,6 @@ namespace Android.Gms.Maps
 
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2);
         public bool MyLocationEnabled { get; set; }
-        public IList<Marker> Markers => markers.AsReadOnly();
         public IList<TileOverlay> TileOverlays => overlays.AsReadOnly();
 
         public event EventHandler<CameraChangeEventArgs> CameraChange;
@@ -63,7 +61,6 @@ namespace Android.Gms.Maps
         public Marker AddMarker(MarkerOptions options)
         {
             var marker = new Marker(this, "m" + nextMarker++, options);
-            markers.Add(marker);
             var pin = new TextView(view.Context) { Text = options.Title, Clickable = true };
             pin.Click += (s, e) => marker.ShowInfoWindow();
             markerViews[marker] = pin;
@@ -85,7 +82,6 @@ namespace Android.Gms.Maps
             ShowInfoWindow(null);
             foreach (var v in markerViews.Values) view.RemoveView(v);
             markerViews.Clear();
-            markers.Clear();
             overlays.Clear();
         }
 

@@ -34,15 +34,14 @@ namespace ELSATIA.MDroid
 			header = new Header (this, 44);
 			BaseLayout.AddView (header);
 
+			this.activityView = new LoadingView(this, BaseLayout);
+			this.activityView.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 			this.resultList = new SearchListView (this, this.presenter.ListPresenter, this.activityView);
 			this.resultList.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 			BaseLayout.AddView (this.resultList);
 
 			// The close handler is wired once, here, when the controls are created.
 			header.CloseButton.Click += OnCloseButtonTouched;
-
-			this.activityView = new LoadingView(this, BaseLayout);
-			this.activityView.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 			
 			// The presenter is initialised only after the header and list exist, because SearchBox
 			// reads the header's field.

@@ -7,16 +7,6 @@ using Android.Graphics;
 
 namespace ELSATIA.MDroid
 {
-    /// <summary>
-    /// Accessory shown at the right of a settings row.
-    /// </summary>
-    public enum CustomSettingAccessoryCellEnum { None = 0, Arrow = 1, Check = 2 };
-
-    public interface ISettingListCell : NorleVel.Core.UIAdapter.IListCell
-    {
-        void ChangeAccessory(CustomSettingAccessoryCellEnum newAccessory);
-    }
-
     public class SettingRoundedCell : RoundedListCell, ISettingListCell
     {
 		/// <summary>

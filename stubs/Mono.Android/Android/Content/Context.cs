@@ -68,7 +68,6 @@ namespace Android.Content
         public ComponentName(Context context, System.Type type) { PackageName = context?.PackageName; Type = type; }
         public string PackageName { get; }
         public System.Type Type { get; }
-        public string ClassName => Type.FullName;
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object

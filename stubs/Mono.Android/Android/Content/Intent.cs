@@ -40,7 +40,6 @@ namespace Android.Content
         public virtual Intent PutExtra(string name, string value) { Bag.PutString(name, value); return this; }
         public virtual Intent PutExtra(string name, string[] value) { Bag.PutStringArray(name, value); return this; }
         public virtual Intent PutExtras(Bundle extras) { Bag.PutAll(extras); return this; }
-        public string GetStringExtra(string name) => extras?.GetString(name);
 
         Bundle Bag => extras ?? (extras = new Bundle());
     }

@@ -7,8 +7,7 @@ namespace Android.Graphics
 
         public int Width { get; }
         public int Height { get; }
-        public bool IsRecycled { get; private set; }
-        public void Recycle() { IsRecycled = true; }
+        public void Recycle() { }
 
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
 

@@ -1,23 +1,21 @@
-// Stand-in for Android.Media.MediaPlayer of Mono.Android: keeps the player's state; the stand-in device has no audio output.
+// Stand-in for Android.Media.MediaPlayer of Mono.Android: the stand-in device has no audio output, so a prepared source plays silently.
 namespace Android.Media
 {
     public enum MediaError { Unknown = 1, ServerDied = 100 }
 
     public class MediaPlayer : Java.Lang.Object
     {
-        IOnErrorListener errorListener;
         string source;
 
         public MediaPlayer() { }
-        public bool IsPlaying { get; private set; }
 
         public virtual void SetOnCompletionListener(IOnCompletionListener listener) { }
-        public virtual void SetOnErrorListener(IOnErrorListener listener) { errorListener = listener; }
+        public virtual void SetOnErrorListener(IOnErrorListener listener) { }
         public virtual void SetDataSource(string path) { source = path; }
         public virtual void Prepare() { if (source == null) throw new System.InvalidOperationException("No data source"); }
-        public virtual void Start() { IsPlaying = true; }
-        public virtual void Pause() { IsPlaying = false; }
-        public virtual void Stop() { IsPlaying = false; }
+        public virtual void Start() { }
+        public virtual void Pause() { }
+        public virtual void Stop() { }
 
         public interface IOnCompletionListener : Android.Runtime.IJavaObject
         {

@@ -14,8 +14,6 @@ namespace Android.OS
         public Bundle(Bundle b) { PutAll(b); }
 
         public ICollection<string> KeySet() => new List<string>(values.Keys);
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-        public bool IsEmpty => values.Count == 0;
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
         public string[] GetStringArray(string key) => values.TryGetValue(key, out var v) ? v as string[] : null;
         public void PutString(string key, string value) { values[key] = value; }

@@ -41,7 +41,8 @@ namespace Android.Runtime
         class Instance { public JavaClass Class; public object Java; public IJavaObject Peer; public IntPtr Handle; }
 
         static readonly ConcurrentDictionary<IntPtr, object> handles = new ConcurrentDictionary<IntPtr, object>();
-        static readonly ConcurrentDictionary<string, IntPtr> names = new ConcurrentDictionary<string, IntPtr>();
+        static readonly ConcurrentDictionary<string, IntPtr> classes = new ConcurrentDictionary<string, IntPtr>();
+        static readonly ConcurrentDictionary<string, IntPtr> members = new ConcurrentDictionary<string, IntPtr>();
         static readonly ConditionalWeakTable<object, Instance> instances = new ConditionalWeakTable<object, Instance>();
         static readonly Lazy<Dictionary<string, Type>> replacements = new Lazy<Dictionary<string, Type>>(() =>
             typeof(JNIEnv).Assembly.GetTypes().Select(t => new { t, r = t.GetCustomAttribute<RegisterAttribute>(false) })
@@ -68,7 +69,7 @@ namespace Android.Runtime
 
         public static IntPtr FindClass(string classname)
         {
-            return names.GetOrAdd(classname, name => NewHandle(new JavaClass
+            return classes.GetOrAdd(classname, name => NewHandle(new JavaClass
                 { Name = name, Type = replacements.Value.TryGetValue(name, out var type) ? type : null }));
         }
 
@@ -88,7 +89,7 @@ namespace Android.Runtime
         // Methods are found on the object called, by name and parameter count, so the id only keeps both.
         public static IntPtr GetMethodID(IntPtr jclass, string name, string signature)
         {
-            return names.GetOrAdd(name + signature, key => NewHandle(new Member { Name = name, Signature = signature }));
+            return members.GetOrAdd(name + signature, key => NewHandle(new Member { Name = name, Signature = signature }));
         }
 
         public static IntPtr GetStaticFieldID(IntPtr jclass, string name, string signature) => GetMethodID(jclass, name, signature);

@@ -1,5 +1,8 @@
-// Stand-in for Android.Webkit of Mono.Android: a web view that keeps its settings, page and history and tells its client when a page starts, finishes or fails.
+// Stand-in for Android.Webkit of Mono.Android: a web view that keeps its settings, page and history, fetches its page, shows the page's links and tells its client when a page starts, finishes or fails.
 using System.Collections.Generic;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -76,9 +79,31 @@ namespace Android.Webkit
 					client.OnReceivedError (this, ClientError.HostLookup, "net::ERR_NAME_NOT_RESOLVED", url);
 					return;
 				}
+				string html = Data;
+				if (html == null && url.StartsWith ("http"))
+					try {
+						using (var web = new WebClient { Encoding = Encoding.UTF8 })
+							html = web.DownloadString (url);
+					} catch (WebException e) when (e.Response == null) {
+						client.OnReceivedError (this, ClientError.HostLookup, e.Message, url);
+						return;
+					} catch (WebException) { }
+				ShowLinks (html);
 				client.OnLoadResource (this, url);
 				client.OnPageFinished (this, url);
 			});
+		}
+
+		// The page's links, each a view that a tap follows: the client may take the link, else this view loads it.
+		void ShowLinks (string html)
+		{
+			RemoveAllViews ();
+			foreach (Match m in Regex.Matches (html ?? "", "<a\\s[^>]*href=[\"']([^\"']+)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)) {
+				var href = WebUtility.HtmlDecode (m.Groups [1].Value);
+				var link = new TextView (Context) { Text = WebUtility.HtmlDecode (Regex.Replace (m.Groups [2].Value, "<[^>]+>", "")) };
+				link.Click += (s, e) => { if (!client.ShouldOverrideUrlLoading (this, href)) LoadUrl (href); };
+				AddView (link);
+			}
 		}
 	}
 }

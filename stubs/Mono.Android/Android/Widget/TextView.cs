@@ -74,6 +74,13 @@ namespace Android.Widget
 	public class EditText : TextView
 	{
 		public EditText (Context context) : base (context) { }
+		// A touch takes the focus, so the keyboard types into this field.
+		public override bool OnTouchEvent (MotionEvent e)
+		{
+			if (Enabled && e.Action == MotionEventActions.Up)
+				RequestFocus ();
+			return base.OnTouchEvent (e) || Enabled;
+		}
 		public int SelectionStart { get; private set; }
 		public virtual void SetSelection (int index) { SelectionStart = index; }
 	}

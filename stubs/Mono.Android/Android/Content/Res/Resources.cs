@@ -40,6 +40,6 @@ namespace Android.Content.Res
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics { Density = 1.5f, WidthPixels = 480, HeightPixels = 800 };
 
         /// <summary>Art is not bundled: every drawable id gives a blank bitmap drawable.</summary>
-        public virtual Drawable GetDrawable(int id) => new BitmapDrawable(Bitmap.CreateBitmap(24, 24, Bitmap.Config.Argb8888));
+        public virtual Drawable GetDrawable(int id) => new BitmapDrawable(Bitmap.CreateBitmap(24, 24, Bitmap.Config.Argb8888)) { ResourceId = id };
     }
 }

@@ -11,6 +11,8 @@ namespace Android.Graphics.Drawables
         public virtual int IntrinsicWidth => -1;
         public virtual void Draw(Canvas canvas) { }
         public virtual void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
+        /// <summary>The drawable resource it was loaded from (0 if none): the host names image buttons by it.</summary>
+        public virtual int ResourceId { get; internal set; }
     }
 
     public class BitmapDrawable : Drawable
@@ -39,11 +41,8 @@ namespace Android.Graphics.Drawables
     {
         public enum Orientation { TopBottom, TrBl, RightLeft, BrTl, BottomTop, BlTr, LeftRight, TlBr }
 
-        public GradientDrawable(Orientation orientation, int[] colors) { GradientOrientation = orientation; Colors = colors; }
-        public Orientation GradientOrientation { get; }
-        public int[] Colors { get; }
-        public float CornerRadius { get; private set; }
-        public virtual void SetCornerRadius(float radius) { CornerRadius = radius; }
+        public GradientDrawable(Orientation orientation, int[] colors) { }
+        public virtual void SetCornerRadius(float radius) { }
     }
 
     public class StateListDrawable : Drawable
@@ -51,5 +50,6 @@ namespace Android.Graphics.Drawables
         readonly List<KeyValuePair<int[], Drawable>> states = new List<KeyValuePair<int[], Drawable>>();
         public StateListDrawable() { }
         public virtual void AddState(int[] stateSet, Drawable drawable) { states.Add(new KeyValuePair<int[], Drawable>(stateSet, drawable)); }
+        public override int ResourceId => states.Count > 0 ? states[0].Value.ResourceId : 0;
     }
 }

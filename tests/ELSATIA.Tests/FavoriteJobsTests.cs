@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace ELSATIA.Tests
+{
+    public class FavoriteJobsTests
+    {
+        static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
+
+        static long Count(string home, string sql)
+        {
+            using (var db = new SqliteConnection("Data Source=" + Path.Combine(home, "userData.db")))
+            using (var cmd = db.CreateCommand())
+            {
+                db.Open();
+                cmd.CommandText = sql;
+                return (long)cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void TheFavouritesListSortsByMenuShowsItsMapDeletesAndOpensDetails()
+        {
+            var home = AppRun.NewHome();
+            var s = Screens(AppRun.Run("tap Restaurants; tap @fmDetailFavoriteOff; tap Type; tap Map; tap Le Petit Bistro; tap @map_disclosure; back; "
+                + "tap List; tap Edit; tap @deleteButton; tap Done; tap Example Festival", home: home));
+            Assert.StartsWith("FavoriteActivity", s[3]);
+            Assert.Matches("\"Attraction\"\\s+TextView \"Example Museum\"(.|\\n)*\"Event\"\\s+TextView \"Example Festival\"(.|\\n)*\"Restaurant\"\\s+TextView \"Le Petit Bistro\"", s[4]);
+            Assert.Contains("#viewTitle \"Le Petit Bistro\"", s[6]);
+            Assert.StartsWith("PlaceDetailActivity", s[7]);
+            Assert.DoesNotContain("Example Museum", s[11]);
+            Assert.Equal(0, Count(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1031"));
+            Assert.StartsWith("EventDetailActivity", s[13]);
+        }
+
+        [Fact]
+        public void ImportByEmailAddsTheNamedPlacesAndEventsAndAnUnknownAddressImportsNothing()
+        {
+            var home = AppRun.NewHome();
+            var s = Screens(AppRun.Run("tap Favourites; tap @icon_nav_import_fav; type nobody@example.org; tap OK; type ann@example.org; tap OK", home: home));
+            Assert.Contains("\"No favourite to import.\"", s[4]);
+            Assert.Contains("\"3 favourites imported.\"", s[6]);
+            Assert.StartsWith("FavoriteActivity", s[7]);
+            Assert.Contains("\"General Store\"", s[7]);
+            Assert.Contains("\"Craft Market\"", s[7]);
+            Assert.Equal(2, Count(home, "SELECT (SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1022) + (SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101)"));
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ELSATIA.Tests
+{
+    /// <summary>Settings, offline map, about, social and apps pages, the in-app browser and the background jobs, through the launcher.</summary>
+    public class SettingsJobsTests
+    {
+        static string Last(string output) => output.Substring(output.LastIndexOf("== "));
+
+        [Fact]
+        public void ChosenLanguageAndUnitAreShownStoredAndKeptAfterARestart()
+        {
+            var home = AppRun.NewHome();
+            var first = Last(AppRun.Run("tap Settings; tap Distance unit; tap Miles; tap Language; tap Français", home: home));
+            Assert.Contains("\"Unité de distance\"", first);
+            Assert.Contains("\"Milles\"", first);
+            var second = AppRun.Run("locate 46.8100 -71.2050; tap Restaurants", home: home);
+            Assert.Contains("\"Hébergement\"", second);
+            Assert.Contains(" mille\"", Last(second));
+        }
+
+        [Fact]
+        public void OfflineMapDownloadsIntoMapTileDbAndDisablesTheButton()
+        {
+            var home = AppRun.NewHome();
+            var output = AppRun.Run("tap Settings; tap Download the offline map; tap Download", home: home);
+            Assert.Contains("An offline map of 16 KB is available.", output);
+            Assert.Contains("Button \"Download the offline map\" [disabled]", Last(output));
+            Assert.True(new FileInfo(Path.Combine(home, "MapTile.db")).Length > 0);
+        }
+
+        [Fact]
+        public void AboutOpensPartnerSitesAndHandsTheSupportMailToTheSystem()
+        {
+            var output = AppRun.Run("tap About; tap @about_cld_logo; back; tap Help; tap @about_velrivio_logo; back; tap @about_support_btn");
+            Assert.Contains("WebView \"http://www.example.org/cld\"", output);
+            Assert.Contains("WebView \"http://www.example.org/gardanex/en\"", output);
+            Assert.Contains("-> system: android.intent.action.SEND", output);
+            Assert.Contains("android.intent.extra.EMAIL=soutien@gardanex.example", output);
+        }
+
+        [Fact]
+        public void SocialMenusLoadTheirPagesInTheWebView()
+        {
+            var output = AppRun.Run("tap Follow us; tap Facebook; back; tap Twitter");
+            Assert.Contains("WebView \"http://mobileserver.example/social/facebook?lang=en\"", output);
+            Assert.Contains("WebView \"http://mobileserver.example/social/twitter?lang=en\"", Last(output));
+        }
+
+        [Fact]
+        public void AppsPageHandsStoreLinksToTheSystem()
+        {
+            var output = AppRun.Run("tap Follow us; tap Our apps; tap Google Play");
+            Assert.Contains("== MobileAppsWebActivity", output);
+            Assert.Contains("-> system: android.intent.action.VIEW market://details?id=", output);
+        }
+
+        [Fact]
+        public void BrowserFollowsLinksGoesBackAndForwardAndHandsOtherSchemesOut()
+        {
+            var output = AppRun.Run("tap Follow us; tap Facebook; tap Twitter; tap @Bt_back; tap @forward; tap @Bt_back; tap Call us");
+            var pages = Regex.Matches(output, @"WebView ""http://mobileserver.example/social/(\w+)").Cast<Match>().Select(m => m.Groups[1].Value);
+            Assert.Equal(new[] { "facebook", "twitter", "facebook", "twitter", "facebook", "facebook" }, pages);
+            Assert.Contains("-> system: android.intent.action.VIEW tel:", Last(output));
+        }
+
+        [Fact]
+        public void OfflineTheSocialPagesAreRefusedWithTheAlert()
+        {
+            var output = AppRun.Run("tap Follow us; network off; tap Facebook");
+            Assert.Contains("No Internet connection.", Last(output));
+            Assert.DoesNotContain("CustomWebViewActivity", output);
+        }
+
+        [Fact]
+        public void NewPackagesFromTheServerShowInTheListsAndLowMemoryFlushesTheCaches()
+        {
+            var output = AppRun.Run("lowmemory; tap Restaurants");
+            Assert.Contains("FlushCache OnLowMemory", output);
+            Assert.Contains("\"Market Café\"", Last(output));
+        }
+    }
+}
