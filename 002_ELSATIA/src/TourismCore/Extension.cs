@@ -87,6 +87,10 @@ namespace TourismCore
             return new MenuTypeEnum (i);
         }
 
+        public override string ToString () {
+            return value.ToString ();
+        }
+
         public static readonly MenuTypeEnum ParentMenu = (MenuTypeEnum)1;
         public static readonly MenuTypeEnum Restaurant = (MenuTypeEnum)2;
         public static readonly MenuTypeEnum Lodging = (MenuTypeEnum)3;
