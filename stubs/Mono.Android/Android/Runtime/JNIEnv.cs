@@ -160,6 +160,13 @@ namespace Android.Runtime
             return java == null ? IntPtr.Zero : instances.GetValue(java, j => NewInstance(Get<JavaClass>(FindClass(JavaName(j.GetType()))), j)).Handle;
         }
 
+        // The onTouchEvent of the replacement behind a view, if it has one.
+        internal static bool? OnTouchEvent(IntPtr jobject, Android.Views.MotionEvent e)
+        {
+            var java = jobject != IntPtr.Zero && handles.TryGetValue(jobject, out var o) ? (o as Instance)?.Java : null;
+            return (bool?)java?.GetType().GetMethod("OnTouchEvent")?.Invoke(java, new object[] { e });
+        }
+
         internal static void SetPeer(IntPtr handle, IJavaObject peer)
         {
             if (handle != IntPtr.Zero)

@@ -185,6 +185,9 @@ namespace Android.Views
 
 		public virtual bool OnTouchEvent (MotionEvent e)
 		{
+			// A view made by a Java class of its own (a library widget) takes its touches there.
+			if (JNIEnv.OnTouchEvent (Handle, e) is bool taken)
+				return taken;
 			if (!Enabled || !(Clickable || Click != null))
 				return false;
 			if (e.Action == MotionEventActions.Down)

@@ -1,0 +1,88 @@
+using System;
+using Xunit;
+
+namespace ELSATIA.Tests
+{
+    /// <summary>
+    /// The home menu, the category place lists with sort, filters and map, and the shopping streets, as a user runs them.
+    /// </summary>
+    public class ListJobsTests
+    {
+        /// <summary>The screen printed after the last command.</summary>
+        static string Last(string output) => output.Substring(output.LastIndexOf("== ", StringComparison.Ordinal));
+
+        [Fact]
+        public void AParentMenuEntryUnfoldsItsSubEntriesAndFoldsThemAgain()
+        {
+            var output = AppRun.Run("tap Discover; tap Discover");
+            var unfolded = output.Split(new[] { "== " }, StringSplitOptions.None)[2];
+            Assert.Contains("\"Must-see\"", unfolded);
+            Assert.Contains("\"Theatres\"", unfolded);
+            Assert.DoesNotContain("\"Must-see\"", Last(output));
+        }
+
+        [Fact]
+        public void APlaceListGroupsItsPlacesByTypeWithTheirDistanceFromTheUser()
+        {
+            var screen = Last(AppRun.Run("locate 46.8130 -71.2100; tap Restaurants; tap Type", "fr_FR.UTF-8"));
+            Assert.Contains("== PlaceActivity", screen);
+            var italian = screen.IndexOf("\"Italienne\"", StringComparison.Ordinal);
+            Assert.True(screen.IndexOf("\"Française\"", StringComparison.Ordinal) < italian);
+            Assert.True(italian < screen.IndexOf("\"Pizzeria du Port\"", StringComparison.Ordinal));
+            Assert.Contains("\"357 m\"", screen);
+            Assert.DoesNotContain("\"Cuisine\"", screen);
+        }
+
+        [Fact]
+        public void FiltersNarrowTheListCountThemClearingRestoresItAndNothingMatchedGivesAnEmptyList()
+        {
+            var output = AppRun.Run("tap Restaurants; tap Filters; tap Cuisine; tap Italian; back; back; tap Filters; tap Cuisine; tap Italian; back; back");
+            var filtered = output.Split(new[] { "== " }, StringSplitOptions.None)[7];
+            Assert.Contains("\"Harbour Pizzeria\"", filtered);
+            Assert.DoesNotContain("\"Le Petit Bistro\"", filtered);
+            Assert.Contains("TextView \"1\"", filtered);
+            Assert.Contains("\"Le Petit Bistro\"", Last(output));
+
+            var screen = Last(AppRun.Run("tap Restaurants; tap Filters; tap Cuisine; tap Italian; back; tap Restaurant type; tap Bistro; back; back"));
+            Assert.DoesNotContain("\"Harbour Pizzeria\"", screen);
+            Assert.Contains("\"Change the filters to see more places.\"", screen);
+        }
+
+        [Fact]
+        public void TheEventListKeepsOnlyFreeEventsWhenAsked()
+        {
+            var screen = Last(AppRun.Run("tap Events; tap Filters; tap @filter_check_unselected; back"));
+            Assert.Contains("\"Example Festival\"", screen);
+            Assert.DoesNotContain("\"Wharf Nights\"", screen);
+        }
+
+        [Fact]
+        public void ThePriceSliderNarrowsTheRestaurantsToTheChosenPrices()
+        {
+            var output = AppRun.Run("tap Restaurants; tap Filters; drag Price 100 25; back");
+            Assert.Contains("\"Le Petit Bistro\"", Last(output));
+            Assert.DoesNotContain("\"Harbour Pizzeria\"", Last(output));
+        }
+
+        [Fact]
+        public void AMapMarkerShowsItsCalloutWhoseDisclosureOpensThePlace()
+        {
+            var output = AppRun.Run("tap Restaurants; tap Map; tap Harbour Pizzeria; tap @map_disclosure");
+            Assert.Contains("TextView #viewTitle \"Harbour Pizzeria\"", output);
+            var screen = Last(output);
+            Assert.Contains("== PlaceDetailActivity", screen);
+            Assert.Contains("\"8 Dalhousie Street", screen);
+        }
+
+        [Fact]
+        public void AShoppingStreetListsItsShopsAndAShopOpensWithItsStreet()
+        {
+            var output = AppRun.Run("tap Shopping; tap Shopping streets; tap Saint-Jean Street; tap Mode Saint-Jean");
+            Assert.Contains("\"Saint-Joseph Street\"", output);
+            Assert.Contains("\"Faubourg Café\"", output);
+            var screen = Last(output);
+            Assert.Contains("== PlaceDetailActivity", screen);
+            Assert.Contains("\"Street: Saint-Jean Street\"", screen);
+        }
+    }
+}
