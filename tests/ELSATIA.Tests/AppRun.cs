@@ -34,6 +34,18 @@ namespace ELSATIA.Tests
             return home;
         }
 
+        /// <summary>A count read from the run's userData.db.</summary>
+        public static long UserDbCount(string home, string sql)
+        {
+            using (var db = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(home, "userData.db")))
+            using (var cmd = db.CreateCommand())
+            {
+                db.Open();
+                cmd.CommandText = sql;
+                return (long)cmd.ExecuteScalar();
+            }
+        }
+
         public static string Run(string commands, string lang = "en_US.UTF-8", string home = null)
         {
             var info = new ProcessStartInfo("mono", Path.Combine(bin, "Launcher.exe"))

@@ -16,40 +16,8 @@ namespace ELSATIA.Tests
     /// The bundled databases as the build makes them, read through TourismCore.Services set up as
     /// ApplicationInitializer does.
     /// </summary>
-    public class DatabaseTests : IDisposable
+    public class DatabaseTests : SampleDatabases
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        readonly CultureInfo culture = CultureInfo.CurrentCulture;
-
-        public DatabaseTests()
-        {
-            Directory.CreateDirectory(folder);
-            var assets = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets");
-            File.Copy(Path.Combine(assets, "elsatia.png"), Path.Combine(folder, "elsatia.db"));
-            File.Copy(Path.Combine(assets, "userData.png"), Path.Combine(folder, "userData.db"));
-
-            Services.Device = new DroidDevice();
-            Services.DatabasePath = Path.Combine(folder, "elsatia.db");
-            Services.MapDatabasePath = Path.Combine(folder, "MapTile.db");
-            Services.UserDatabasePath = Path.Combine(folder, "userData.db");
-            Services.DbConnectionFactoryMethod = connectionString => new SqliteConnection(connectionString);
-            Services.DbReaderFactoryMethod = path => new SqliteDbReader(path);
-            Services.TypeFactory = new ELSATIATypeFactory();
-        }
-
-        public void Dispose()
-        {
-            CultureInfo.CurrentCulture = culture;
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
-
-        static void UseLanguage(string name)
-        {
-            CultureInfo.CurrentCulture = new CultureInfo(name);
-            Services.LanguageChanged();
-        }
-
         [Fact]
         public void StartKeepsTheBundledCopies()
         {

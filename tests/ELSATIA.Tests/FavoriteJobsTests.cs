@@ -9,17 +9,6 @@ namespace ELSATIA.Tests
     {
         static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
 
-        static long Count(string home, string sql)
-        {
-            using (var db = new SqliteConnection("Data Source=" + Path.Combine(home, "userData.db")))
-            using (var cmd = db.CreateCommand())
-            {
-                db.Open();
-                cmd.CommandText = sql;
-                return (long)cmd.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void TheFavouritesListSortsByMenuShowsItsMapDeletesAndOpensDetails()
         {
@@ -31,7 +20,7 @@ namespace ELSATIA.Tests
             Assert.Contains("#viewTitle \"Le Petit Bistro\"", s[6]);
             Assert.StartsWith("PlaceDetailActivity", s[7]);
             Assert.DoesNotContain("Example Museum", s[11]);
-            Assert.Equal(0, Count(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1031"));
+            Assert.Equal(0, AppRun.UserDbCount(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1031"));
             Assert.StartsWith("EventDetailActivity", s[13]);
         }
 
@@ -45,7 +34,7 @@ namespace ELSATIA.Tests
             Assert.StartsWith("FavoriteActivity", s[7]);
             Assert.Contains("\"General Store\"", s[7]);
             Assert.Contains("\"Craft Market\"", s[7]);
-            Assert.Equal(2, Count(home, "SELECT (SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1022) + (SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101)"));
+            Assert.Equal(2, AppRun.UserDbCount(home, "SELECT (SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1022) + (SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101)"));
         }
     }
 }

@@ -43,17 +43,6 @@ namespace ELSATIA.Tests
             Assert.Contains("WebView \"http://www.example.org/en/boardwalk\"", s[14]);
         }
 
-        static long Count(string home, string sql)
-        {
-            using (var db = new SqliteConnection("Data Source=" + Path.Combine(home, "userData.db")))
-            using (var cmd = db.CreateCommand())
-            {
-                db.Open();
-                cmd.CommandText = sql;
-                return (long)cmd.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void FavouriteStarAddsAndRemovesThePlaceAndTheEvent()
         {
@@ -65,8 +54,8 @@ namespace ELSATIA.Tests
             Assert.Contains("\"@btnFavoriteSelected\"\n", s[8]);
             Assert.DoesNotContain("\"Harbour Pizzeria\"", s[9]);
             Assert.Contains("\"@btnFavoriteSelected\" [selected]", s[13]);
-            Assert.Equal(0, Count(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1002"));
-            Assert.Equal(1, Count(home, "SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101 AND MenuContextId = 6"));
+            Assert.Equal(0, AppRun.UserDbCount(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1002"));
+            Assert.Equal(1, AppRun.UserDbCount(home, "SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101 AND MenuContextId = 6"));
         }
 
         [Fact]

@@ -17,31 +17,8 @@ namespace ELSATIA.Tests
     /// <summary>
     /// The rules the list and favourite presenters rest on, on copies of the bundled databases.
     /// </summary>
-    public class PresenterRulesTests : IDisposable
+    public class PresenterRulesTests : SampleDatabases
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        readonly CultureInfo culture = CultureInfo.CurrentCulture;
-
-        public PresenterRulesTests()
-        {
-            Directory.CreateDirectory(folder);
-            foreach (var name in new[] { "elsatia", "userData" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets", name + ".png"), Path.Combine(folder, name + ".db"));
-            Services.Device = new DroidDevice();
-            Services.DatabasePath = Path.Combine(folder, "elsatia.db");
-            Services.UserDatabasePath = Path.Combine(folder, "userData.db");
-            Services.TypeFactory = new ELSATIATypeFactory();
-            CultureInfo.CurrentCulture = new CultureInfo("en-CA");
-            Services.LanguageChanged();
-        }
-
-        public void Dispose()
-        {
-            CultureInfo.CurrentCulture = culture;
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
-
         /// <summary>
         /// Runs the list's filter then sort, as the presenter does before each reload.
         /// </summary>

@@ -14,31 +14,12 @@ namespace ELSATIA.Tests
     /// <summary>
     /// The jobs that call the app's servers, against their replacement (stubs/WebServices) reached through the proxy.
     /// </summary>
-    public class WebServicesTests : IDisposable
+    public class WebServicesTests : SampleDatabases
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        readonly CultureInfo culture = CultureInfo.CurrentCulture;
-
         public WebServicesTests()
         {
-            Directory.CreateDirectory(folder);
-            foreach (var name in new[] { "elsatia", "userData" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets", name + ".png"), Path.Combine(folder, name + ".db"));
             WebRequest.DefaultWebProxy = new WebProxy(AppRun.Proxy);
-            Services.Device = new DroidDevice();
-            Services.DatabasePath = Path.Combine(folder, "elsatia.db");
-            Services.UserDatabasePath = Path.Combine(folder, "userData.db");
             Services.WebServiceUrl = "http://mobileserver.example/ELSATIAService/mobiledataservice.svc/";
-            Services.TypeFactory = new ELSATIATypeFactory();
-            CultureInfo.CurrentCulture = new CultureInfo("en-CA");
-            Services.LanguageChanged();
-        }
-
-        public void Dispose()
-        {
-            CultureInfo.CurrentCulture = culture;
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
         }
 
         /// <summary>Runs the UI thread until the reply has been handled.</summary>
