@@ -66,8 +66,8 @@ namespace Launcher
                     foreach (var c in Visible(g.GetChildAt(i))) yield return c;
         }
 
-        /// <summary>The text a view shows; a web view shows the text of its page, else its address; a tappable image (a button without text: its background) shows "@" and its drawable's name; an empty edit field its hint.</summary>
-        static string Text(View v) => (v is Button k && k.Text == "" && IdName(k.BackgroundResource, "Drawable") is string back ? "@" + back : null) ?? (v is EditText e && e.Text == "" ? e.Hint : (v as TextView)?.Text) ?? PageText(v as Android.Webkit.WebView) ?? (v as Android.Webkit.WebView)?.Url ?? (v is ImageView b && (b is ImageButton || b.HasOnClickListeners) && IdName(b.Drawable?.ResourceId ?? 0, "Drawable") is string name ? "@" + name : null);
+        /// <summary>The text a view shows; a web view shows the text of its page, else its address; a tappable image (a button without text: its background) or one of the app's pictures (img_: placeholder, banner) shows "@" and its drawable's name; an empty edit field its hint.</summary>
+        static string Text(View v) => (v is Button k && k.Text == "" && IdName(k.BackgroundResource, "Drawable") is string back ? "@" + back : null) ?? (v is EditText e && e.Text == "" ? e.Hint : (v as TextView)?.Text) ?? PageText(v as Android.Webkit.WebView) ?? (v as Android.Webkit.WebView)?.Url ?? (v is ImageView b && IdName(b.Drawable?.ResourceId ?? 0, "Drawable") is string name && (b is ImageButton || b.HasOnClickListeners || name.StartsWith("img_")) ? "@" + name : null);
 
         /// <summary>The text of the page a web view was given as data (its head and tags left out).</summary>
         static string PageText(Android.Webkit.WebView w) => w?.Data == null ? null
@@ -114,10 +114,13 @@ namespace Launcher
 
         /// <summary>"[TEXT] FROM TO": a finger drag from FROM to TO percent of the width along the first widget of a library's own kind
         /// (a slider) after the view showing TEXT; without TEXT, across the screen: offered to its root view, and what that does not
-        /// take goes to the activity, as Android does with touches no view takes.</summary>
+        /// take goes to the activity, as Android does with touches no view takes. "... vertical": up or down the view showing TEXT (a
+        /// spin wheel's row), in percent of its height, taken by it or the first of its parents that takes the finger down.</summary>
         public static bool Drag(string argument)
         {
             var parts = argument.Split(' ');
+            bool vertical = parts[parts.Length - 1] == "vertical";
+            if (vertical) parts = parts.Take(parts.Length - 1).ToArray();
             if (parts.Length < 2 || !int.TryParse(parts[parts.Length - 2], out int from) || !int.TryParse(parts[parts.Length - 1], out int to)) return false;
             string text = string.Join(" ", parts.Take(parts.Length - 2));
             var activity = ActivityHost.Current;
@@ -129,19 +132,32 @@ namespace Launcher
                 var views = Roots.Reverse().SelectMany(Visible).ToList();
                 int at = views.FindIndex(v => Text(v) == text);
                 if (at < 0) at = views.FindIndex(v => Text(v)?.Contains(text) == true);
-                var slider = views.Skip(at + 1).FirstOrDefault(v => at >= 0 && !(v is ViewGroup) && v.GetType().Assembly != typeof(View).Assembly && v.GetType().Assembly != App);
+                var slider = vertical ? views.ElementAtOrDefault(at) : views.Skip(at + 1).FirstOrDefault(v => at >= 0 && !(v is ViewGroup) && v.GetType().Assembly != typeof(View).Assembly && v.GetType().Assembly != App);
                 if (slider == null) return false;
-                width = Math.Max(slider.Width, slider.LayoutParameters?.Width ?? 0);
+                width = vertical ? slider.Height : Math.Max(slider.Width, slider.LayoutParameters?.Width ?? 0);
                 send = slider.DispatchTouchEvent;
+                // Vertically, the view under the finger or the first of its parents that takes the finger down gets the gesture.
+                View target = null;
+                if (vertical) send = e => target?.DispatchTouchEvent(e) ?? (target = SelfAndParents(slider).FirstOrDefault(v => v.DispatchTouchEvent(e))) != null;
             }
-            ActivityHost.Post(() =>
-            {
-                send(MotionEvent.Obtain(0, 0, MotionEventActions.Down, width * from / 100f, 0, 0));
-                send(MotionEvent.Obtain(0, 0, MotionEventActions.Move, width * to / 100f, 0, 0));
-                send(MotionEvent.Obtain(0, 0, MotionEventActions.Up, width * to / 100f, 0, 0));
-            });
+            Func<MotionEventActions, float, long, MotionEvent> touch = (action, p, time) => vertical ? MotionEvent.Obtain(0, time, action, 0, p, 0) : MotionEvent.Obtain(0, time, action, p, 0, 0);
+            var touches = new List<MotionEvent> { touch(MotionEventActions.Down, width * from / 100f, 0) };
+            // A vertical drag moves in steps of 10 and rests before it lifts (no fling).
+            for (float p = width * from / 100f, step = Math.Sign(to - from) * 10; vertical && Math.Abs(width * to / 100f - p) > 10; p += step)
+                touches.Add(touch(MotionEventActions.Move, p + step, 0));
+            touches.Add(touch(MotionEventActions.Move, width * to / 100f, 0));
+            touches.Add(touch(MotionEventActions.Up, width * to / 100f, vertical ? 1000 : 0));
+            // One touch at a time, with the frames they ask for in between.
+            Action<int> next = null;
+            next = i => { send(touches[i]); if (i + 1 < touches.Count) ActivityHost.Post(() => next(i + 1)); };
+            ActivityHost.Post(() => next(0));
             Idle();
             return true;
+        }
+
+        static IEnumerable<View> SelfAndParents(View v)
+        {
+            for (; v != null; v = v.Parent as View) yield return v;
         }
 
         /// <summary>Types text into the focused edit field, else the first visible one.</summary>
@@ -194,6 +210,9 @@ namespace Launcher
             if (v.Selected) line += " [selected]";
             if (!v.Enabled) line += " [disabled]";
             bool own = id != null || !string.IsNullOrEmpty(Text(v)) || v is EditText || v is CompoundButton || (v.HasOnClickListeners && !(v is ViewGroup) && !string.IsNullOrEmpty(Text(v)));
+            // A picture decoded from data (not a drawable resource) shows its size.
+            if ((v as ImageView)?.Drawable is Android.Graphics.Drawables.BitmapDrawable p && p.ResourceId == 0 && p.Bitmap != null)
+            { line += " [bitmap " + p.Bitmap.Width + "x" + p.Bitmap.Height + "]"; own = true; }
             if (own) sb.Append(' ', depth * 2).AppendLine(line);
             if (v is ViewGroup g)
                 for (int i = 0; i < g.ChildCount; i++) Print(g.GetChildAt(i), own ? depth + 1 : depth, sb);

@@ -247,12 +247,12 @@ namespace WebServices
             return DateTime.ParseExact(text, "yyyy-MM-dd", Inv);
         }
 
-        // Days of [from, to) (or the single day from) on which the event runs: every day ("*") or the listed week days.
+        // Days of [from, to) (or the single day from) on which the event runs: every day ("*") or the listed week days, but no closed day.
         static IEnumerable<DateTime> RunDays(XElement ev, DateTime from, DateTime to)
         {
             var days = (string)ev.Attribute("Days");
             for (var d = from; d < to || d == from; d = d.AddDays(1))
-                if (days == "*" || days.Contains(d.DayOfWeek.ToString().Substring(0, 3)))
+                if ((days == "*" || days.Contains(d.DayOfWeek.ToString().Substring(0, 3))) && d.ToString("MM-dd", Inv) != (string)ev.Parent.Attribute("Closed"))
                     yield return d;
         }
 

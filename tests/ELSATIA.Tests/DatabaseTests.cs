@@ -43,13 +43,13 @@ namespace ELSATIA.Tests
         }
 
         [Fact]
-        public void EveryDayOfTheDatePickerHasEvents()
+        public void EveryDayOfTheDatePickerHasEventsBut31December()
         {
             UseLanguage("en-CA");
 
             // The picker runs from a week ago to the last day of next year.
-            foreach (var day in new[] { DateTime.Today.AddDays(-7), DateTime.Today, new DateTime(DateTime.Today.Year + 1, 12, 31) })
-                Assert.True(Services.ModelQuery.Post.GetEventSummariesByDate(day).ToEnumerable().Count() >= 2);
+            foreach (var day in new[] { DateTime.Today.AddDays(-7), DateTime.Today, new DateTime(DateTime.Today.Year + 1, 12, 30), new DateTime(DateTime.Today.Year + 1, 12, 31) })
+                Assert.Equal(day.Month == 12 && day.Day == 31 ? 0 : 3, Services.ModelQuery.Post.GetEventSummariesByDate(day).ToEnumerable().Count());
         }
 
         [Fact]

@@ -12,8 +12,12 @@ namespace ELSATIA.Tests
         [Fact]
         public void TheEventsOfADayComeFromTheDatabaseAndTheServerAndTheArrowsAndPickerChangeTheDay()
         {
-            var tomorrow = DateTime.Today.AddDays(1).ToString("dddd, MMMM d, yyyy", System.Globalization.CultureInfo.GetCultureInfo("en-US"));
-            var screens = Screens(AppRun.Run("tap Events; tap @RightArrowOrange; tap Name; tap " + tomorrow + "; tap OK"));
+            var en = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            var day = DateTime.Today.AddDays(1);
+            var tomorrow = day.ToString("dddd, MMMM d, yyyy", en);
+            // The wheels turn a row per 100%: to 31 December, when no event runs.
+            var screens = Screens(AppRun.Run("tap Events; tap @RightArrowOrange; tap Name; tap " + tomorrow + "; tap OK; tap " + tomorrow
+                + "; drag " + day.ToString("MMMM", en) + " 0 " + (day.Month - 12) * 100 + " vertical; drag " + day.Day + " 0 " + (day.Day - 31) * 100 + " vertical; tap OK"));
             Assert.Contains("Example Festival", screens[1]);
             Assert.Contains("Craft Market", screens[1]);
             Assert.Contains(tomorrow, screens[2]);
@@ -22,16 +26,21 @@ namespace ELSATIA.Tests
             Assert.Contains("Button \"OK\"", screens[4]);
             Assert.DoesNotContain("Button \"OK\"", screens[5]);
             Assert.Contains(tomorrow, screens[5]);
+            Assert.Contains(new DateTime(day.Year, 12, 31).ToString("dddd, MMMM d, yyyy", en), screens[9]);
+            Assert.Contains("\"No event\"", screens[9]);
         }
 
         [Fact]
         public void AnEventRowOpensItsDetailWithScheduleAndPriceAndItsPlaceOnTheMap()
         {
-            var screens = Screens(AppRun.Run("tap Events; tap Example Festival; tap Map"));
+            var screens = Screens(AppRun.Run("tap Events; tap Example Festival; tap Map; back; tap Grand Concert"));
             Assert.StartsWith("EventDetailActivity", screens[2]);
             Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[2]);
             Assert.Contains("\"Free\"", screens[2]);
+            Assert.DoesNotContain("@img_cancel_en", screens[2]);
             Assert.Contains("Francophonie Park", screens[3]);
+            Assert.StartsWith("EventDetailActivity", screens[5]);
+            Assert.Contains("@img_cancel_en", screens[5]);
         }
 
         [Fact]

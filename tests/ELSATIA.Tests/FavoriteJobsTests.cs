@@ -16,7 +16,7 @@ namespace ELSATIA.Tests
             var s = Screens(AppRun.Run("tap Restaurants; tap @fmDetailFavoriteOff; tap Type; tap Map; tap Le Petit Bistro; tap @map_disclosure; back; "
                 + "tap List; tap Edit; tap @deleteButton; tap Done; tap Example Festival", home: home));
             Assert.StartsWith("FavoriteActivity", s[3]);
-            Assert.Matches("\"Attraction\"\\s+TextView \"Example Museum\"(.|\\n)*\"Event\"\\s+TextView \"Example Festival\"(.|\\n)*\"Restaurant\"\\s+TextView \"Le Petit Bistro\"", s[4]);
+            Assert.Matches("\"Attraction\"\\s+(ImageView.*\\s+)?TextView \"Example Museum\"(.|\\n)*\"Event\"\\s+(ImageView.*\\s+)?TextView \"Example Festival\"(.|\\n)*\"Restaurant\"\\s+(ImageView.*\\s+)?TextView \"Le Petit Bistro\"", s[4]);
             Assert.Contains("#viewTitle \"Le Petit Bistro\"", s[6]);
             Assert.StartsWith("PlaceDetailActivity", s[7]);
             Assert.DoesNotContain("Example Museum", s[11]);

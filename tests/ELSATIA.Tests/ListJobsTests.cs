@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ELSATIA.Tests
@@ -19,6 +20,9 @@ namespace ELSATIA.Tests
             Assert.Contains("\"Must-see\"", unfolded);
             Assert.Contains("\"Theatres\"", unfolded);
             Assert.DoesNotContain("\"Must-see\"", Last(output));
+            // The header picture is a Media row of today's season: summer (April to October) 100x80 or 120x96, winter 80x64 or 60x48.
+            var header = Regex.Match(output, @"ImageView \[bitmap (\d+x\d+)\]").Groups[1].Value;
+            Assert.Contains(header, DateTime.Now.Month >= 4 && DateTime.Now.Month <= 10 ? new[] { "100x80", "120x96" } : new[] { "80x64", "60x48" });
         }
 
         [Fact]

@@ -23,13 +23,15 @@ namespace ELSATIA.Tests
         }
 
         [Fact]
-        public void OfflineMapDownloadsIntoMapTileDbAndDisablesTheButton()
+        public void OfflineMapDownloadsIntoMapTileDbWhoseTilesTheListMapThenShowsOffline()
         {
             var home = AppRun.NewHome();
-            var output = AppRun.Run("tap Settings; tap Download the offline map; tap Download", home: home);
-            Assert.Contains("An offline map of 16 KB is available.", output);
-            Assert.Contains("Button \"Download the offline map\" [disabled]", Last(output));
+            var output = AppRun.Run("network off; tap Restaurants; tap Map; back; network on; tap Settings; tap Download the offline map; tap Download; back; network off; tap Restaurants; tap Map", home: home);
+            Assert.Contains("zoom 15, tiles 0\"", output);
+            Assert.Contains("An offline map of 60 KB is available.", output);
+            Assert.Contains("Button \"Download the offline map\" [disabled]", output);
             Assert.True(new FileInfo(Path.Combine(home, "MapTile.db")).Length > 0);
+            Assert.Contains("zoom 15, tiles 1\"", Last(output));
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for Google Play services Maps (Android.Gms.Maps): a map view whose map keeps markers, camera, tile overlays and the info-window adapter; markers show as tappable views.
+// Stand-in for Google Play services Maps (Android.Gms.Maps): a map view whose map keeps markers, camera, tile overlays and the info-window adapter; markers show as tappable views, camera and tiles as text.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -39,13 +39,15 @@ namespace Android.Gms.Maps
     public sealed class GoogleMap : Java.Lang.Object
     {
         readonly MapView view;
+        readonly TextView state;
         readonly List<TileOverlay> overlays = new List<TileOverlay>();
         readonly Dictionary<Marker, View> markerViews = new Dictionary<Marker, View>();
         IInfoWindowAdapter adapter;
         View infoWindow;
         int nextMarker;
 
-        internal GoogleMap(MapView view) { this.view = view; }
+        /// <summary>The map shows its state as text: camera target and zoom, and how many tiles its overlays returned there.</summary>
+        internal GoogleMap(MapView view) { this.view = view; view.AddView(state = new TextView(view.Context)); }
 
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2);
         public bool MyLocationEnabled { get; set; }
@@ -91,6 +93,7 @@ namespace Android.Gms.Maps
         void CameraMoved()
         {
             FetchTiles();
+            ShowState();
             ActivityHost.Post(() => CameraChange?.Invoke(this, new CameraChangeEventArgs(CameraPosition)));
         }
 
@@ -105,11 +108,23 @@ namespace Android.Gms.Maps
             double lat = c.Target.Latitude * Math.PI / 180;
             int y = (int)((1 - Math.Log(Math.Tan(lat) + 1 / Math.Cos(lat)) / Math.PI) / 2 * n);
             foreach (var overlay in overlays.ToArray())
+            {
+                lock (overlay.Tiles) overlay.Tiles.Clear();
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
                     var tile = overlay.Provider?.GetTile(Math.Max(0, Math.Min(n - 1, x)), Math.Max(0, Math.Min(n - 1, y)), z);
-                    if (tile != null) lock (overlay.Tiles) overlay.Tiles.Add(tile);
+                    if (tile != null && c == CameraPosition) lock (overlay.Tiles) overlay.Tiles.Add(tile);
+                    ActivityHost.Post(ShowState);
                 });
+            }
+        }
+
+        void ShowState()
+        {
+            var c = CameraPosition;
+            int tiles = 0;
+            foreach (var overlay in overlays) lock (overlay.Tiles) tiles += overlay.Tiles.Count;
+            state.Text = FormattableString.Invariant($"camera {c.Target.Latitude:0.0000},{c.Target.Longitude:0.0000} zoom {c.Zoom:0}, tiles {tiles}");
         }
 
         /// <summary>The adapter's window (else its contents) shows over the map; tapping it raises InfoWindowClick.</summary>

@@ -76,6 +76,7 @@ namespace ELSATIA.MDroid
             generalLayout.MoveToTopLeft(m_headerContainerView);
 
             m_headerContainerView.MoveToTopLeft(slideShowContainer);
+            m_headerContainerView.MoveToTopLeft(m_banner);
 
             int titleViewWidth = 0;
             // Without a slideshow the title starts at the left and gets the full width less 30

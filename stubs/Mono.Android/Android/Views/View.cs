@@ -82,7 +82,16 @@ namespace Android.Views
 		public virtual void SetWillNotDraw (bool willNotDraw) { }
 		public virtual void SetWillNotCacheDrawing (bool willNotCacheDrawing) { }
 
-		public void Measure (int widthMeasureSpec, int heightMeasureSpec) { OnMeasure (widthMeasureSpec, heightMeasureSpec); }
+		// Measure and layout run again only for a view that asked (RequestLayout, which goes up to its parents) or got other sizes.
+		bool layoutRequested = true;
+		int lastWidthSpec = -1, lastHeightSpec = -1;
+		public void Measure (int widthMeasureSpec, int heightMeasureSpec)
+		{
+			if (!layoutRequested && widthMeasureSpec == lastWidthSpec && heightMeasureSpec == lastHeightSpec)
+				return;
+			lastWidthSpec = widthMeasureSpec; lastHeightSpec = heightMeasureSpec;
+			OnMeasure (widthMeasureSpec, heightMeasureSpec);
+		}
 		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec)
 		{
 			SetMeasuredDimension (DefaultSize (MinimumWidth, widthMeasureSpec), DefaultSize (MinimumHeight, heightMeasureSpec));
@@ -94,11 +103,21 @@ namespace Android.Views
 		{
 			bool changed = l != Left || t != Top || r != Right || b != Bottom;
 			Left = l; Top = t; Right = r; Bottom = b;
+			if (!changed && !layoutRequested)
+				return;
+			layoutRequested = false;
 			OnLayout (changed, l, t, r, b);
 		}
 		protected virtual void OnLayout (bool changed, int left, int top, int right, int bottom) { }
 
-		public virtual void RequestLayout () { RequestFrame (); }
+		public virtual void RequestLayout ()
+		{
+			for (View v = this; v != null; v = v.parent as View)
+				v.layoutRequested = true;
+			if (!inLayoutPass)
+				RequestFrame ();
+		}
+		static bool inLayoutPass;
 		public virtual void Invalidate () { RequestFrame (); }
 		public virtual void PostInvalidate () { RequestFrame (); }
 		protected virtual void OnDraw (Canvas canvas) { }
@@ -106,7 +125,8 @@ namespace Android.Views
 
 		// A frame runs on the UI thread after the current work, like a device's draw pass: if the view
 		// that asked is on screen (the current activity or a showing popup), each shown view of its
-		// tree gets ComputeScroll (drawing itself does nothing).
+		// tree gets ComputeScroll (drawing itself does nothing), after a layout pass at the screen's size
+		// when one of its views asked for it (again if the pass itself asked, as views added then need one).
 		static readonly HashSet<View> frameRequests = new HashSet<View> ();
 		void RequestFrame ()
 		{
@@ -124,7 +144,16 @@ namespace Android.Views
 			}
 			foreach (var root in requested.Select (v => v.RootView).Distinct ())
 				if (root.Visibility == ViewStates.Visible && (root == ActivityHost.Current?.ContentView || Widget.PopupWindow.ShowingWindows.Any (w => w.ContentView == root)))
+				{
+					var screen = root.Resources.DisplayMetrics;
+					inLayoutPass = true;
+					for (int pass = 0; pass < 3 && root.layoutRequested; pass++) {
+						root.Measure (MeasureSpec.MakeMeasureSpec (screen.WidthPixels, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec (screen.HeightPixels, MeasureSpecMode.Exactly));
+						root.Layout (0, 0, screen.WidthPixels, screen.HeightPixels);
+					}
+					inLayoutPass = false;
 					root.ComputeScrollTree ();
+				}
 		}
 		internal virtual void ComputeScrollTree () { ComputeScroll (); }
 		public View RootView {
@@ -297,6 +326,20 @@ namespace Android.Views
 		}
 
 		public virtual void SetClipChildren (bool clipChildren) { }
+
+		// Each shown child gets the parent's size, or its own fixed size, and sits at the parent's top left.
+		protected override void OnMeasure (int widthMeasureSpec, int heightMeasureSpec)
+		{
+			base.OnMeasure (widthMeasureSpec, heightMeasureSpec);
+			int Spec (int size, int parentSize) => MeasureSpec.MakeMeasureSpec (size >= 0 ? size : parentSize, size == LayoutParams.WrapContent ? MeasureSpecMode.AtMost : MeasureSpecMode.Exactly);
+			foreach (var c in children.Where (c => c.Visibility != ViewStates.Gone))
+				c.Measure (Spec (c.LayoutParameters?.Width ?? LayoutParams.WrapContent, MeasuredWidth), Spec (c.LayoutParameters?.Height ?? LayoutParams.WrapContent, MeasuredHeight));
+		}
+		protected void LayoutChildren ()
+		{
+			foreach (var c in children.Where (c => c.Visibility != ViewStates.Gone))
+				c.Layout (0, 0, c.MeasuredWidth, c.MeasuredHeight);
+		}
 
 		protected abstract override void OnLayout (bool changed, int l, int t, int r, int b);
 

@@ -78,7 +78,8 @@ namespace Android.Views
 					return listener.OnSingleTapUp (e);
 				float seconds = Math.Max (1, e.EventTime - start.EventTime) / 1000f;
 				float vx = (e.X - start.X) / seconds, vy = (e.Y - start.Y) / seconds;
-				return (Math.Abs (vx) > MinFlingVelocity || Math.Abs (vy) > MinFlingVelocity) && listener.OnFling (start, e, vx, vy);
+				// A finger that rests before it lifts does not fling.
+				return (Math.Abs (vx) > MinFlingVelocity || Math.Abs (vy) > MinFlingVelocity) && e.EventTime - last.EventTime < 100 && listener.OnFling (start, e, vx, vy);
 			default:
 				down = null;
 				return false;

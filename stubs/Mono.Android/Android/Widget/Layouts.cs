@@ -18,7 +18,7 @@ namespace Android.Widget
 	public class FrameLayout : ViewGroup
 	{
 		public FrameLayout (Context context) : base (context) { }
-		protected override void OnLayout (bool changed, int l, int t, int r, int b) { }
+		protected override void OnLayout (bool changed, int l, int t, int r, int b) { LayoutChildren (); }
 	}
 
 	public class LinearLayout : ViewGroup
@@ -27,7 +27,7 @@ namespace Android.Widget
 		public Orientation Orientation { get; set; }
 		public GravityFlags Gravity { get; private set; }
 		public virtual void SetGravity (GravityFlags gravity) { Gravity = gravity; }
-		protected override void OnLayout (bool changed, int l, int t, int r, int b) { }
+		protected override void OnLayout (bool changed, int l, int t, int r, int b) { LayoutChildren (); }
 
 		public new class LayoutParams : MarginLayoutParams
 		{
@@ -52,7 +52,7 @@ namespace Android.Widget
 		public RelativeLayout (Context context) : base (context) { }
 		public GravityFlags Gravity { get; private set; }
 		public virtual void SetGravity (GravityFlags gravity) { Gravity = gravity; }
-		protected override void OnLayout (bool changed, int l, int t, int r, int b) { }
+		protected override void OnLayout (bool changed, int l, int t, int r, int b) { LayoutChildren (); }
 
 		public new class LayoutParams : MarginLayoutParams
 		{
@@ -69,7 +69,7 @@ namespace Android.Widget
 	public class AbsoluteLayout : ViewGroup
 	{
 		public AbsoluteLayout (Context context) : base (context) { }
-		protected override void OnLayout (bool changed, int l, int t, int r, int b) { }
+		protected override void OnLayout (bool changed, int l, int t, int r, int b) { LayoutChildren (); }
 
 		public new class LayoutParams : ViewGroup.LayoutParams
 		{
