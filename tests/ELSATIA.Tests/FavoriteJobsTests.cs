@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace ELSATIA.Tests
