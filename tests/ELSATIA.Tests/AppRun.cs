@@ -22,7 +22,8 @@ namespace ELSATIA.Tests
             var server = Process.Start(new ProcessStartInfo("mono", Path.Combine(bin, "WebServices.exe") + " " + port)
                 { UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            // The tests run in an AppDomain of their own, which is unloaded at the end rather than exited.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
             return "http://127.0.0.1:" + port;
         }
 
