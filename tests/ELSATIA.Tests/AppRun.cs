@@ -47,6 +47,9 @@ namespace ELSATIA.Tests
             }
         }
 
+        /// <summary>What a run printed, cut at each screen's "== " heading (what came before the first stays at 0).</summary>
+        public static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
+
         public static string Run(string commands, string lang = "en_US.UTF-8", string home = null)
         {
             var info = new ProcessStartInfo("mono", Path.Combine(bin, "Launcher.exe"))

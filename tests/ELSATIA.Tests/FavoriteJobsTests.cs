@@ -5,13 +5,11 @@ namespace ELSATIA.Tests
 {
     public class FavoriteJobsTests
     {
-        static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
-
         [Fact]
         public void TheFavouritesListSortsByMenuShowsItsMapDeletesAndOpensDetails()
         {
             var home = AppRun.NewHome();
-            var s = Screens(AppRun.Run("tap Restaurants; tap @fmDetailFavoriteOff; tap Type; tap Map; tap Le Petit Bistro; tap @map_disclosure; back; "
+            var s = AppRun.Screens(AppRun.Run("tap Restaurants; tap @fmDetailFavoriteOff; tap Type; tap Map; tap Le Petit Bistro; tap @map_disclosure; back; "
                 + "tap List; tap Edit; tap @deleteButton; tap Done; tap Example Festival", home: home));
             Assert.StartsWith("FavoriteActivity", s[3]);
             Assert.Matches("\"Attraction\"\\s+(ImageView.*\\s+)?TextView \"Example Museum\"(.|\\n)*\"Event\"\\s+(ImageView.*\\s+)?TextView \"Example Festival\"(.|\\n)*\"Restaurant\"\\s+(ImageView.*\\s+)?TextView \"Le Petit Bistro\"", s[4]);
@@ -26,7 +24,7 @@ namespace ELSATIA.Tests
         public void ImportByEmailAddsTheNamedPlacesAndEventsAndAnUnknownAddressImportsNothing()
         {
             var home = AppRun.NewHome();
-            var s = Screens(AppRun.Run("tap Favourites; tap @icon_nav_import_fav; type nobody@example.org; tap OK; type ann@example.org; tap OK", home: home));
+            var s = AppRun.Screens(AppRun.Run("tap Favourites; tap @icon_nav_import_fav; type nobody@example.org; tap OK; type ann@example.org; tap OK", home: home));
             Assert.Contains("\"No favourite to import.\"", s[4]);
             Assert.Contains("\"3 favourites imported.\"", s[6]);
             Assert.StartsWith("FavoriteActivity", s[7]);

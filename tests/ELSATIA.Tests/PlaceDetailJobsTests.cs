@@ -8,8 +8,6 @@ namespace ELSATIA.Tests
     /// </summary>
     public class PlaceDetailJobsTests
     {
-        static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
-
         [Theory]
         [InlineData("tap Restaurants; tap Le Petit Bistro")]
         [InlineData("tap Restaurants; tap Map; tap Le Petit Bistro; tap @map_disclosure")]
@@ -17,7 +15,7 @@ namespace ELSATIA.Tests
         [InlineData("tap Favourites; tap Le Petit Bistro")]
         public void PlaceDetailShowsInfoMapAndCommentTabs(string reach)
         {
-            var s = Screens(AppRun.Run(reach + "; tap Map; tap Reviews"));
+            var s = AppRun.Screens(AppRun.Run(reach + "; tap Map; tap Reviews"));
             var info = s[s.Length - 3];
             Assert.StartsWith("PlaceDetailActivity", info);
             Assert.Contains("TextView \"12 Saint-Jean Street\\nQuébec, G1R 1A1\\n418 555-0101\"", info);
@@ -31,7 +29,7 @@ namespace ELSATIA.Tests
         [Fact]
         public void CallDirectionsWebsiteAndDescriptionLinksLeadOut()
         {
-            var s = Screens(AppRun.Run("locate 46.8139 -71.2080; tap Restaurants; tap Le Petit Bistro; tap Call; tap Call; tap Directions; tap Directions; "
+            var s = AppRun.Screens(AppRun.Run("locate 46.8139 -71.2080; tap Restaurants; tap Le Petit Bistro; tap Call; tap Call; tap Directions; tap Directions; "
                 + "tap Website; tap @mainButton; tap Discover; tap Must-see; tap Example Castle; tap boardwalk"));
             Assert.Contains("\"Leave the app and call : 418 555-0101\"", s[5]);
             Assert.Contains("-> system: android.intent.action.VIEW tel:418 555-0101", s[6]);
@@ -45,7 +43,7 @@ namespace ELSATIA.Tests
         public void FavouriteStarAddsAndRemovesThePlaceAndTheEvent()
         {
             var home = AppRun.NewHome();
-            var s = Screens(AppRun.Run("tap Restaurants; tap Harbour Pizzeria; tap @btnFavorite; tap @mainButton; tap Favourites; "
+            var s = AppRun.Screens(AppRun.Run("tap Restaurants; tap Harbour Pizzeria; tap @btnFavorite; tap @mainButton; tap Favourites; "
                 + "tap Harbour Pizzeria; tap @btnFavorite; back; tap @mainButton; tap Events; tap Craft Market; tap @btnFavorite", home: home));
             Assert.Contains("\"@btnFavoriteSelected\" [selected]", s[4]);
             Assert.Contains("\"Harbour Pizzeria\"", s[6]);
@@ -59,7 +57,7 @@ namespace ELSATIA.Tests
         [Fact]
         public void CommentsTabShowsOwnCommentsAndTripAdvisorReviewsOrTheEmptyState()
         {
-            var s = Screens(AppRun.Run("tap Restaurants; tap Le Petit Bistro; tap Reviews; tap TripAdvisor; tap Read more; tap 2 reviews; "
+            var s = AppRun.Screens(AppRun.Run("tap Restaurants; tap Le Petit Bistro; tap Reviews; tap TripAdvisor; tap Read more; tap 2 reviews; "
                 + "tap @mainButton; tap Lodging; tap Hotel du Fort; tap Reviews"));
             Assert.Matches("Button \"2 reviews\"\n(ImageView \"@AverageRatingStarYellow\"\n){4}ImageView \"@AverageRatingStarGray\"", s[4]);
             Assert.Matches("TextView \"Good lunch\"(.|\\n)*TextView \"Excellent\"", s[4]);
@@ -73,7 +71,7 @@ namespace ELSATIA.Tests
         [Fact]
         public void APostedCommentShowsInTheTabAndAnIncompleteOneIsRefused()
         {
-            var s = Screens(AppRun.Run("tap Favourites; tap Example Museum; tap Reviews; tap Add; tap @unfilledstar; tap @unfilledstar; "
+            var s = AppRun.Screens(AppRun.Run("tap Favourites; tap Example Museum; tap Reviews; tap Add; tap @unfilledstar; tap @unfilledstar; "
                 + "tap Name; type Ann; tap E-mail; type ann@example.org; tap Title; type Lovely; tap Comment; type Fine rooms.; tap Send; tap OK; "
                 + "tap City; type Lévis; tap Send"));
             Assert.Contains("Button \"1 review\"", s[4]);
