@@ -54,13 +54,7 @@ namespace NorleVel.Core.MDroid
 
         public void Mail (string address, string subject, string body)
         {
-            var email = new Intent (Intent.ActionSend);
-            email.SetType ("plain/text");
-            email.PutExtra (Intent.ExtraEmail, new[] { address });
-            email.PutExtra (Intent.ExtraSubject, subject);
-            email.PutExtra (Intent.ExtraText, body);
-            email.AddFlags (ActivityFlags.NewTask);
-            Android.App.Application.Context.StartActivity (email);
+            throw new NotImplementedException ();
         }
 
         public void NavigateTo (double? sourceLatitude, double? sourceLongitude, string name, double? targetLatitude, double? targetLongitude)

@@ -90,7 +90,6 @@ namespace TourismCore {
                 LocalDatabaseHelper.SaveXmlToDatabase(data, this.makeDbConnection);
             } catch (Exception) {
             }
-            data.Dispose();
 
             if (eventReceivedCallback != null) {
                 eventReceivedCallback(eventId);
@@ -102,7 +101,6 @@ namespace TourismCore {
                 LocalDatabaseHelper.SaveXmlToDatabase(data, this.makeDbConnection);
             } catch (Exception) {
             }
-            data.Dispose();
 
             if (eventReceivedCallback != null) {
                 eventReceivedCallback(externalId);
@@ -127,9 +125,7 @@ namespace TourismCore {
                     device.MainThread.Invoke(() => EventDownloaded(insertUpdateCount > 0));
                 }
             } finally {
-                // Cleared even if the save throws, so later downloads are not blocked; closing the
-                // reply frees its connection.
-                data.Dispose();
+                // Cleared even if the save throws, so later downloads are not blocked.
                 isDownloading = false;
             }
         }

@@ -61,8 +61,6 @@ namespace TourismCore
                 var extractor = new XmlEntityExtractor();
                 extractor.AddType(typeof(SearchResult), "SearchResult");
                 extractor.Extract(data);
-                // Closing the reply frees its connection.
-                data.Dispose();
                 var remoteResult = extractor.GetMany<SearchResult>();
                 // Highest score first.
                 remoteResult = remoteResult.OrderByDescending(x => x.Score).ToList();                

@@ -40,7 +40,7 @@ namespace TourismCore
             }
 
             var metricInt = Services.Device.GetIntSettingForKey(SettingKeyEnumMetric);
-            // Any stored value other than KM or Mile becomes None, which defers to the device
+            // Any stored value other than Km or Miles becomes Automatic, which defers to the device
             // default.
             if (metricInt == (int)MetricUnitEnum.Km)
                 currentMetric = MetricUnitEnum.Km;
@@ -56,7 +56,7 @@ namespace TourismCore
         {
             get
             {
-                // None means unset: the device's mile setting decides, and KM is the fallback.
+                // Automatic means unset: the device's mile setting decides, and Km is the fallback.
                 if (currentMetric != MetricUnitEnum.Automatic)
                     return currentMetric;
                 else if (Services.Device.UseMiles)
@@ -71,7 +71,7 @@ namespace TourismCore
         {
             get
             {
-                // None means unset, and the phone's language is used instead.
+                // Automatic means unset, and the phone's language is used instead.
                 if (preferedLanguage != LanguageEnum.Automatic)
                     return preferedLanguage;
                 return Services.Device.CurrentLanguage;
