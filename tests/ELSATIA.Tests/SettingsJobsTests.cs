@@ -8,18 +8,19 @@ namespace ELSATIA.Tests
     /// <summary>Settings, offline map, about, social and apps pages, the in-app browser and the background jobs, through the launcher.</summary>
     public class SettingsJobsTests
     {
-        static string Last(string output) => output.Substring(output.LastIndexOf("== "));
-
         [Fact]
         public void ChosenLanguageAndUnitAreShownStoredAndKeptAfterARestart()
         {
             var home = AppRun.NewHome();
-            var first = Last(AppRun.Run("tap Settings; tap Distance unit; tap Miles; tap Language; tap Français", home: home));
+            var first = AppRun.Screens(AppRun.Run("tap Settings; tap Distance unit; tap Miles; tap Language; tap Français", home: home)).Last();
             Assert.Contains("\"Unité de distance\"", first);
             Assert.Contains("\"Milles\"", first);
-            var second = AppRun.Run("locate 46.8100 -71.2050; tap Restaurants", home: home);
-            Assert.Contains("\"Hébergement\"", second);
-            Assert.Contains(" mille\"", Last(second));
+            // The distance slider's end is no filter in miles too.
+            var second = AppRun.Screens(AppRun.Run("locate 46.8100 -71.2050; tap Restaurants; tap Filtres; drag Distance 100 50; drag Distance 50 100; back", home: home));
+            Assert.Contains("\"Hébergement\"", second[1]);
+            Assert.Contains(" mille\"", second[3]);
+            Assert.Contains("\"17 milles\"", second[5]);
+            Assert.Contains("\"Filtres\"\nImageButton", second[7]);
         }
 
         [Fact]
@@ -31,7 +32,7 @@ namespace ELSATIA.Tests
             Assert.Contains("An offline map of 60 KB is available.", output);
             Assert.Contains("Button \"Download the offline map\" [disabled]", output);
             Assert.True(new FileInfo(Path.Combine(home, "MapTile.db")).Length > 0);
-            Assert.Contains("zoom 15, tiles 1\"", Last(output));
+            Assert.Contains("zoom 15, tiles 1\"", AppRun.Screens(output).Last());
         }
 
         [Fact]
@@ -49,7 +50,7 @@ namespace ELSATIA.Tests
         {
             var output = AppRun.Run("tap Follow us; tap Facebook; back; tap Twitter");
             Assert.Contains("WebView \"http://mobileserver.example/social/facebook?lang=en\"", output);
-            Assert.Contains("WebView \"http://mobileserver.example/social/twitter?lang=en\"", Last(output));
+            Assert.Contains("WebView \"http://mobileserver.example/social/twitter?lang=en\"", AppRun.Screens(output).Last());
         }
 
         [Fact]
@@ -66,14 +67,14 @@ namespace ELSATIA.Tests
             var output = AppRun.Run("tap Follow us; tap Facebook; tap Twitter; tap @Bt_back; tap @forward; tap @Bt_back; tap Call us");
             var pages = Regex.Matches(output, @"WebView ""http://mobileserver.example/social/(\w+)").Cast<Match>().Select(m => m.Groups[1].Value);
             Assert.Equal(new[] { "facebook", "twitter", "facebook", "twitter", "facebook", "facebook" }, pages);
-            Assert.Contains("-> system: android.intent.action.VIEW tel:", Last(output));
+            Assert.Contains("-> system: android.intent.action.VIEW tel:", AppRun.Screens(output).Last());
         }
 
         [Fact]
         public void OfflineTheSocialPagesAreRefusedWithTheAlert()
         {
             var output = AppRun.Run("tap Follow us; network off; tap Facebook");
-            Assert.Contains("No Internet connection.", Last(output));
+            Assert.Contains("No Internet connection.", AppRun.Screens(output).Last());
             Assert.DoesNotContain("CustomWebViewActivity", output);
         }
 
@@ -82,7 +83,7 @@ namespace ELSATIA.Tests
         {
             var output = AppRun.Run("lowmemory; tap Restaurants");
             Assert.Contains("FlushCache OnLowMemory", output);
-            Assert.Contains("\"Market Café\"", Last(output));
+            Assert.Contains("\"Market Café\"", AppRun.Screens(output).Last());
         }
     }
 }

@@ -485,7 +485,7 @@ namespace ELSATIA
             }
             else
             {
-                cell.Title.Text = Services.GetText("NoEvent");
+                cell.Title.Text = Services.GetText("NoPlace");
                 cell.Subtitle1.Text = String.Empty;
             }
 

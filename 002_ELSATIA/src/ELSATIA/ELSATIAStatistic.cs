@@ -173,9 +173,8 @@ namespace ELSATIA
 
         static void GATrackEvent(string category, string action, string itemId, string itemTitle) 
         {
-            // Sent as "title - id"; a null itemId throws here, while a null title is just left
-            // out.
-            Services.Analytic.TrackEvent(category, action, itemTitle + " - " + itemId.ToString());
+            // Sent as "title - id"; a null title or id is just left out.
+            Services.Analytic.TrackEvent(category, action, itemTitle + " - " + itemId);
         }
 
         public static void TrackHomeClick()

@@ -185,7 +185,7 @@ namespace ELSATIA
 					if(kvp.Key == "free" && sender.Value[0] == 0){
 						m_filtersHolding.Remove(kvp.Key);
 					}
-					else if(kvp.Key == "distance" && sender.Value[0] == 999999){
+					else if(kvp.Key == "distance" && sender.Value[0] >= 999999){
 						m_filtersHolding.Remove(kvp.Key);
 					}
 					else if(kvp.Key == "price" && sender.Value.ToList().Count == 4){

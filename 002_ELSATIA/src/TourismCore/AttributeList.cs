@@ -41,7 +41,7 @@ namespace TourismCore {
         }
 
         /// <summary>
-        /// Yields the root attribute when it has no children, else its descendants that have none.
+        /// Yields the root attribute when it has no children, else all its descendants.
         /// </summary>
         public IEnumerable<Attribute> GetAttributeLeaves(int rootAttributeId) {
             foreach (var attribute in models) {
@@ -51,7 +51,7 @@ namespace TourismCore {
                         yield return attribute;
                         break;
                     }
-                    foreach (var child in childAttributes.Where(x => !x.HasChild)) {
+                    foreach (var child in childAttributes) {
                         yield return child;
                     }
                     break;
