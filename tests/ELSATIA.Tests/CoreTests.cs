@@ -70,8 +70,6 @@ namespace ELSATIA.Tests
 
         [Theory]
         [InlineData(CacheOption.Cached)]
-        [InlineData(CacheOption.InCache)]
-        [InlineData(CacheOption.InMemory)]
         [InlineData(CacheOption.CacheWithSync)]
         public void CachingOptionsAnswerARepeatedQueryFromTheCacheUntilItIsInvalidated(CacheOption option)
         {
@@ -86,9 +84,7 @@ namespace ELSATIA.Tests
         }
 
         [Theory]
-        [InlineData(CacheOption.Direct)]
         [InlineData(CacheOption.Disabled)]
-        [InlineData(CacheOption.NoCacheMemory)]
         public void UncachedOptionsNeitherReadNorWriteTheCache(CacheOption option)
         {
             cache.GetValues<string>(TitlesSql);

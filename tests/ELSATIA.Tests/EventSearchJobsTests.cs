@@ -1,59 +1,55 @@
 using System;
-using System.Linq;
 using Xunit;
 
 namespace ELSATIA.Tests
 {
     public class EventSearchJobsTests
     {
-        // The screens a run printed, after the home screen.
-        static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
-
         [Fact]
         public void TheEventsOfADayComeFromTheDatabaseAndTheServerAndTheArrowsAndPickerChangeTheDay()
         {
             var en = System.Globalization.CultureInfo.GetCultureInfo("en-US");
-            var day = DateTime.Today.AddDays(1);
-            var tomorrow = day.ToString("dddd, MMMM d, yyyy", en);
-            // The wheels turn a row per 100%: to 31 December, when no event runs.
-            var screens = Screens(AppRun.Run("tap Events; tap @RightArrowOrange; tap Name; tap " + tomorrow + "; tap OK; tap " + tomorrow
-                + "; drag " + day.ToString("MMMM", en) + " 0 " + (day.Month - 12) * 100 + " vertical; drag " + day.Day + " 0 " + (day.Day - 31) * 100 + " vertical; tap OK"));
-            Assert.Contains("Example Festival", screens[1]);
-            Assert.Contains("Craft Market", screens[1]);
-            Assert.Contains(tomorrow, screens[2]);
-            Assert.Contains("Craft Market", screens[2]);
-            Assert.True(screens[3].IndexOf("Craft Market") < screens[3].IndexOf("Wharf Nights"));
-            Assert.Contains("Button \"OK\"", screens[4]);
-            Assert.DoesNotContain("Button \"OK\"", screens[5]);
-            Assert.Contains(tomorrow, screens[5]);
-            Assert.Contains(new DateTime(day.Year, 12, 31).ToString("dddd, MMMM d, yyyy", en), screens[9]);
-            Assert.Contains("\"No event\"", screens[9]);
+            // The wheels turn a row per 100%: a year on (AddYears gives the day the wheels keep), then to 31 December, when no event runs.
+            var next = DateTime.Today.AddYears(1);
+            Func<int, string> december = day => new DateTime(next.Year, 12, day).ToString("dddd, MMMM d, yyyy", en);
+            var s = AppRun.Screens(AppRun.Run("tap Events; tap " + DateTime.Today.ToString("dddd, MMMM d, yyyy", en) + "; drag " + DateTime.Today.Year + " 0 -100 vertical; drag "
+                + next.ToString("MMMM", en) + " 0 " + (next.Month - 12) * 100 + " vertical; drag " + next.Day + " 0 " + (next.Day - 31) * 100 + " vertical; tap OK; "
+                + "tap @LeftArrowOrange; tap @LeftArrowOrange; tap Name"));
+            Assert.Contains("Button \"OK\"", s[3]);
+            Assert.DoesNotContain("Button \"OK\"", s[7]);
+            Assert.Contains(december(31), s[7]);
+            Assert.Contains("\"No event\"", s[7]);
+            Assert.Contains(december(30), s[8]);
+            Assert.Contains("Example Festival", s[8]);
+            Assert.Contains("Craft Market", s[8]);
+            Assert.Contains(december(29), s[9]);
+            Assert.Matches("Craft Market(.|\\n)*Wharf Nights", s[10]);
         }
 
         [Fact]
         public void AnEventRowOpensItsDetailWithScheduleAndPriceAndItsPlaceOnTheMap()
         {
-            var screens = Screens(AppRun.Run("tap Events; tap Example Festival; tap Map; back; tap Grand Concert"));
-            Assert.StartsWith("EventDetailActivity", screens[2]);
-            Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[2]);
-            Assert.Contains("\"Free\"", screens[2]);
-            Assert.DoesNotContain("@img_cancel_en", screens[2]);
-            Assert.Contains("Francophonie Park", screens[3]);
-            Assert.StartsWith("EventDetailActivity", screens[5]);
-            Assert.Contains("@img_cancel_en", screens[5]);
+            var screens = AppRun.Screens(AppRun.Run("tap Events; tap Example Festival; tap Map; back; tap Grand Concert"));
+            Assert.StartsWith("EventDetailActivity", screens[3]);
+            Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[3]);
+            Assert.Contains("\"Free\"", screens[3]);
+            Assert.DoesNotContain("@img_cancel_en", screens[3]);
+            Assert.Contains("Francophonie Park", screens[4]);
+            Assert.StartsWith("EventDetailActivity", screens[6]);
+            Assert.Contains("@img_cancel_en", screens[6]);
         }
 
         [Fact]
         public void SearchFindsLocalResultsThenTheServersEventsAndOpensThem()
         {
-            var screens = Screens(AppRun.Run("tap @searchButton; type zzz; type quebec; type market; tap Tap to search; tap Craft Market"));
-            Assert.Contains("\"0 result\"", screens[2]);
-            Assert.Contains("\"When should I visit Québec City?\"", screens[3]);
-            Assert.Contains("\"Region\"", screens[3]);
-            Assert.Contains("\"0 result\"", screens[4]);
-            Assert.Contains("\"1 result\"", screens[5]);
-            Assert.StartsWith("EventDetailActivity", screens[6]);
-            Assert.Contains("About thirty stalls", screens[6]);
+            var screens = AppRun.Screens(AppRun.Run("tap @searchButton; type zzz; type quebec; type market; tap Tap to search; tap Craft Market"));
+            Assert.Contains("\"0 result\"", screens[3]);
+            Assert.Contains("\"When should I visit Québec City?\"", screens[4]);
+            Assert.Contains("\"Region\"", screens[4]);
+            Assert.Contains("\"0 result\"", screens[5]);
+            Assert.Contains("\"1 result\"", screens[6]);
+            Assert.StartsWith("EventDetailActivity", screens[7]);
+            Assert.Contains("About thirty stalls", screens[7]);
         }
     }
 }

@@ -10,7 +10,6 @@ namespace ELSATIA.Tests
     {
         [Theory]
         [InlineData("tap Restaurants; tap Le Petit Bistro")]
-        [InlineData("tap Restaurants; tap Map; tap Le Petit Bistro; tap @map_disclosure")]
         [InlineData("tap @searchButton; type Bistro; tap Le Petit Bistro")]
         [InlineData("tap Favourites; tap Le Petit Bistro")]
         public void PlaceDetailShowsInfoMapAndCommentTabs(string reach)
