@@ -226,15 +226,17 @@ INSERT INTO AttributeLocalize VALUES
  (5800,1,'Prix d''entrée'),(5800,2,'Admission'),(5801,1,'Gratuit'),(5801,2,'Free');
 
 -- menus (MenuTypeId); ids of MenuEnum/CustomMenuEnum where they pick an icon. Home shows the top level and
--- the children of parent menus (type 1); 30 is the region menu root (109), its children make each region's menu
+-- the children of parent menus (type 1); 30 is the region menu root (109), its children make each region's menu.
+-- A place menu's AttributeCSVList holds root ids of AttributeRootEnum: it selects the menu's places (those with the
+-- roots or their children) and files an imported favourite under the first menu holding its attribute or its parent
 INSERT INTO Menu (MenuId, MenuTypeId, ParentId, [Order], RegionId, AttributeCSVList, InactiveInRegionCSVList) VALUES
- (1,2,NULL,1,NULL,NULL,NULL),(2,3,NULL,2,NULL,NULL,NULL),(3,1,NULL,3,NULL,NULL,NULL),(4,5,3,1,NULL,'100',NULL),
+ (1,2,NULL,1,NULL,'501',NULL),(2,3,NULL,2,NULL,'701',NULL),(3,1,NULL,3,NULL,NULL,NULL),(4,5,3,1,NULL,'101',NULL),
  (6,6,NULL,4,NULL,'201',NULL),(7,1,NULL,6,NULL,NULL,NULL),(9,104,NULL,7,NULL,NULL,NULL),
  (10,115,NULL,8,NULL,NULL,NULL),(11,108,NULL,10,NULL,NULL,NULL),(12,1,NULL,5,NULL,NULL,NULL),
  (13,101,NULL,11,NULL,NULL,NULL),(14,107,3,2,NULL,NULL,NULL),(18,1,NULL,9,NULL,NULL,NULL),
- (30,109,NULL,99,NULL,NULL,NULL),(31,2,30,1,NULL,NULL,NULL),(32,5,30,2,NULL,'100',NULL),
- (33,3,30,3,NULL,NULL,NULL),(34,6,30,4,NULL,'201','2'),(40,8,3,4,1,NULL,NULL),(41,8,3,5,2,NULL,NULL),
- (42,116,3,3,NULL,NULL,NULL),(43,4,12,1,NULL,'900',NULL),(44,102,12,2,NULL,NULL,NULL),
+ (30,109,NULL,99,NULL,NULL,NULL),(31,2,30,1,NULL,'501',NULL),(32,5,30,2,NULL,'101',NULL),
+ (33,3,30,3,NULL,'701',NULL),(34,6,30,4,NULL,'201','2'),(40,8,3,4,1,NULL,NULL),(41,8,3,5,2,NULL,NULL),
+ (42,116,3,3,NULL,NULL,NULL),(43,4,12,1,NULL,'902,934',NULL),(44,102,12,2,NULL,NULL,NULL),
  (45,105,7,1,NULL,NULL,NULL),(46,110,7,2,NULL,NULL,NULL),(47,111,7,3,NULL,NULL,NULL),(48,103,7,4,NULL,NULL,NULL),
  (49,112,7,5,NULL,NULL,NULL),(50,113,18,1,NULL,NULL,NULL),(51,114,18,2,NULL,NULL,NULL),
  (52,117,18,3,NULL,NULL,NULL);
@@ -275,7 +277,8 @@ INSERT INTO Slide VALUES (1,NULL,NULL),(2,NULL,NULL);
 UPDATE Slide SET Image = (SELECT b FROM img);
 
 -- places (PlaceTypeId): 1 restaurant, 2 lodging, 3 shop, 4 attraction, 5 event venue, 101 tourist office,
--- 102 must-see, 104 washroom, 105 theatre; attribute 2001 turns the reviews tab on
+-- 102 must-see, 104 washroom, 105 theatre; attribute 2001 turns the reviews tab on. A detail shows Detail (and an
+-- alternate description, extension key 2) as plain text, but a must-see place's as HTML
 INSERT INTO Place (PlaceId, PlaceTypeId, RegionId, Latitude, Longitude, AttributeCSVList, HasSummaryExtension, ImageUrl,
   Phone, TollFreePhone, Email, PostalCode, ExternalId) VALUES
  (1001,1,1,46.8123,-71.2145,'2,302,402,502,602,2001,5302',1,'http://mobileserver.example/images/bistro.png','418 555-0101',NULL,'info@bistro.example','G1R 1A1','R-1001'),
@@ -299,24 +302,24 @@ INSERT INTO Place (PlaceId, PlaceTypeId, RegionId, Latitude, Longitude, Attribut
  (1093,3,12,46.8140,-71.2280,'1101',0,NULL,'418 555-0193',NULL,NULL,'G1K 1C1','L-1093');
 UPDATE Place SET Thumbnail = (SELECT b FROM img), Image = (SELECT b FROM img) WHERE PlaceTypeId IN (1,2,3,4,102,105);
 INSERT INTO PlaceLocalize VALUES
- (1001,1,'Le Petit Bistro','Cuisine du marché','<p>Bistro de quartier, produits locaux.</p>','12, rue Saint-Jean',NULL,'Québec','QC','http://www.example.org/fr/bistro'),
- (1001,2,'Le Petit Bistro','Market cuisine','<p>Neighbourhood bistro, local produce.</p>','12 Saint-Jean Street',NULL,'Québec','QC','http://www.example.org/en/bistro'),
- (1002,1,'Pizzeria du Port','Pizzas au four à bois','<p>Pâte maison.</p>','8, rue Dalhousie',NULL,'Québec','QC',NULL),
- (1002,2,'Harbour Pizzeria','Wood-oven pizzas','<p>Home-made dough.</p>','8 Dalhousie Street',NULL,'Québec','QC',NULL),
- (1011,1,'Hôtel du Fort','Au cœur du Vieux-Québec','<p>42 chambres avec vue.</p>','5, rue du Fort',NULL,'Québec','QC','http://www.example.org/fr/hotel'),
- (1011,2,'Hotel du Fort','In the heart of Old Québec','<p>42 rooms with a view.</p>','5 du Fort Street',NULL,'Québec','QC','http://www.example.org/en/hotel'),
- (1012,1,'Gîte des Érables','Gîte familial','<p>Cinq chambres, petit-déjeuner compris.</p>','30, rue Principale',NULL,'Baie-Saint-Paul','QC',NULL),
- (1012,2,'Maple Inn','Family bed and breakfast','<p>Five rooms, breakfast included.</p>','30 Principale Street',NULL,'Baie-Saint-Paul','QC',NULL),
- (1021,1,'Boutique Exemple','Vêtements d''ici','<p>Créateurs québécois.</p>','40, côte de la Fabrique',NULL,'Québec','QC',NULL),
- (1021,2,'Example Shop','Local clothing','<p>Québec designers.</p>','40 Côte de la Fabrique',NULL,'Québec','QC',NULL),
- (1022,1,'Magasin général','Grand magasin d''antan','<p>De tout, depuis 1890.</p>','2, rue Saint-Jean-Baptiste',NULL,'Baie-Saint-Paul','QC',NULL),
- (1022,2,'General Store','Old-time department store','<p>A bit of everything since 1890.</p>','2 Saint-Jean-Baptiste Street',NULL,'Baie-Saint-Paul','QC',NULL),
- (1031,1,'Musée Exemple','Histoire et art','<p>Collections permanentes et expositions.</p>','1, place de l''Église',NULL,'Québec','QC','http://www.example.org/fr/musee'),
- (1031,2,'Example Museum','History and art','<p>Permanent collections and exhibitions.</p>','1 Place de l''Église',NULL,'Québec','QC','http://www.example.org/en/museum'),
- (1032,1,'Parc des Plaines','Grand parc urbain','<p>Sentiers et belvédères.</p>','835, avenue Laurier',NULL,'Québec','QC',NULL),
- (1032,2,'Plains Park','Large city park','<p>Trails and lookouts.</p>','835 Laurier Avenue',NULL,'Québec','QC',NULL),
- (1041,1,'Centre Infotouriste','Accueil et information','<p>Cartes, conseils et réservations.</p>','12, rue Sainte-Anne',NULL,'Québec','QC',NULL),
- (1041,2,'Infotouriste Centre','Welcome and information','<p>Maps, advice and bookings.</p>','12 Sainte-Anne Street',NULL,'Québec','QC',NULL),
+ (1001,1,'Le Petit Bistro','Cuisine du marché','Bistro de quartier, produits locaux.','12, rue Saint-Jean',NULL,'Québec','QC','http://www.example.org/fr/bistro'),
+ (1001,2,'Le Petit Bistro','Market cuisine','Neighbourhood bistro, local produce.','12 Saint-Jean Street',NULL,'Québec','QC','http://www.example.org/en/bistro'),
+ (1002,1,'Pizzeria du Port','Pizzas au four à bois','Pâte maison.','8, rue Dalhousie',NULL,'Québec','QC',NULL),
+ (1002,2,'Harbour Pizzeria','Wood-oven pizzas','Home-made dough.','8 Dalhousie Street',NULL,'Québec','QC',NULL),
+ (1011,1,'Hôtel du Fort','Au cœur du Vieux-Québec','42 chambres avec vue.','5, rue du Fort',NULL,'Québec','QC','http://www.example.org/fr/hotel'),
+ (1011,2,'Hotel du Fort','In the heart of Old Québec','42 rooms with a view.','5 du Fort Street',NULL,'Québec','QC','http://www.example.org/en/hotel'),
+ (1012,1,'Gîte des Érables','Gîte familial','Cinq chambres, petit-déjeuner compris.','30, rue Principale',NULL,'Baie-Saint-Paul','QC',NULL),
+ (1012,2,'Maple Inn','Family bed and breakfast','Five rooms, breakfast included.','30 Principale Street',NULL,'Baie-Saint-Paul','QC',NULL),
+ (1021,1,'Boutique Exemple','Vêtements d''ici','Créateurs québécois.','40, côte de la Fabrique',NULL,'Québec','QC',NULL),
+ (1021,2,'Example Shop','Local clothing','Québec designers.','40 Côte de la Fabrique',NULL,'Québec','QC',NULL),
+ (1022,1,'Magasin général','Grand magasin d''antan','De tout, depuis 1890.','2, rue Saint-Jean-Baptiste',NULL,'Baie-Saint-Paul','QC',NULL),
+ (1022,2,'General Store','Old-time department store','A bit of everything since 1890.','2 Saint-Jean-Baptiste Street',NULL,'Baie-Saint-Paul','QC',NULL),
+ (1031,1,'Musée Exemple','Histoire et art','Collections permanentes et expositions.','1, place de l''Église',NULL,'Québec','QC','http://www.example.org/fr/musee'),
+ (1031,2,'Example Museum','History and art','Permanent collections and exhibitions.','1 Place de l''Église',NULL,'Québec','QC','http://www.example.org/en/museum'),
+ (1032,1,'Parc des Plaines','Grand parc urbain','Sentiers et belvédères.','835, avenue Laurier',NULL,'Québec','QC',NULL),
+ (1032,2,'Plains Park','Large city park','Trails and lookouts.','835 Laurier Avenue',NULL,'Québec','QC',NULL),
+ (1041,1,'Centre Infotouriste','Accueil et information','Cartes, conseils et réservations.','12, rue Sainte-Anne',NULL,'Québec','QC',NULL),
+ (1041,2,'Infotouriste Centre','Welcome and information','Maps, advice and bookings.','12 Sainte-Anne Street',NULL,'Québec','QC',NULL),
  (1042,1,'Bureau touristique de Charlevoix','Accueil régional',NULL,'444, boulevard Mgr-De Laval',NULL,'Baie-Saint-Paul','QC',NULL),
  (1042,2,'Charlevoix Tourist Office','Regional welcome',NULL,'444 Mgr-De Laval Boulevard',NULL,'Baie-Saint-Paul','QC',NULL),
  (1051,1,'Château Exemple','L''emblème de la ville','<p>Vue sur le fleuve depuis la <a href="http://www.example.org/fr/terrasse">terrasse</a>.</p>','1, rue des Carrières',NULL,'Québec','QC',NULL),
@@ -327,8 +330,8 @@ INSERT INTO PlaceLocalize VALUES
  (1061,2,'Old Port washrooms','Free access',NULL,'100 Saint-André Wharf',NULL,'Québec','QC',NULL),
  (1062,1,'Toilettes de la place d''Youville','Accès gratuit',NULL,'Place d''Youville',NULL,'Québec','QC',NULL),
  (1062,2,'Place d''Youville washrooms','Free access',NULL,'Place d''Youville',NULL,'Québec','QC',NULL),
- (1071,1,'Théâtre Exemple','Théâtre et humour','<p>450 places.</p>','269, boulevard René-Lévesque',NULL,'Québec','QC',NULL),
- (1071,2,'Example Theatre','Drama and comedy','<p>450 seats.</p>','269 René-Lévesque Boulevard',NULL,'Québec','QC',NULL),
+ (1071,1,'Théâtre Exemple','Théâtre et humour','450 places.','269, boulevard René-Lévesque',NULL,'Québec','QC',NULL),
+ (1071,2,'Example Theatre','Drama and comedy','450 seats.','269 René-Lévesque Boulevard',NULL,'Québec','QC',NULL),
  (1072,1,'Salle de la Baie','Musique et chanson',NULL,'11, rue Forget',NULL,'Baie-Saint-Paul','QC',NULL),
  (1072,2,'Bay Hall','Music and songs',NULL,'11 Forget Street',NULL,'Baie-Saint-Paul','QC',NULL),
  (1081,1,'Parc de la Francophonie','Lieu de l''événement',NULL,'Rue Pierre-Olivier-Chauveau',NULL,'Québec','QC',NULL),
@@ -353,7 +356,7 @@ INSERT INTO Extension (ExtensionId, ExtensionTypeId, ExtensionKeyId, LanguageId,
  (8002,2,4,NULL,'http://mobileserver.example/images/bistro-1.png',1,NULL,0),(8003,2,4,NULL,'http://mobileserver.example/images/bistro-2.png',2,NULL,0),
  (8004,7,6,NULL,'Photo : Studio Exemple',1,NULL,0),
  (8005,7,5,NULL,'Bistro',1,NULL,0),
- (8007,7,2,1,'<p>Menu du jour à 25 $.</p>',1,NULL,0),(8008,7,2,2,'<p>$25 set menu every day.</p>',1,NULL,0),
+ (8007,7,2,1,'Menu du jour à 25 $.',1,NULL,0),(8008,7,2,2,'$25 set menu every day.',1,NULL,0),
  (8011,6,11,NULL,'42',1,NULL,0),
  (8021,7,8,1,'Lun-Sam : 10 h à 18 h/nDim : 12 h à 17 h',1,NULL,0),(8022,7,8,2,'Mon-Sat: 10 am to 6 pm/nSun: noon to 5 pm',1,NULL,0),
  (8031,7,8,1,'Mar-Dim : 10 h à 17 h',1,NULL,0),(8032,7,8,2,'Tue-Sun: 10 am to 5 pm',1,NULL,0),
@@ -379,7 +382,8 @@ INSERT INTO PlaceExtension VALUES (1001,8001,NULL),(1001,8002,NULL),(1001,8003,N
 INSERT INTO RegionExtension VALUES (1,8201),(1,8202),(1,8203),(1,8204),(1,8205),(1,8206),(1,8207),(1,8208),
  (2,8211),(2,8212),(2,8213),(2,8214),(2,8215);
 
--- posts (PostTypeId): 1 event, 101 FAQ, 102 getting here, 103 moving around; published 2020-01-01
+-- posts (PostTypeId): 1 event, 101 FAQ, 102 getting here, 103 moving around; published 2020-01-01. An event's Detail
+-- shows as plain text, a useful-info page's as HTML
 INSERT INTO Post (PostId, PostTypeId, RegionId, [Order], IsCanceled, AttributeCSVList, PublicationDate, ImageUrl, Phone, ExternalId) VALUES
  (2001,1,NULL,1,0,'202,5801',0,'http://mobileserver.example/images/festival.png','418 555-0201','E-2001'),
  (2002,1,NULL,2,0,'203',0,NULL,'418 555-0202','E-2002'),
@@ -390,12 +394,12 @@ INSERT INTO Post (PostId, PostTypeId, RegionId, [Order], IsCanceled, AttributeCS
 UPDATE Post SET PublicationDate = (SELECT y2020 FROM t);
 UPDATE Post SET Thumbnail = (SELECT b FROM img), Image = (SELECT b FROM img) WHERE PostTypeId = 1;
 INSERT INTO PostLocalize VALUES
- (2001,1,'Festival Exemple','Musique en plein air','<p>Concerts gratuits tous les soirs.</p>','http://www.example.org/fr/festival','Apportez une chaise.'),
- (2001,2,'Example Festival','Open-air music','<p>Free concerts every evening.</p>','http://www.example.org/en/festival','Bring a chair.'),
- (2002,1,'Soirées du quai','Spectacles au bord de l''eau','<p>Chanson et humour.</p>',NULL,NULL),
- (2002,2,'Wharf Nights','Shows by the water','<p>Songs and comedy.</p>',NULL,NULL),
- (2003,1,'Grand concert','Concert annulé','<p>Le concert est annulé.</p>',NULL,NULL),
- (2003,2,'Grand Concert','Cancelled concert','<p>The concert is cancelled.</p>',NULL,NULL),
+ (2001,1,'Festival Exemple','Musique en plein air','Concerts gratuits tous les soirs.','http://www.example.org/fr/festival','Apportez une chaise.'),
+ (2001,2,'Example Festival','Open-air music','Free concerts every evening.','http://www.example.org/en/festival','Bring a chair.'),
+ (2002,1,'Soirées du quai','Spectacles au bord de l''eau','Chanson et humour.',NULL,NULL),
+ (2002,2,'Wharf Nights','Shows by the water','Songs and comedy.',NULL,NULL),
+ (2003,1,'Grand concert','Concert annulé','Le concert est annulé.',NULL,NULL),
+ (2003,2,'Grand Concert','Cancelled concert','The concert is cancelled.',NULL,NULL),
  (3001,1,'Quand visiter Québec ?',NULL,'<p>Toute l''année : festivals l''été, carnaval l''hiver.</p>',NULL,NULL),
  (3001,2,'When should I visit Québec City?',NULL,'<p>All year round: festivals in summer, carnival in winter.</p>',NULL,NULL),
  (3002,1,'Où changer de l''argent ?',NULL,'<p>Dans les banques et bureaux de change du centre-ville.</p>',NULL,NULL),

@@ -1,4 +1,6 @@
 // Replaces the app's backend (mobileserver.example) and the TripAdvisor content service (content.tripadvisor.com), answering on 127.0.0.1 by Host.
+// Pictures have no real files here: the data's picture URLs (mobileserver.example/images/*.png) and TripAdvisor's rating
+// images (www.tripadvisor.com/img/...gif) get the blank placeholder picture of their type, Data/blank.png or Data/blank.gif.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -167,6 +169,9 @@ namespace WebServices
         {
             if (host == "content.tripadvisor.com" && method == "POST" && path == "/ContentService")
                 return TripAdvisor(body);
+            var picture = Regex.Match(path, @"^/(images|img)/[^?]*\.(png|gif)$");
+            if (picture.Success && host == (picture.Groups[1].Value == "images" ? "mobileserver.example" : "www.tripadvisor.com"))
+                return new Reply { Type = "image/" + picture.Groups[2].Value, Body = File.ReadAllBytes(Path.Combine(DataDir, "blank." + picture.Groups[2].Value)) };
             if (host != "mobileserver.example")
                 return Text(404, "Unknown host " + host);
 

@@ -37,6 +37,7 @@ namespace ELSATIA.Tests
             Assert.StartsWith("EventDetailActivity", screens[2]);
             Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[2]);
             Assert.Contains("\"Free\"", screens[2]);
+            Assert.Contains("TextView \"Free concerts every evening.\"\n", screens[2]);
             Assert.DoesNotContain("@img_cancel_en", screens[2]);
             Assert.Contains("Francophonie Park", screens[3]);
             Assert.StartsWith("EventDetailActivity", screens[5]);

@@ -20,6 +20,7 @@ namespace ELSATIA.Tests
             Assert.StartsWith("PlaceDetailActivity", info);
             Assert.Contains("TextView \"12 Saint-Jean Street\\nQuébec, G1R 1A1\\n418 555-0101\"", info);
             Assert.Contains("\"@icon_slider_zoom\"", info);
+            Assert.Contains("TextView \"Neighbourhood bistro, local produce.\"\n", info);
             Assert.Contains("TextView \"Restaurant type\"\nTextView \"Bistro\"", info);
             Assert.Contains("TextView \"Price\"\nTextView \"Less than 25\"", info);
             Assert.Contains("TextView \"Le Petit Bistro\"\nTextView \"Info\"", s[s.Length - 2]);

@@ -21,6 +21,7 @@ namespace ELSATIA.Tests
             Assert.Contains("Old Québec on foot", s[1]);
             Assert.Contains("Charlevoix in pictures", s[1]);
             Assert.Contains("\"Le Petit Bistro\"\nTextView \"Photo : Studio Exemple\"\nTextView \"01\"\nTextView \"|03\"", s[2]);
+            Assert.Contains("ImageViewWatched [bitmap 320x240]", s[2]);
             Assert.Contains("\"Example Museum\"\nTextView \"Photo : Musée Exemple\"\nTextView \"02\"", s[3]);
             Assert.Contains("\"01\"", s[4]);
             Assert.Contains("\"Example Castle\"\nTextView \"Photo : Studio Exemple\"\nTextView \"03\"", s[5]);

@@ -221,6 +221,8 @@ namespace ELSATIA.MDroid {
 
             DroidAdapterCollection.SetImageIdMap("Resource/Final/Listing/img-cancel-fr.png", Resource.Drawable.img_cancel_fr);
             DroidAdapterCollection.SetImageIdMap("Resource/Final/Listing/img-cancel-en.png", Resource.Drawable.img_cancel_en);
+            DroidAdapterCollection.SetImageIdMap("Resource/Final/Slideshow/img-fallback-fr.jpg", Resource.Drawable.img_fallback_fr);
+            DroidAdapterCollection.SetImageIdMap("Resource/Final/Slideshow/img-fallback-en.jpg", Resource.Drawable.img_fallback_en);
 
 			//UI2014
 			DroidAdapterCollection.SetImageIdMap("Resource/UI2014/map_marker_poi.png", Resource.Drawable.map_marker_poi);

@@ -1189,6 +1189,12 @@ namespace ELSATIA.MDroid {
 			// aapt resource value: 0x7f02013f
 			public const int unfilledstar = 2130837823;
 			
+			// aapt resource value: 0x7f020140
+			public const int img_fallback_en = 2130837824;
+			
+			// aapt resource value: 0x7f020141
+			public const int img_fallback_fr = 2130837825;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
