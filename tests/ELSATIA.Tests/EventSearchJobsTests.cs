@@ -33,6 +33,7 @@ namespace ELSATIA.Tests
             Assert.StartsWith("EventDetailActivity", screens[3]);
             Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[3]);
             Assert.Contains("\"Free\"", screens[3]);
+            Assert.Contains("TextView \"Free concerts every evening.\"\n", screens[3]);
             Assert.DoesNotContain("@img_cancel_en", screens[3]);
             Assert.Contains("Francophonie Park", screens[4]);
             Assert.StartsWith("EventDetailActivity", screens[6]);
