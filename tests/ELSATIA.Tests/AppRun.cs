@@ -50,6 +50,9 @@ namespace ELSATIA.Tests
         /// <summary>What a run printed, cut at each screen's "== " heading (what came before the first stays at 0).</summary>
         public static string[] Screens(string output) => output.Split(new[] { "== " }, StringSplitOptions.None);
 
+        /// <summary>Opens the events list on a day with events: the sample data leaves every 31 December empty, so on that day it steps back a day.</summary>
+        public static string Events => DateTime.Today.Month == 12 && DateTime.Today.Day == 31 ? "tap Events; tap @LeftArrowOrange" : "tap Events";
+
         public static string Run(string commands, string lang = "en_US.UTF-8", string home = null)
         {
             var info = new ProcessStartInfo("mono", Path.Combine(bin, "Launcher.exe"))

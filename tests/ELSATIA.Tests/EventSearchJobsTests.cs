@@ -29,15 +29,16 @@ namespace ELSATIA.Tests
         [Fact]
         public void AnEventRowOpensItsDetailWithScheduleAndPriceAndItsPlaceOnTheMap()
         {
-            var screens = AppRun.Screens(AppRun.Run("tap Events; tap Example Festival; tap Map; back; tap Grand Concert"));
-            Assert.StartsWith("EventDetailActivity", screens[3]);
-            Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[3]);
-            Assert.Contains("\"Free\"", screens[3]);
-            Assert.Contains("TextView \"Free concerts every evening.\"\n", screens[3]);
-            Assert.DoesNotContain("@img_cancel_en", screens[3]);
-            Assert.Contains("Francophonie Park", screens[4]);
-            Assert.StartsWith("EventDetailActivity", screens[6]);
-            Assert.Contains("@img_cancel_en", screens[6]);
+            var screens = AppRun.Screens(AppRun.Run(AppRun.Events + "; tap Example Festival; tap Map; back; tap Grand Concert"));
+            int n = screens.Length;
+            Assert.StartsWith("EventDetailActivity", screens[n - 4]);
+            Assert.Contains("\"Every day\\n7 pm\\n11 pm\"", screens[n - 4]);
+            Assert.Contains("\"Free\"", screens[n - 4]);
+            Assert.Contains("TextView \"Free concerts every evening.\"\n", screens[n - 4]);
+            Assert.DoesNotContain("@img_cancel_en", screens[n - 4]);
+            Assert.Contains("Francophonie Park", screens[n - 3]);
+            Assert.StartsWith("EventDetailActivity", screens[n - 1]);
+            Assert.Contains("@img_cancel_en", screens[n - 1]);
         }
 
         [Fact]

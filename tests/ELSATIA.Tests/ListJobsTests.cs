@@ -58,7 +58,7 @@ namespace ELSATIA.Tests
         [Fact]
         public void TheEventListKeepsOnlyFreeEventsWhenAsked()
         {
-            var screen = AppRun.Screens(AppRun.Run("tap Events; tap Filters; tap @filter_check_unselected; back")).Last();
+            var screen = AppRun.Screens(AppRun.Run(AppRun.Events + "; tap Filters; tap @filter_check_unselected; back")).Last();
             Assert.Contains("\"Example Festival\"", screen);
             Assert.DoesNotContain("\"Wharf Nights\"", screen);
         }

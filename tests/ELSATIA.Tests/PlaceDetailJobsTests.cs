@@ -44,12 +44,12 @@ namespace ELSATIA.Tests
         {
             var home = AppRun.NewHome();
             var s = AppRun.Screens(AppRun.Run("tap Restaurants; tap Harbour Pizzeria; tap @btnFavorite; tap @mainButton; tap Favourites; "
-                + "tap Harbour Pizzeria; tap @btnFavorite; back; tap @mainButton; tap Events; tap Craft Market; tap @btnFavorite", home: home));
+                + "tap Harbour Pizzeria; tap @btnFavorite; back; tap @mainButton; " + AppRun.Events + "; tap Craft Market; tap @btnFavorite", home: home));
             Assert.Contains("\"@btnFavoriteSelected\" [selected]", s[4]);
             Assert.Contains("\"Harbour Pizzeria\"", s[6]);
             Assert.Contains("\"@btnFavoriteSelected\"\n", s[8]);
             Assert.DoesNotContain("\"Harbour Pizzeria\"", s[9]);
-            Assert.Contains("\"@btnFavoriteSelected\" [selected]", s[13]);
+            Assert.Contains("\"@btnFavoriteSelected\" [selected]", s[s.Length - 1]);
             Assert.Equal(0, AppRun.UserDbCount(home, "SELECT COUNT(*) FROM PlaceFavorite WHERE PlaceId = 1002"));
             Assert.Equal(1, AppRun.UserDbCount(home, "SELECT COUNT(*) FROM PostFavorite WHERE PostId = 2101 AND MenuContextId = 6"));
         }
