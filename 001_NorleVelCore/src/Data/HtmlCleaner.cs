@@ -77,9 +77,9 @@ namespace NorleVel.Core.Data
 		public static bool AreTagEquals(string tagExpression, string tagName)
 		{
             // Tag names are inserted unescaped, so regex characters in them change the pattern.
-            var start = string.Format(@"<{0}(\s|/|>)", tagName);
-            // Matches closing tags, and also self-closing forms like <br/>.
-            var finish = string.Format(@"/{0}>", tagName);
+            var start = string.Format(@"^<{0}(\s|/|>)", tagName);
+            // Matches closing tags; self-closing forms like <br/> are matched by the start pattern.
+            var finish = string.Format(@"^</{0}>", tagName);
 			var regularExpression = string.Format("{0}|{1}", start, finish);
 
 			return Regex.IsMatch(tagExpression, regularExpression, RegexOptions.IgnoreCase);
