@@ -134,7 +134,7 @@ namespace NorleVel.Core.DataProvider
             
         object GetPropertyValue(EntityNode entity, Node property)
         {
-            if (schemaProvider.IsBinaryColumn(entity.Name, property.Name))
+            if (property.Value != null && schemaProvider.IsBinaryColumn(entity.Name, property.Name))
                 return Convert.FromBase64String((string)property.Value);
             
             if (property.Value == null)
