@@ -23,8 +23,11 @@ namespace NorleVel.Core.DataProvider
             {
                 if (IsNewEntity(reader))
                 {
+                    bool isEmpty = reader.IsEmptyElement;
                     current = GetNodeWithAttributes(reader);
                     EntityFound(current);
+                    if (isEmpty)
+                        EntityEndFound();
                 }
                 else if (reader.NodeType == XmlNodeType.Element)
                 {
