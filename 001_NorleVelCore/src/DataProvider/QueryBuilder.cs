@@ -155,9 +155,9 @@ namespace NorleVel.Core.DataProvider
 				sb.AppendFormat ("{0}{1}", linkCaracter, joinClause);
 			}
 
-			// Time filters are emitted only when at least one plain Where clause exists; on their
-			// own they are left out of the text.
-			if (whereClauses.Count > 0)
+			// Time filters are emitted together with the plain Where clauses, or on their own when
+			// there are none.
+			if (whereClauses.Count > 0 || currentTimeFilters.Count > 0)
 			{
 				sb.AppendFormat ("{0}WHERE {1}", linkCaracter, GetWhereClauses ());
 			}
