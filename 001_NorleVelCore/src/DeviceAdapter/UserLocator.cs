@@ -84,8 +84,11 @@ namespace NorleVel.Core.DeviceAdapter
 			this.UserLocation = newLocation;
 			if (locationHandlers.Count > 0)
 			{
-				// Only the most recently registered handler is notified.
-				locationHandlers.Last().Invoke(this.UserLocation);
+				// Every registered handler is notified.
+				foreach (var handler in locationHandlers.ToList())
+				{
+					handler.Invoke(this.UserLocation);
+				}
 			}
 		}
 
