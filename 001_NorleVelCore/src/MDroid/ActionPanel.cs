@@ -32,8 +32,8 @@ namespace NorleVel.Core.MDroid
 		public void Show(View parentView){
 			// Measured by hand before showing so the OnMeasure override sets the popup height to
 			// the content height.
-			OnMeasure (View.MeasureSpec.MakeMeasureSpec (ViewGroup.LayoutParams.MatchParent, MeasureSpecMode.Exactly),
-			           View.MeasureSpec.MakeMeasureSpec (ViewGroup.LayoutParams.WrapContent, MeasureSpecMode.Exactly));
+			OnMeasure (View.MeasureSpec.MakeMeasureSpec (popWindow.Width, MeasureSpecMode.Exactly),
+			           View.MeasureSpec.MakeMeasureSpec (0, MeasureSpecMode.Unspecified));
 			popWindow.ShowAtLocation (parentView, GravityFlags.Bottom | GravityFlags.Left, 0, 0);
 		}
 
