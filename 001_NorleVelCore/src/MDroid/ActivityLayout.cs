@@ -24,17 +24,19 @@ namespace NorleVel.Core.MDroid
 		public override bool DispatchKeyEventPreIme (KeyEvent e)
 		{
 
-			// While the action is set, every pre-IME key is consumed, not only the back key.
+			// While the action is set, pre-IME back keys are consumed; other keys pass through.
 			if (PreProcessBackKey != null) {
 				if (e.KeyCode == Keycode.Back && e.Action == KeyEventActions.Down) {
 					backDownReceived = true;
 					return true;
 				}
-				if (backDownReceived && e.KeyCode == Keycode.Back && e.Action == KeyEventActions.Up) {
-					PreProcessBackKey ();
+				if (e.KeyCode == Keycode.Back) {
+					if (backDownReceived && e.Action == KeyEventActions.Up) {
+						PreProcessBackKey ();
+					}
+					backDownReceived = false;
+					return true;
 				}
-				backDownReceived = false;
-				return true;
 			}
 			backDownReceived = false;
 			return base.DispatchKeyEventPreIme (e);
