@@ -74,8 +74,11 @@ namespace NorleVel.Core.MDroid
             ValidateNotNull("NormalBackgroundImage", NormalBackgroundImage);
             ValidateNotNull("SelectedBackgroundImage", SelectedBackgroundImage);
 
-            // A new list replaces the old one but buttons already added are not removed, so
-            // assigning Options again adds another set of buttons.
+            // Buttons from an earlier build are detached and removed before the new set is added.
+            Clean();
+            foreach(var oldButton in optionButtons)
+                RemoveView(oldButton);
+            selectedButton = null;
             optionButtons = new List<Button>();
             foreach(var option in options)
                 AddButton(option);
@@ -98,8 +101,7 @@ namespace NorleVel.Core.MDroid
             button.TextSize = FontSize;
             button.Tag = option.Id;
             
-            // No button is selected at this point unless selectedButton still refers to a button
-            // from an earlier build.
+            // No button is selected at this point.
             UpdateButtonSelectionStyle(button);
             
             AddView(button);
@@ -163,7 +165,9 @@ namespace NorleVel.Core.MDroid
 
         public UIOption SelectedOption {
             get {
-                // Throws if nothing has been selected yet, because selectedButton is null.
+                // Returns null if nothing has been selected yet.
+                if(selectedButton == null)
+                    return null;
                 return options.FirstOrDefault(x => x.Id == (int)selectedButton.Tag);
             }
             set {
