@@ -50,8 +50,13 @@ namespace NorleVel.Core.MDroid
 
         public void TakePicture()
         {
-            // Passes this view as both shutter and JPEG callback; the raw callback is null. Throws
-            // if the camera failed to open.
+            // Passes this view as both shutter and JPEG callback; the raw callback is null. Does
+            // nothing if the camera failed to open.
+            if (camera == null)
+            {
+                return;
+            }
+
             camera.TakePicture(this, null, this);
         }
 
