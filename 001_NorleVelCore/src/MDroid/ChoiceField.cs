@@ -143,6 +143,7 @@ namespace NorleVel.Core.MDroid
         {
             // The value sits left when there is no caption, right when there is no arrow, and
             // otherwise just left of the arrow.
+            choiceValue.Visibility = ViewStates.Visible;
             if (caption.Visibility == ViewStates.Gone)
                 this.CenterOnLeft(choiceValue, 5);
             else if (disclosure.Visibility == ViewStates.Gone)
