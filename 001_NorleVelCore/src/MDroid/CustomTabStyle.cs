@@ -48,7 +48,7 @@ namespace NorleVel.Core.MDroid
         public override void UpdateStyleOnSelected(CustomTabItemView selectedTab, CustomTabItemView oldSelection)
         {
             // Replaces the state-list background that was set in InitializeStyle, and the old tab
-            // is left with no background at all.
+            // gets the normal background image back.
             selectedTab.SetBackgroundResource(selectedImageId);
             if (selectedImageId != 0)
             {
@@ -58,7 +58,7 @@ namespace NorleVel.Core.MDroid
 
             if (oldSelection != null)
             {
-                oldSelection.SetBackgroundResource(0);
+                oldSelection.SetBackgroundResource(backgroundImageId);
             }
         }
     }
