@@ -403,10 +403,10 @@ namespace NorleVel.Core.MDroid
 
             private void AddHourComponent (float weight)
             {
-                var maxHours = Is24HourFormat() ? 24 : 12;
+                var maxHours = Is24HourFormat() ? 23 : 12;
 
                 var spinItems = new List<SpinWheelItem>();
-                // The loop includes maxHours, so the wheel shows 0..24, or 0..12 in 12-hour mode.
+                // The loop includes maxHours, so the wheel shows 0..23, or 0..12 in 12-hour mode.
                 for (var hour = 0; hour <= maxHours; ++hour)
                 {
                     var spinItem = NewItem(hour, hour.ToString());
@@ -465,9 +465,11 @@ namespace NorleVel.Core.MDroid
             {
                 if (Is24HourFormat() == false)
                 {
-                    // In 12-hour mode PM adds 12, so 12 PM becomes 24, which TimeSpan carries over
-                    // into the next day.
-                    if (GetComponentValue<string>(Component.AM_PM) == "PM")
+                    // In 12-hour mode PM adds 12, except that 12 PM is noon and 12 AM is midnight.
+                    var isPM = GetComponentValue<string>(Component.AM_PM) == "PM";
+                    if (displayValue == 12)
+                        return isPM ? 12 : 0;
+                    if (isPM)
                         return displayValue + 12;
                 }
 
@@ -478,8 +480,8 @@ namespace NorleVel.Core.MDroid
             {
                 if (Is24HourFormat() == false)
                 {
-                    if (internalValue >= 12)
-                        return internalValue - 12;
+                    var hour = internalValue % 12;
+                    return hour == 0 ? 12 : hour;
                 }
 
                 return internalValue;
