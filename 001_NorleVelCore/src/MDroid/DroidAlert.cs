@@ -44,7 +44,7 @@ namespace NorleVel.Core.MDroid
 				AlertDialog.Builder alert = new AlertDialog.Builder (currentActivity);
 				alert.SetTitle (title);
 				alert.SetMessage (message);
-				alert.SetPositiveButton ("OK", new ButtonClickListener (0, this));
+				alert.SetPositiveButton ("OK", new ButtonClickListener (1, this));
 				AlertDialog dialog = alert.Create ();
 				dialog.Show ();
 			}
