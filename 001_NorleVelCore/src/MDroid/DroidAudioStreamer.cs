@@ -20,6 +20,9 @@ namespace NorleVel.Core.MDroid
 		/// </summary>
 		public void StartPlaying (string url)
 		{
+			if (player != null) {
+				player.Release ();
+			}
 			player = new MediaPlayer ();
 			player.SetOnErrorListener (this);
 			player.SetOnCompletionListener (this);

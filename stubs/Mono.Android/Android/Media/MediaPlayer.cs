@@ -16,6 +16,7 @@ namespace Android.Media
         public virtual void Start() { }
         public virtual void Pause() { }
         public virtual void Stop() { }
+        public virtual void Release() { }
 
         public interface IOnCompletionListener : Android.Runtime.IJavaObject
         {
