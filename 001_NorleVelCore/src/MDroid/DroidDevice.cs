@@ -214,7 +214,7 @@ namespace NorleVel.Core.MDroid
 			get {
 				// Compares against exactly en_US and en_GB; any other locale, including other
 				// English variants, uses kilometres.
-				return (Java.Util.Locale.Default == Java.Util.Locale.Us || Java.Util.Locale.Default == Java.Util.Locale.Uk);
+				return (Java.Util.Locale.Default.Equals(Java.Util.Locale.Us) || Java.Util.Locale.Default.Equals(Java.Util.Locale.Uk));
 			}
 		}
 
