@@ -3,6 +3,7 @@ using System.Net;
 using NorleVel.Core.DeviceAdapter;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Collections.Generic;
 
 namespace NorleVel.Core.MDroid
@@ -71,7 +72,8 @@ namespace NorleVel.Core.MDroid
 						stream.Write(body,0,body.Length);
 					}
 				}
-				request.BeginGetResponse(new AsyncCallback(FinishWebRequest), null);
+				IAsyncResult asyncResult = request.BeginGetResponse(new AsyncCallback(FinishWebRequest), null);
+				ThreadPool.RegisterWaitForSingleObject(asyncResult.AsyncWaitHandle, new WaitOrTimerCallback(TimeoutCallback), request, timeout, true);
 			} catch(WebException ex){
 				if(this.onError != null) {
 					DroidDevice.SharedInstance.MainThread.Invoke(delegate {
@@ -90,6 +92,15 @@ namespace NorleVel.Core.MDroid
 					continue;
 				} else {
 					request.Headers.Add(headerItem.Key, headerItem.Value);
+				}
+			}
+		}
+
+		private static void TimeoutCallback(object state, bool timedOut){
+			if(timedOut){
+				HttpWebRequest timedOutRequest = state as HttpWebRequest;
+				if(timedOutRequest != null){
+					timedOutRequest.Abort();
 				}
 			}
 		}
