@@ -72,7 +72,7 @@ namespace NorleVel.Core.MDroid
 		{
 			var dbResource = Reflector.GetBinaryResource(ctx.GetType ().Assembly, embeddedPath + "." + dbName);
 
-			using (var dbWrite = new System.IO.FileStream (copyPath, System.IO.FileMode.OpenOrCreate)) {
+			using (var dbWrite = new System.IO.FileStream (copyPath, System.IO.FileMode.Create)) {
 				dbWrite.Write (dbResource, 0, dbResource.Length);
 			}
 		}
@@ -83,7 +83,7 @@ namespace NorleVel.Core.MDroid
 			dbName = dbName.Replace (".db", ".png");
 
 			using (var dbRead = ctx.Assets.Open (dbName))
-			using (var dbWrite = new System.IO.FileStream (copyPath, System.IO.FileMode.OpenOrCreate)) {
+			using (var dbWrite = new System.IO.FileStream (copyPath, System.IO.FileMode.Create)) {
 				var dbBytes = new Byte[1024];
 				int nBytesRead = 0;
 
