@@ -87,9 +87,9 @@ namespace NorleVel.Core.MDroid
 			// separated by the full margin.
 			layoutParams.SetMargins((int)m_margin.Dip()/2 ,0, (int)m_margin.Dip()/2, 0);
 
-			// Position is captured per view, so a tap reports the index the view was built for,
-			// ignoring RightToLeft.
-			imageView.Click += (sender, e) => HandleTouchDown(sender, pos);
+			// Position is captured per view; with RightToLeft a tap reports the mirrored index,
+			// matching how ActiveIndexes maps indexes to views.
+			imageView.Click += (sender, e) => HandleTouchDown(sender, RightToLeft ? ItemCount - pos - 1 : pos);
 
 			imageView.LayoutParameters = layoutParams;
 
@@ -186,13 +186,13 @@ namespace NorleVel.Core.MDroid
 		{
 			get
 			{
-				// Returns the highest active index left to right and the lowest right to left, or
+				// Returns the highest active index in either direction, or
 				// -1 before any selection; an empty selection gives 0, not -1.
 				if (m_activeNumbers != null)
 				{
 					if (RightToLeft)
 					{
-						return m_activeNumbers.FirstOrDefault();
+						return m_activeNumbers.LastOrDefault();
 					}
 					else
 					{
