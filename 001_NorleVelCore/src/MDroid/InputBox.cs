@@ -64,9 +64,9 @@ namespace NorleVel.Core.MDroid
 				actionId != Android.Views.InputMethods.ImeAction.Unspecified)
 				return true;
 			// Unspecified comes from a hardware Enter key, so only its key-down counts, and one
-			// press fires once.
+			// press fires once; without a key event it is a soft keyboard action and counts as done.
 			if (actionId == Android.Views.InputMethods.ImeAction.Unspecified &&
-				e.Action == Android.Views.KeyEventActions.Down)
+				(e == null || e.Action == Android.Views.KeyEventActions.Down))
 				return true;
 			return false;
 
