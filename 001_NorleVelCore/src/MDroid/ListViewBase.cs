@@ -115,7 +115,7 @@ namespace NorleVel.Core.MDroid
 			// Searches only the visible children; returns -1 when the cell is not among them.
 			for (int i = 0; i < ChildCount; i++) {
 				if (GetChildAt (i) == cell) {
-					return dataAdapter.GetDataIndex (i);
+					return dataAdapter.GetDataIndex (FirstVisiblePosition + i);
 				}
 			}
 			
@@ -138,13 +138,13 @@ namespace NorleVel.Core.MDroid
 
 		public IListCell GetCell (Core.Mobile.IndexPath indexPath)
 		{
-			// Child views exist only for visible rows, so the absolute index is shifted by the
-			// first visible position. For example, item 12 with row 10 at the top is child 2.
+			// Child views exist only for visible rows; child i is list row FirstVisiblePosition + i.
 			// Off-screen items give null.
-			int pos = indexPath.AbsoluteItemIndex - FirstVisiblePosition;
-			if (pos < 0 || pos >= ChildCount)
-				return null;
-			return (IListCell)GetChildAt (pos);	
+			for (int i = 0; i < ChildCount; i++) {
+				if (dataAdapter.GetDataIndex (FirstVisiblePosition + i) == indexPath.AbsoluteItemIndex)
+					return (IListCell)GetChildAt (i);
+			}
+			return null;
 		}
 
 		public IListCell GetVisibleCell (Func<IListCell, bool> predicate)
