@@ -91,7 +91,7 @@ namespace NorleVel.Core.MDroid
 	public class PatchSqliteConnectionFactory
 	{
 		/// <summary>
-		/// Guards the connection lists; OnDatabaseFileReplaced touches them without this lock.
+		/// Guards the connection lists.
 		/// </summary>
 		object mutex = new object ();
 		/// <summary>
@@ -121,10 +121,12 @@ namespace NorleVel.Core.MDroid
 
 		public void OnDatabaseFileReplaced (string dbPath)
 		{
-			foreach (var connection in connections.ToList()) {
-				if (connection.ConnectionString.Contains(string.Format ("Data Source={0};", dbPath))) {
-					cemetery.Add (connection);
-					connections.Remove (connection);
+			lock (mutex) {
+				foreach (var connection in connections.ToList()) {
+					if (connection.ConnectionString.Contains(string.Format ("Data Source={0};", dbPath))) {
+						cemetery.Add (connection);
+						connections.Remove (connection);
+					}
 				}
 			}
 		}
@@ -153,11 +155,12 @@ namespace NorleVel.Core.MDroid
 			if (connection == null) {
 				connection = new PatchSqliteConnection (connectionString);
 				connection.RunningThreadId = threadId;
-				// Opened here so IsOpened is true before release of the lock, keeping other
-				// threads from taking it.
-				connection.Open ();
 				connections.Add (connection);
 			}
+
+			// Opened here so IsOpened is true before release of the lock, keeping other
+			// threads from taking it.
+			connection.Open ();
 
 			return connection;
 		}
