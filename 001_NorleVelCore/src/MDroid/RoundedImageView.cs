@@ -24,11 +24,16 @@ namespace NorleVel.Core.MDroid
 
 		public override void SetImageBitmap (Bitmap bm)
 		{
-			base.SetImageBitmap (SetRoundedCorner (bm));
+			base.SetImageBitmap (bm == null ? null : SetRoundedCorner (bm));
 		}
 
 		public override void SetImageDrawable (Drawable drawable)
 		{
+			if (drawable == null) {
+				base.SetImageDrawable (null);
+				return;
+			}
+
 			// Only BitmapDrawable is handled; any other drawable type fails this cast.
 			Bitmap bitmap = ((BitmapDrawable)drawable).Bitmap;
 
