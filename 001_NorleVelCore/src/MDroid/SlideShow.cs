@@ -115,6 +115,12 @@ namespace NorleVel.Core.MDroid
 			// The index is stored before the early return, so it always takes the new value.
 			currentIndex = pageIndex;
 
+			// With no slides there is nothing to show, so the containers are left empty.
+			if (slides.Count == 0) {
+				RemoveAllSlidesFromContainers ();
+				return;
+			}
+
 			// Nothing to do if the visible slide hasn't changed.
 			if (GetVisibleSlideIndex () == currentIndex) {
 				return;
@@ -237,7 +243,7 @@ namespace NorleVel.Core.MDroid
 		public void LoadSlides(int count)
 		{
 			// Views start as null placeholders and are filled lazily by LoadSlide. A count of 0
-			// makes SetCurrentPage index an empty list.
+			// leaves the containers empty.
 			slides = new List<View> ();	
 			for (int i = 0; i < count; i++) {
 				slides.Add (null);
