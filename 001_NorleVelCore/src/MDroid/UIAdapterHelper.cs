@@ -34,10 +34,10 @@ namespace NorleVel.Core.MDroid
         /// <param name="dotNetTick">Dot net tick.</param>
         public static long ToDroidTick(long dotNetTick)
         {
-            // Both dates are converted to local time before subtracting, giving milliseconds since
+            // Both dates are taken as UTC before subtracting, giving milliseconds since
             // 1970-01-01. Example: the ticks of 1970-01-01 00:00:01 give 1000.
-            DateTime origin = new DateTime(1970, 1, 1).ToLocalTime();
-            DateTime converted = new DateTime(dotNetTick).ToLocalTime();
+            DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            DateTime converted = new DateTime(dotNetTick, DateTimeKind.Utc);
 
             return (long)converted.Subtract(origin).TotalMilliseconds;
         }
