@@ -72,12 +72,12 @@ namespace ELSATIA.Tests
         public void APostedCommentShowsInTheTabAndAnIncompleteOneIsRefused()
         {
             var s = AppRun.Screens(AppRun.Run("tap Favourites; tap Example Museum; tap Reviews; tap Add; tap @unfilledstar; tap @unfilledstar; "
-                + "tap Name; type Ann; tap E-mail; type ann@example.org; tap Title; type Lovely; tap Comment; type Fine rooms.; tap Send; tap OK; "
+                + "tap Name; type Ann; tap E-mail; type ann@example.org; tap Title; type Lovely & quiet; tap Comment; type Fine rooms.; tap Send; tap OK; "
                 + "tap City; type Lévis; tap Send"));
             Assert.Contains("Button \"1 review\"", s[4]);
             Assert.Contains("\"Please fill in every field and pick a rating.\"", s[16]);
             Assert.Contains("Button \"2 reviews\"", s[20]);
-            Assert.Contains("TextView \"Lovely\"\nTextView \"Ann\\nLévis\\n", s[20]);
+            Assert.Contains("TextView \"Lovely & quiet\"\nTextView \"Ann\\nLévis\\n", s[20]);
         }
     }
 }

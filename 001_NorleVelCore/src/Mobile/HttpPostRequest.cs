@@ -65,7 +65,7 @@ namespace NorleVel.Core.Mobile
         }
 
         /// <summary>
-        /// Joins the pairs as key=value separated by &amp;; values are inserted as given.
+        /// Joins the pairs as key=value separated by &amp;; keys and values are URL-encoded.
         /// </summary>
         private string ToBody()
         {
@@ -76,7 +76,7 @@ namespace NorleVel.Core.Mobile
         {
             foreach (var pair in values)
             {
-                yield return string.Format("{0}={1}", pair.Key, pair.Value);
+                yield return string.Format("{0}={1}", System.Net.WebUtility.UrlEncode(pair.Key), System.Net.WebUtility.UrlEncode(pair.Value));
             }
         }
     }
