@@ -103,7 +103,7 @@ namespace NorleVel.Core.Mobile
         void HandleClientDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             // Saved so the completion handler can tell whether the download finished.
-            percentage = e.ProgressPercentage;
+            percentage = e.TotalBytesToReceive < 0 ? 100 : e.ProgressPercentage;
             // Converts to a fraction: 45 percent is reported as 0.45.
             double percent = e.ProgressPercentage / 100.0;
             mainThread.Invoke(() =>
