@@ -121,6 +121,7 @@ namespace NorleVel.Core.Mobile
 			int minCumulatedScore = 0;
 
 			searchResults = new Dictionary<ResultKey, SearchResultEntry>();
+			entityWordRelation.Clear ();
 
 			var words = SearchIndex.Tokenize (searchText);
 
