@@ -265,6 +265,7 @@ namespace NorleVel.Core.Mobile
             globalStopWords = new List<string>();
             contextualStopWords = new Dictionary<byte, List<string>> ();
             ignoredWords = new Dictionary<string, int>();
+            indexEntity = new Dictionary<string, List<SearchIndexEntity>>();
         }
 
         /// <summary>
