@@ -118,7 +118,7 @@ namespace NorleVel.Core.Mobile
 
         public void LookupNewPackages(Action<List<PackageDescription>> callback, Action<HttpError> onError)
         {
-            GetPackageUrls(s => OnPackageLookupUrlReceived(s, callback), onError);
+            GetPackageUrls(s => OnPackageLookupUrlReceived(s, callback, onError), onError);
         }
 
         /// <summary>
@@ -319,12 +319,13 @@ namespace NorleVel.Core.Mobile
                 DownloadProgress(expectedLength, downloadedLength);
         }
 
-        void OnPackageLookupUrlReceived(Stream data, Action<List<PackageDescription>> callback)
+        void OnPackageLookupUrlReceived(Stream data, Action<List<PackageDescription>> callback, Action<HttpError> onError)
         {
             var xml = GetXDocumentFromStream(data);
             if (xml == null)
             {
-                OnPackageError(new HttpError());
+                if (onError != null)
+                    onError(new HttpError());
                 return;
             }
 
@@ -418,9 +419,9 @@ namespace NorleVel.Core.Mobile
 
             public static DatabaseName Parse(string connectionString)
             {
-                // The greedy capture with a required trailing semicolon runs to the last
+                // The capture with a required trailing semicolon stops at the first
                 // semicolon. With no trailing semicolon there is no match and the path stays null.
-                var r = new Regex("Data Source\\s*=\\s*(.*);");
+                var r = new Regex("Data Source\\s*=\\s*([^;]*);");
                 var dbPathMatch = r.Match(connectionString);
                 if (!dbPathMatch.Success)
                 {
