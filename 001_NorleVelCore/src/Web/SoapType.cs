@@ -50,8 +50,8 @@ namespace NorleVel.Core.Web
 		}
 
 		/// <summary>
-		/// Dates, bools and doubles are turned into invariant text so the request does not depend
-		/// on the device culture; other values are left to StringBuilder.Append.
+		/// Dates, bools, doubles, floats and decimals are turned into invariant text so the request
+		/// does not depend on the device culture; other values are left to StringBuilder.Append.
 		/// </summary>
 		private object FormatValue(object value)
 		{
@@ -72,7 +72,7 @@ namespace NorleVel.Core.Web
 				return ((bool)value) ? "true" : "false";
 			}
 
-			if(value is double || value is double?)
+			if(value is double || value is double? || value is float || value is decimal)
 			{
 				//We have to format number using invariant culture
 				return string.Format(CultureInfo.InvariantCulture, "{0}", value);
