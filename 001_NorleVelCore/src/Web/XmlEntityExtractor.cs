@@ -325,7 +325,7 @@ namespace NorleVel.Core.Web
 			{
 				if(currentEntity.PropertyMap.ContainsProperty(attr))
 				{
-					var v = currentNode.GetAttributeValue(attr);
+					var v = currentNode.Attributes[attr];
 					SetPropertyTextValue(attr, v);
 				}
 			}
@@ -417,6 +417,7 @@ namespace NorleVel.Core.Web
 		{
 			return property.CanWrite 
 				&& typeof(IList).IsAssignableFrom(property.PropertyType)
+				&& property.PropertyType.IsGenericType
 				&& property.PropertyType.GetGenericArguments()[0].Name == childTypeName;
 		}
 			
@@ -529,8 +530,8 @@ namespace NorleVel.Core.Web
 
 			private bool IsValueList(Type listType)
 			{
-				var genericType = Property.PropertyType.GetGenericArguments () [0];
-				return genericType.IsValueType || genericType == typeof(string);
+				var genericType = Property.PropertyType.GetGenericArguments ().FirstOrDefault ();
+				return genericType != null && (genericType.IsValueType || genericType == typeof(string));
 			}
 		}
 	}
