@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace NorleVel.Core.Web
@@ -64,7 +65,8 @@ namespace NorleVel.Core.Web
 
             var videoInfo = GetVideoInfo (VideoId);
             var elements = DescendantsByLocalName (videoInfo.Root, "title");
-            return elements.ElementAt (0).Value;
+            var title = elements.FirstOrDefault ();
+            return title == null ? null : title.Value;
         }
 
 
@@ -104,9 +106,16 @@ namespace NorleVel.Core.Web
 
             try
             {
-                var response = context.Request.EndGetResponse (asyncResult);
-                var result = new StreamReader (response.GetResponseStream ()).ReadToEnd ();
-                VideoInfo = XDocument.Parse (result);
+                using (var response = context.Request.EndGetResponse (asyncResult))
+                using (var reader = new StreamReader (response.GetResponseStream ()))
+                {
+                    var result = reader.ReadToEnd ();
+                    VideoInfo = XDocument.Parse (result);
+                }
+            }
+            catch (XmlException)
+            {
+                VideoInfo = XDocument.Parse ("<EmptyDoc/>");
             }
             catch (WebException)
             {
@@ -116,8 +125,8 @@ namespace NorleVel.Core.Web
             }
             finally
             {
-                // Runs on success and on WebException; other exceptions still reach this and then
-                // propagate after the callback.
+                // Runs on success, on WebException and on XmlException; other exceptions still reach
+                // this and then propagate after the callback.
                 if (context.FetchCallback != null)
                 {
                     context.FetchCallback(this);
