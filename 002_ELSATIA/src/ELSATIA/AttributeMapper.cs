@@ -33,7 +33,7 @@ namespace ELSATIA
 			Attribute attribute = Services.GetAllAttributes().GetAttributeById(attributeId);
 			return IsChildOfAny(attribute, AttributeRootEnum.ActivityRoot, AttributeRootEnum.MajorTypeAttraction)
 				|| attribute.Id == (int)AttributeRootEnum.ActivityTheaterType
-				|| (attribute.Id <= (int)AttributeRootEnum.ActivityYouthType);
+				|| (attribute.Id == (int)AttributeRootEnum.ActivityYouthType);
 		}
 
 		static bool IsChildOfAny(Attribute attribute, params AttributeRootEnum[] parents)
