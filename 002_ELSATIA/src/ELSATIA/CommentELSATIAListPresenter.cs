@@ -97,9 +97,9 @@ namespace ELSATIA
 
         protected virtual void OnUrlButtonPressed(NorleVel.Core.UIAdapter.IButton obj)
         {
-            // Comments stays null until a download has finished, so this press must not come
-            // before the first result.
-            if (!string.IsNullOrEmpty(Comments.Header.ProviderReviewListUrl))
+            // Comments stays null until a download has finished, so a press before the first
+            // result does nothing.
+            if (Comments != null && !string.IsNullOrEmpty(Comments.Header.ProviderReviewListUrl))
             {
                 NorleVel.Core.Mobile.WebViewPresenter webPresenter = new NorleVel.Core.Mobile.WebViewPresenter(Comments.Header.ProviderReviewListUrl, "");
                 Services.ViewFlow.NavigateTo(webPresenter);
