@@ -127,7 +127,7 @@ namespace ELSATIA
 						DateTime resultDate;
 						// A date that fails to parse leaves resultDate as DateTime.MinValue rather
 						// than failing the review.
-						DateTime.TryParseExact(dateString, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out resultDate);
+						DateTime.TryParseExact(dateString, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out resultDate);
 						appComment.Date = resultDate;
 
 						appComment.Author = comment.GetElementsByTagName("username")[0].InnerText;
