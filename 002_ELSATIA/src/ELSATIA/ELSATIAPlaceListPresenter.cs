@@ -38,6 +38,10 @@ namespace ELSATIA
                     {
                         AddRegionToFilter();
                     }
+                    if (_possibleFilters == null)
+                    {
+                        _possibleFilters = new Dictionary<string, object>();
+                    }
                 }
 
                 return _possibleFilters;
@@ -317,10 +321,10 @@ namespace ELSATIA
 
         private void ResetComplexFilterTextCache()
         {
-            // The text cache exists only when complex filters are saved in the session, so
-            // GetFilterTextFromCache returns null when none are saved.
+            // The text cache exists only when this list offers complex filters and they are saved
+            // in the session, so GetFilterTextFromCache returns null otherwise.
             complexFilters = null;                                //Cache list of complex filter 
-            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey))
+            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey) && PossibleFilters.ContainsKey("cellsContent"))
             {
                 var savedFilters = Services.AppSession.GetDictionaryForKey(FilterPresenter.SessionKey);
                 if (savedFilters.ContainsKey("complexFilters"))
