@@ -78,9 +78,9 @@ namespace ELSATIA
             var toDay = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
             var toDayPickerItem = new ValuePickerItem(toDay, toDay.ToString(Services.GetText("EventDatePickerFormat")));
 
-            // DatePicker is dereferenced here even when the null check above skipped it, so a view
-            // without a picker fails at this line.
-            dateView.DatePicker.SelectedItem = toDayPickerItem;
+            // DatePicker is checked again here, so a view without a picker skips the selection.
+            if (dateView.DatePicker != null)
+                dateView.DatePicker.SelectedItem = toDayPickerItem;
 
             // We have to adjust the label of th icon here, because it was not done at that time.
             eventView.AdjustLayout();
