@@ -47,8 +47,10 @@ namespace ELSATIA
 		private void Initialize ()
 		{
 			this.RestoreState = new RestoreState ();
-			// m_menuEntry.Id is read before the null check below, so a null menu throws here.
-			this.RestoreState.SetState (MenuEntryIdKey, this.m_menuEntry.Id);
+			// The menu id is only stored when a menu is present.
+			if (this.m_menuEntry != null) {
+				this.RestoreState.SetState (MenuEntryIdKey, this.m_menuEntry.Id);
+			}
 			this.RestoreState.SetState (PostTypeKey, (int)this.PostType);
 			
 			//Remove filters 
@@ -198,8 +200,7 @@ namespace ELSATIA
 		public void RestoreFromState (RestoreState state)
 		{
 			int menuId = state.ReadInt (MenuEntryIdKey);
-			// A menu id that is not found or is not a MenuEx leaves m_menuEntry null, and
-			// Initialize then throws.
+			// A menu id that is not found or is not a MenuEx leaves m_menuEntry null.
 			this.m_menuEntry = TourismCore.Services.ModelQuery.Common.GetAllMenus ().GetById (menuId) as MenuEx;
 
 			this.PostType = (PostTypeEnum)state.ReadInt (PostTypeKey);
