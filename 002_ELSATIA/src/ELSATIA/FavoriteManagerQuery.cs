@@ -35,9 +35,8 @@ namespace ELSATIA
 
 		public bool GetFavoriteStatus(IFavoriteItem item, int? contextId)
 		{
-			// A null contextId formats as empty text, leaving "MenuContextId = " with no value in
-			// the SQL.
-			string query = string.Format ("Select Favorite From {0} WHERE {1} = {2} and MenuContextId = {3}", tableName, columnName, item.Id, contextId);
+			// A null contextId is matched with "IS NULL" instead of an equality test in the SQL.
+			string query = string.Format ("Select Favorite From {0} WHERE {1} = {2} and MenuContextId {3}", tableName, columnName, item.Id, contextId.HasValue ? "= " + contextId.Value : "IS NULL");
 			return SqlQueryHelper.RunScalarQuery<bool> (Services.MakeUserDbConnection, query);
 		}
 
