@@ -95,16 +95,18 @@ namespace ELSATIA.MDroid
 		}
 
 		/// <summary>
-		/// Icon always returns null here, so both SetIcon overloads throw if called.
+		/// Icon always returns null here, so both SetIcon overloads do nothing.
 		/// </summary>
 		public void SetIcon (byte[] iconData)
 		{
-			Icon.SetDataImage (iconData);		
+			if (Icon != null)
+				Icon.SetDataImage (iconData);		
 		}
 
 		public void SetIcon (string imageName)
 		{
-			Icon.SetFileImage (imageName);
+			if (Icon != null)
+				Icon.SetFileImage (imageName);
 		}
 		#region implemented abstract members of ListViewBase
 		
