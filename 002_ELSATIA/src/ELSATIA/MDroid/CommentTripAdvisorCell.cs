@@ -87,12 +87,13 @@ namespace ELSATIA.MDroid
 
 
 		/// <summary>
-		/// Rating is never created in this cell, so this assignment runs against an unassigned
-		/// field.
+		/// Rating is never created in this cell, so the assignment is skipped while the field
+		/// is unassigned.
 		/// </summary>
 		public void SetRating(int value)
 		{
-			Rating.ActiveIndex = value - 1;
+			if (Rating != null)
+				Rating.ActiveIndex = value - 1;
 		}
 
         public IImage ThumbnailImage { get { return Thumbnail as IImage; } }
