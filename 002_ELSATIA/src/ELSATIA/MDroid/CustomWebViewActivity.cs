@@ -42,8 +42,11 @@ namespace ELSATIA.MDroid
 
 			if (scheme == "mailto" || scheme == "geo" || scheme == "tel" || scheme == "market") {
 				var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-				// Throws ActivityNotFoundException if no installed app handles the link.
-				StartActivity(intent);
+				// Nothing is opened if no installed app handles the link.
+				try {
+					StartActivity(intent);
+				} catch (ActivityNotFoundException) {
+				}
 				return true;
 			}
 

@@ -10,6 +10,8 @@ namespace Android.Content
         NoHistory = 0x40000000, NewTask = 0x10000000, ClearTop = 0x04000000, SingleTop = 0x20000000
     }
 
+    public class ActivityNotFoundException : Exception { }
+
     public class Intent : Java.Lang.Object
     {
         public const string ActionSend = "android.intent.action.SEND";
