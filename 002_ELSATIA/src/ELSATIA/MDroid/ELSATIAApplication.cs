@@ -43,9 +43,9 @@ namespace ELSATIA.MDroid
 
         public static void DoAndroid2_1RequestLayoutPatch(Action requestLayoutAction)
         {
-            // Only on API level 7 (Eclair) is the layout request re-run, 50 ms later on the main
+            // Only on API level 7 (EclairMr1) is the layout request re-run, 50 ms later on the main
             // thread; other versions do nothing.
-            if (Android.OS.Build.VERSION.SdkInt == Android.OS.BuildVersionCodes.Eclair)
+            if (Android.OS.Build.VERSION.SdkInt == Android.OS.BuildVersionCodes.EclairMr1)
             {
 				DelayedTask delayedTask = new DelayedTask(DroidMainThread.SharedInstance, x => { requestLayoutAction(); });
 				delayedTask.Invoke(null, 50);
