@@ -120,7 +120,7 @@ namespace ELSATIA.MDroid
             i.LayoutParameters = new ViewGroup.LayoutParams(280.Dip(), height.Dip());
             // Email variation plus single line and Done gives an email keyboard whose action key
             // closes input instead of adding a newline.
-            i.InputType = Android.Text.InputTypes.TextVariationEmailAddress;
+            i.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress;
             i.ImeOptions = ImeAction.Done;
             containerView.AddView(i);
             return i;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Android.Text
 {
 	[Flags]
-	public enum InputTypes { TextVariationEmailAddress = 32 }
+	public enum InputTypes { ClassText = 1, TextVariationEmailAddress = 32 }
 
 	public class TextChangedEventArgs : EventArgs
 	{
