@@ -150,15 +150,16 @@ namespace ELSATIA.MDroid
 		{
 			Adapters.GetImage (parallaxImage).SetDataImage (presenter.GetHomeParallax ());
 
+			bool firstDisplay = m_firstDisplay;
 			if (m_firstDisplay) {
 				m_firstDisplay = false;
 			}
 
-			// currentLanguage starts as English, so on a device that prefers English the menu is
-			// not refreshed and the Spanish/default logo is not set on first display.
-			if (currentLanguage != PreferedLanguage) {
-				// The menu reloads only when the preferred language has changed since the last
-				// display, so its entries follow the new language.
+			// The first display always sets the menu and logo; currentLanguage starts as English, so
+			// the language check alone would skip them on a device that prefers English.
+			if (firstDisplay || currentLanguage != PreferedLanguage) {
+				// The menu reloads on first display and when the preferred language has changed
+				// since the last display, so its entries follow the new language.
 				m_menuPresenter.OnListAppears ();
 				currentLanguage = PreferedLanguage;
 
