@@ -106,7 +106,7 @@ namespace ELSATIA.MDroid
 				}
 			}
 
-			m_titleLabel.SetWidth (labelWidthMargin.Dip());
+			m_titleLabel.SetWidth (labelWidthMargin);
 
 			m_headerContainerView.AlignUnder (m_addressLabel, m_titleLabel);
 			m_headerContainerView.AlignUnder (RatingIndicator, m_addressLabel);
