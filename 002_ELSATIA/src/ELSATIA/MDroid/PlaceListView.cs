@@ -200,9 +200,13 @@ namespace ELSATIA.MDroid
 	        }
 	        set
 	        {
-	            // Setting Options rebuilds every button, but the selected index is kept; a shorter
-	            // list can leave it out of range.
+	            // Setting Options rebuilds every button; the selected index is kept unless a shorter
+	            // list leaves it out of range, in which case the first button is selected.
 	            m_options = value;
+	            if (m_selectedButton >= m_options.Count)
+	            {
+	                m_selectedButton = 0;
+	            }
 	            CreateCustomSegmentedControl();
 	            UpdateLayout();
 	        }
@@ -216,9 +220,13 @@ namespace ELSATIA.MDroid
 	        }
 	        set
 	        {
-	            // A value not in the list gives index -1, and the next read of SelectedOption
-	            // throws.
-	            m_selectedButton = m_options.IndexOf(value);
+	            // A value not in the list is ignored and the current selection is kept.
+	            int index = m_options.IndexOf(value);
+	            if (index < 0)
+	            {
+	                return;
+	            }
+	            m_selectedButton = index;
 	            SetAsActive();
 	        }
 	    }
