@@ -99,9 +99,12 @@ namespace ELSATIA.MDroid
 			// manage selected scheme
 			if (scheme == "mailto" || scheme == "geo" || scheme == "tel") {
 
-				// StartActivity throws if no installed app handles the intent.
+				// StartActivity throws if no installed app handles the intent; the link is then dropped.
 				Intent i = new Intent (Intent.ActionView, Android.Net.Uri.Parse (url));
-				StartActivity (i);		
+				try {
+					StartActivity (i);		
+				} catch (ActivityNotFoundException) {
+				}
 				return true;
 			
 			} else {
