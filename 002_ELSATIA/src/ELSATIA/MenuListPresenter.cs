@@ -202,7 +202,7 @@ namespace ELSATIA
 
         public bool IsRegionMenu
         {
-            get { return RegionMenuRootId == -1; }
+            get { return RegionMenuRootId != -1; }
         }
 
         protected TourismCore.MenuList Menus
