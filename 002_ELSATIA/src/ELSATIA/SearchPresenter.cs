@@ -50,7 +50,8 @@ namespace ELSATIA
             pendingSearch = new SearchAlgo(index);
             // Every word typed must appear in a result, not just any one of them.
             pendingSearch.MustContainEveryWord = true;
-            AsyncCall.ExecuteCall(Services.Device.MainThread, () => pendingSearch.Search(text), OnSearchDone);
+            var search = pendingSearch;
+            AsyncCall.ExecuteCall(Services.Device.MainThread, () => search.Search(text), OnSearchDone);
         }
 
         public string CurrentSearchExpression { get; private set; }
