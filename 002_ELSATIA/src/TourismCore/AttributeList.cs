@@ -96,17 +96,18 @@ namespace TourismCore {
             for (int x = 0; x < extractIds.Count(); x++) {
                 int id = extractIds.ElementAt(x);
                 for (int j = i; j < models.Count; j++) {
-                    // Advancing i on every inspected element, including the one that ends the
-                    // inner loop, means that element is not checked again for the next id.
-                    i++;
+                    // i advances only past skipped or matched elements, so the element that ends
+                    // the inner loop is checked again for the next id.
                     int testId = models[j].Id;
                     // Smaller ids cannot match later requests either, so they are skipped for
                     // good.
                     if (testId < id) {
+                        i++;
                         continue;
                     }
 
                     if (testId == id) {                        
+                        i++;
                         attributes.Add(models[j]);
                     }
                     // Reaching an id greater than or equal to the requested one ends the search
