@@ -13,6 +13,7 @@ namespace TourismCore
         /// Static, so one list is shared across every CommonQuery instance and every language.
         /// </summary>
         static AttributeList cachedAttributeList;
+        static object cachedAttributeLanguageId;
 
 		public CommonQuery (ModelQuery context)
 		{
@@ -24,13 +25,14 @@ namespace TourismCore
 			var queryBuilder = this.NewQueryBuilder ();
 			queryBuilder.SelectAttributes ();
 
-            // The list is rebuilt only when the query is not already cached. Otherwise the last
-            // static list is returned, which may have been built for another language. It is null
-            // if the cache was filled by some other path.
-            if (!this.context.IsQueryInCache(queryBuilder))
+            // The list is rebuilt when the query is not already cached, when no list exists yet,
+            // or when the last static list was built for another language.
+            if (!this.context.IsQueryInCache(queryBuilder) || cachedAttributeList == null
+                || !object.Equals(cachedAttributeLanguageId, this.context.LanguageId))
             {
                 var attributes = this.context.GetModels<Attribute>(queryBuilder, CacheOption.InCache);
                 cachedAttributeList = AttributeList.NewGlobalList (attributes);
+                cachedAttributeLanguageId = this.context.LanguageId;
             }
 
 			return cachedAttributeList;
