@@ -205,9 +205,9 @@ namespace TourismCore
             Id = dbRowReader.GetInt ("Id");
             EntityId = dbRowReader.GetInt ("EntityId");
             AttributeId = dbRowReader.GetNullableInt ("AttributeId");
-            // Type is filled from the EntityId column, so the value that GetValueFromText branches
-            // on is the entity id.
-            InnerType = dbRowReader.GetInt ("EntityId");
+            // Type is filled from the InnerType column, so the value that GetValueFromText branches
+            // on is the stored extension type.
+            InnerType = dbRowReader.GetInt ("InnerType");
             KeyId = dbRowReader.GetInt ("KeyId");
             Text = dbRowReader.GetString ("Text");
             Order = dbRowReader.GetInt ("Order");
