@@ -136,6 +136,8 @@ namespace TourismCore
         private void ProcessSorting(UIOption selected)
         {
             currentSortOption = selected;
+            if (selected == null)
+                return;
             if (selected.Id == (int)SortOptionEnum.ByName)
                 WorkingSet.OrderByName();
             else if (selected.Id == (int)SortOptionEnum.ByDistance)
