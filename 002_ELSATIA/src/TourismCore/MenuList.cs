@@ -42,9 +42,6 @@ namespace TourismCore
 
 		public MenuList FilterByRegionId(int? regionId)
 		{
-			// Overwrites the static array with the ids of every root entry in this list, so the
-			// Contains check below never excludes a root that this list holds.
-			RegionMainMenu = models.Where(x => x.ParentId == null).Select(x => x.Id).ToArray();
 			// With a region, root entries must also be in RegionMainMenu; without one (null), any
 			// entry enabled for the region passes.
 			var filtered = models.Where(x => x.IsEnabledForRegion(regionId)).Where(x => (
