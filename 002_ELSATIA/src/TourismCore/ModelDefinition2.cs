@@ -154,14 +154,14 @@ namespace TourismCore
             if (parent != x.parent)
             {
                 var firstParent = parent;
-                // This compares x.parent with this attribute's root, not x's root, so the
-                // substitution for x only happens when both share the same root.
+                // Each side is checked against its own root, so either one stands for itself
+                // when it sits directly under its root.
                 if (parent == root)
                 {
                     firstParent = this;
                 }
                 var secondParent = x.parent;
-                if (x.parent == root)
+                if (x.parent == x.root)
                 {
                     secondParent = x;
                 }
