@@ -187,6 +187,8 @@ namespace TourismCore
                             allChanges.Add(codeModel); 
                         }
                     }
+                    command.Dispose();
+                    connection.Dispose();
                     // Rows are buffered before yielding, so the reader is closed before the caller
                     // applies any update.
                     if (allChanges.Count() > 0)
