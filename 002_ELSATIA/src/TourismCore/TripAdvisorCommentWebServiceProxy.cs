@@ -30,6 +30,8 @@ namespace TourismCore
                 return comments;
 
             isDownloading = true;
+            try
+            {
 
             // A new service client is built per download; nothing is kept between calls.
             ContentService contentService = new ContentService();
@@ -73,10 +75,14 @@ namespace TourismCore
                     Console.WriteLine(ex.Message);
                 }
             }
-            // Reached on success, on a handled SoapException and on an unknown menu type; any
-            // other exception skips this reset and leaves the flag set, so later calls return
-            // empty.
-            isDownloading = false;
+            }
+            finally
+            {
+                // Reached on success, on a handled SoapException and on an unknown menu type; any
+                // other exception also passes through here before propagating, so the flag is
+                // always cleared.
+                isDownloading = false;
+            }
 
             return comments;
         }
