@@ -31,12 +31,12 @@ namespace TourismCore
                     language = LanguageEnum.English;
 
             // LanguageChanged fires only when a reload finds a different stored language.
-            if (initial == false && language != preferedLanguage)
+            if (language != preferedLanguage)
             {
-                // preferedLanguage is written only on a non-initial load, so a language stored
-                // before construction stays unused until LoadPref() is called.
+                // preferedLanguage is written on every load; only a reload raises the event.
                 preferedLanguage = language;
-                Services.LanguageChanged();
+                if (initial == false)
+                    Services.LanguageChanged();
             }
 
             var metricInt = Services.Device.GetIntSettingForKey(SettingKeyEnumMetric);
