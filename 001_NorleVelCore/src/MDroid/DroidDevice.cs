@@ -284,7 +284,11 @@ namespace NorleVel.Core.MDroid
 			// NewTask is needed because the application context, not an activity, starts the
 			// activity.
 			intent.AddFlags(ActivityFlags.NewTask);
-			Android.App.Application.Context.StartActivity(intent);
+			// Nothing is opened if no installed app handles the link.
+			try {
+				Android.App.Application.Context.StartActivity(intent);
+			} catch (ActivityNotFoundException) {
+			}
 		}
 
 		public void ApplySettingChanges ()
@@ -325,7 +329,11 @@ namespace NorleVel.Core.MDroid
 			Intent intent = new Intent(action);
 			intent.SetData (Android.Net.Uri.Parse (url));
 			intent.AddFlags (ActivityFlags.NewTask);
-			Android.App.Application.Context.StartActivity (intent);
+			// Nothing is opened if no installed app handles the link.
+			try {
+				Android.App.Application.Context.StartActivity (intent);
+			} catch (ActivityNotFoundException) {
+			}
 		}
 
 		public bool HasCamera {

@@ -174,7 +174,11 @@ namespace ELSATIA.MDroid
 			if (scheme == "mailto" || scheme == "geo" || scheme == "tel") {
 				var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
 				Android.App.Activity currentActivity = ((IApplication)(Android.App.Application.Context)).RunningActivity;
-				currentActivity.StartActivity(intent);
+				// Nothing is opened if no installed app handles the link.
+				try {
+					currentActivity.StartActivity(intent);
+				} catch (ActivityNotFoundException) {
+				}
 				return true;
 			}
 			return false;
