@@ -174,15 +174,16 @@ namespace ELSATIA
         }
 
         /// <summary>
-        /// Rebuilds the complex filter state from the session after filtering; it also covers the
-        /// case where no filter was applied and the fields would otherwise keep stale values.
+        /// Rebuilds the complex filter state from the session after filtering, when this list offers
+        /// complex filters; it also covers the case where no filter was applied and the fields
+        /// would otherwise keep stale values.
         /// </summary>
         void ResetComplexFilterTextCache()
         {
             complexFilters = null;
 
             // Read session to set. This is called after the filtering to set + in case there are no filter, what is done
-            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey))
+            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey) && PossibleFilters.ContainsKey("cellsContent"))
             {
                 var savedFilters = Services.AppSession.GetDictionaryForKey(FilterPresenter.SessionKey);
                 if (savedFilters.ContainsKey("complexFilters"))
