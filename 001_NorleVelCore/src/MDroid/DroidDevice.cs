@@ -214,7 +214,7 @@ namespace NorleVel.Core.MDroid
 			get {
 				// Compares against exactly en_US and en_GB; any other locale, including other
 				// English variants, uses kilometres.
-				return (Java.Util.Locale.Default == Java.Util.Locale.Us || Java.Util.Locale.Default == Java.Util.Locale.Uk);
+				return (Java.Util.Locale.Default.Equals(Java.Util.Locale.Us) || Java.Util.Locale.Default.Equals(Java.Util.Locale.Uk));
 			}
 		}
 
@@ -284,7 +284,11 @@ namespace NorleVel.Core.MDroid
 			// NewTask is needed because the application context, not an activity, starts the
 			// activity.
 			intent.AddFlags(ActivityFlags.NewTask);
-			Android.App.Application.Context.StartActivity(intent);
+			// Nothing is opened if no installed app handles the link.
+			try {
+				Android.App.Application.Context.StartActivity(intent);
+			} catch (ActivityNotFoundException) {
+			}
 		}
 
 		public void ApplySettingChanges ()
@@ -325,7 +329,11 @@ namespace NorleVel.Core.MDroid
 			Intent intent = new Intent(action);
 			intent.SetData (Android.Net.Uri.Parse (url));
 			intent.AddFlags (ActivityFlags.NewTask);
-			Android.App.Application.Context.StartActivity (intent);
+			// Nothing is opened if no installed app handles the link.
+			try {
+				Android.App.Application.Context.StartActivity (intent);
+			} catch (ActivityNotFoundException) {
+			}
 		}
 
 		public bool HasCamera {

@@ -78,9 +78,9 @@ namespace ELSATIA
             var toDay = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
             var toDayPickerItem = new ValuePickerItem(toDay, toDay.ToString(Services.GetText("EventDatePickerFormat")));
 
-            // DatePicker is dereferenced here even when the null check above skipped it, so a view
-            // without a picker fails at this line.
-            dateView.DatePicker.SelectedItem = toDayPickerItem;
+            // DatePicker is checked again here, so a view without a picker skips the selection.
+            if (dateView.DatePicker != null)
+                dateView.DatePicker.SelectedItem = toDayPickerItem;
 
             // We have to adjust the label of th icon here, because it was not done at that time.
             eventView.AdjustLayout();
@@ -174,15 +174,16 @@ namespace ELSATIA
         }
 
         /// <summary>
-        /// Rebuilds the complex filter state from the session after filtering; it also covers the
-        /// case where no filter was applied and the fields would otherwise keep stale values.
+        /// Rebuilds the complex filter state from the session after filtering, when this list offers
+        /// complex filters; it also covers the case where no filter was applied and the fields
+        /// would otherwise keep stale values.
         /// </summary>
         void ResetComplexFilterTextCache()
         {
             complexFilters = null;
 
             // Read session to set. This is called after the filtering to set + in case there are no filter, what is done
-            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey))
+            if (Services.AppSession.CheckKey(FilterPresenter.SessionKey) && PossibleFilters.ContainsKey("cellsContent"))
             {
                 var savedFilters = Services.AppSession.GetDictionaryForKey(FilterPresenter.SessionKey);
                 if (savedFilters.ContainsKey("complexFilters"))
