@@ -388,20 +388,20 @@ namespace TourismCore
         // Try not to use it from now on
         private void InjectPlaceDataDependencies(List<PlaceSummary> places, bool isSummary)
         {
-            IEnumerable<int> id;
+            IEnumerable<int> placeIds;
             if (isSummary)
             {
                 // In summary mode only places flagged HasSummaryExtension are queried for
                 // extensions, but every place still gets the store and the attributes injected.
-                id = places.Where(x => x.HasSummaryExtension).Select(x => x.Id);
+                placeIds = places.Where(x => x.HasSummaryExtension).Select(x => x.Id);
             }
             else // as known as loadSummaryOnly
             {
-                id = places.Select(x => x.Id);
+                placeIds = places.Select(x => x.Id);
             }
             // isSummary is passed on as loadSummaryOnly, so summary mode loads only extensions
             // with IncludeInSummary = 1.
-            var extensionStore = GetPlaceExtensionStore(id, isSummary);
+            var extensionStore = GetPlaceExtensionStore(placeIds, isSummary);
             var allAttributes = context.Common.GetAllAttributes();
 
             foreach (var place in places)
@@ -633,13 +633,13 @@ namespace TourismCore
         private void InjectPostDataDependencies(List<PostSummary> posts, bool isSummary)
         {
             //for Summary get only summary extension
-            var id = posts.Select(x => x.Id);
-            var extensionStore = GetPostExtensionStore(id, isSummary);
+            var postIds = posts.Select(x => x.Id);
+            var extensionStore = GetPostExtensionStore(postIds, isSummary);
             var allAttributes = context.Common.GetAllAttributes();
 
             //Schedule instead
             var sqlBuilder = NewSqlBuilder();
-            sqlBuilder.SelectPostSchedule(id);
+            sqlBuilder.SelectPostSchedule(postIds);
             List<PostScheduleEntry> schedule = context.GetModels<PostScheduleEntry>(sqlBuilder, CacheOption.Direct);
 
             foreach (var post in posts)
