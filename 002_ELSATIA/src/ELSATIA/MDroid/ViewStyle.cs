@@ -377,25 +377,25 @@ namespace ELSATIA.MDroid
 
 			// Available height is the screen height minus 40 dip for each visible nav bar and tab
 			// bar.
-			int topInit = ((IApplication)Application.Context).RunningActivity.GetScreenHeight ();
+			int availableHeight = ((IApplication)Application.Context).RunningActivity.GetScreenHeight ();
 			if (navBarVisible) {
-			    topInit -= 40.Dip ();
+			    availableHeight -= 40.Dip ();
 			}
 
 			if (tabBarVisible) {
-			    topInit -= 40.Dip ();
+			    availableHeight -= 40.Dip ();
 			}
 
-			int divider = (int)(topInit / 2);
+			int maxPadding = availableHeight / 2;
 
 			// Padding is half the image height minus the top bar, capped at half the available
 			// height. Example: width 1000 gives height 1210; with topBarHeight 100 that is 505,
-			// capped by divider, then 505 - 1210 = -705 top padding.
-			int defaultPadding = (int)(height / 2 - topBarHeight);
+			// capped by maxPadding, then 505 - 1210 = -705 top padding.
+			int defaultPadding = height / 2 - topBarHeight;
 
-			if( defaultPadding > divider )
+			if( defaultPadding > maxPadding )
 			{
-				defaultPadding = divider;
+				defaultPadding = maxPadding;
 			}
 
 			int finalPadding = defaultPadding - height;
