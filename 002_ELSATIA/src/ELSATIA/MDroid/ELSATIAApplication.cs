@@ -15,7 +15,7 @@ namespace ELSATIA.MDroid
 	[Application]
 	public class ELSATIAApplication : Application, IApplication
     {
-        Activity ch;//current activity
+        Activity runningActivity;
        public ELSATIAApplication(IntPtr ptr, JniHandleOwnership jho) : base(ptr, jho)
         {
         }
@@ -53,6 +53,6 @@ namespace ELSATIA.MDroid
         }
 
         public ViewFlow ViewFlow { get{ return TourismCore.Services.ViewFlow as ViewFlow; } }
-        public Activity RunningActivity{ get{ return ch; } set{ ch = value; } }
+        public Activity RunningActivity{ get{ return runningActivity; } set{ runningActivity = value; } }
 	}
 }
