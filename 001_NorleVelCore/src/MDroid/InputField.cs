@@ -78,10 +78,10 @@ namespace NorleVel.Core.MDroid
 			// exist before this line.
 			AllowEdition = true;
 			
-			this.Pressed += HandleHandlePressed;
+			this.Pressed += HandlePressed;
 		}
 
-		void HandleHandlePressed (IChoiceField obj)
+		void HandlePressed (IChoiceField obj)
 		{
 			value.RequestFocus();
 		}
