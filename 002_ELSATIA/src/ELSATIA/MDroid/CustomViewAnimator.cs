@@ -141,7 +141,7 @@ namespace ELSATIA.MDroid
             {
                 if (this.lastShownViewIndex != -1)
                 {
-                    int deChildTodel = -1;
+                    int pageIndexToFlush = -1;
                     // Moving forward clears the page behind the last shown one, unless the move
                     // wrapped from 0 to the last page.
                     if (index > this.lastShownViewIndex)
@@ -150,11 +150,11 @@ namespace ELSATIA.MDroid
                         if (this.lastShownViewIndex == 0 && index == this.totalPageCount - 1)
                         {
                             //roll next
-                            deChildTodel = this.GetNextPageIndex(this.lastShownViewIndex);
+                            pageIndexToFlush = this.GetNextPageIndex(this.lastShownViewIndex);
                         }
                         else
                         {
-                            deChildTodel = this.GetPreviousPageIndex(this.lastShownViewIndex);
+                            pageIndexToFlush = this.GetPreviousPageIndex(this.lastShownViewIndex);
                         }
                     }
                     else if (index < this.lastShownViewIndex)
@@ -164,23 +164,23 @@ namespace ELSATIA.MDroid
                         if (index == 0 && this.lastShownViewIndex == this.totalPageCount - 1)
                         {
                             //roll Prev
-                            deChildTodel = this.GetPreviousPageIndex(this.lastShownViewIndex);
+                            pageIndexToFlush = this.GetPreviousPageIndex(this.lastShownViewIndex);
                         }
                         else
                         {
-                            deChildTodel = this.GetNextPageIndex(this.lastShownViewIndex);
+                            pageIndexToFlush = this.GetNextPageIndex(this.lastShownViewIndex);
                         }
                     }
 
-                    if (deChildTodel != -1)
+                    if (pageIndexToFlush != -1)
                     {
-                        var s = this.GetChildAt(deChildTodel) as RelativeLayout;
+                        var s = this.GetChildAt(pageIndexToFlush) as RelativeLayout;
                         // An already empty placeholder is left alone, so there is no second
                         // dispose.
                         if(s.ChildCount > 0)
                         {
-                            System.Console.WriteLine("flush " + deChildTodel);
-                            this.ReplaceChildViewAt(null, deChildTodel);
+                            System.Console.WriteLine("flush " + pageIndexToFlush);
+                            this.ReplaceChildViewAt(null, pageIndexToFlush);
                         }
                     }
                 }
