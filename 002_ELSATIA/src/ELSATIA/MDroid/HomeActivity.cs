@@ -122,17 +122,17 @@ namespace ELSATIA.MDroid
 
 		private void CreateParallax ()
 		{
-			int s = this.GetScreenWidth ();
+			int screenWidth = this.GetScreenWidth ();
 
 			parallaxImage = new ImageView (this);
 			parallaxImage.SetBackgroundColor (Color.Transparent);
 			parallaxImage.SetScaleType (ImageView.ScaleType.CenterCrop);
 			// The header picture is 80% of the screen width tall, for example 864px on a 1080px
 			// screen, and is cropped to fill that box.
-			parallaxImage.LayoutParameters = new RelativeLayout.LayoutParams (s, (int)(s * 0.8f));
+			parallaxImage.LayoutParameters = new RelativeLayout.LayoutParams (screenWidth, (int)(screenWidth * 0.8f));
 
 			parallax = new RelativeLayout (this);
-			parallax.LayoutParameters = new ViewGroup.LayoutParams (-1, (int)(s * 0.8f));
+			parallax.LayoutParameters = new ViewGroup.LayoutParams (-1, (int)(screenWidth * 0.8f));
 			parallax.MoveToTopLeft (parallaxImage);
 
 		}
