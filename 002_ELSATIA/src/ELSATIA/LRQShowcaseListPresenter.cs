@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace ELSATIA
 {
 	/// <summary>
-	/// Lists region summaries of type 101, sorted by distance or by name.
+	/// Lists region summaries of type CustomRegionTypeEnum.LRQ (101), sorted by distance or by name.
 	/// </summary>
 	public class LRQShowcaseListPresenter :  ListPresenterBase<RegionSummary>
 	{
@@ -34,7 +34,7 @@ namespace ELSATIA
 			Services.UserLocator.RegisterHandler(UpdateDistance);
 			Services.UserLocator.UpdateLocationOnce();
 
-			m_list = Services.ModelQuery.Region.GetRegionSummariesByType(new int[] { 101 });
+			m_list = Services.ModelQuery.Region.GetRegionSummariesByType(new int[] { (int)CustomRegionTypeEnum.LRQ });
 			LoadRootData();
 		}
 
