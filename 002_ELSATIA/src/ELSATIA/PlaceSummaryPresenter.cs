@@ -198,10 +198,10 @@ namespace ELSATIA
 		public bool IsShoppingCenter
 		{
 			get {
-				// True only when the place menu has exactly one attribute and it is 901.
+				// True only when the place menu has exactly one attribute and it is ShoppingCenterType (901).
 				return (this.m_menuEntry.IsPlaceMenu
                         && this.m_menuEntry.AttributeIds.Count == 1 
-                        && this.m_menuEntry.AttributeIds.Contains(901));
+                        && this.m_menuEntry.AttributeIds.Contains((int)AttributeRootEnum.ShoppingCenterType));
 			}
 		}
 
