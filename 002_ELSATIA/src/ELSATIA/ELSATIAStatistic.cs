@@ -227,8 +227,8 @@ namespace ELSATIA
 			get 
 			{
 				string result;
-				// Any language id other than 1 is reported as English.
-				if (Services.CurrentLanguageId == 1)
+				// Any language other than French is reported as English.
+				if (Services.CurrentLanguageId == (int)LanguageEnum.French)
 				{
 					result = "Français";
 				}
