@@ -47,7 +47,7 @@ namespace ELSATIA.MDroid
                 this.mv_header = new StandardTableHeader(this.Context);
                 // -1 is MatchParent, so the header spans the full list width at a fixed 60 dip
                 // height.
-                this.mv_header.LayoutParameters = new AbsListView.LayoutParams(-1, 60.Dip());
+                this.mv_header.LayoutParameters = new AbsListView.LayoutParams(-1, StandardTableHeader.DefaultHeight.Dip());
             }
 
             View e = this.mv_header;

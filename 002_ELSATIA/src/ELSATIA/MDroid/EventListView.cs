@@ -61,7 +61,7 @@ namespace ELSATIA.MDroid
                 {
                     noMoreCell = new MessageCell(Context);
                     noMoreCell.LayoutParameters = new AbsListView.LayoutParams(
-                        ScreenLayout.MATCH_PARENT, 72.Dip());
+                        ScreenLayout.MATCH_PARENT, MessageCell.DefaultHeight.Dip());
 
                     noMoreCell.Title.Text = TourismCore.Services.GetText("NoEvent");
                 }
@@ -80,7 +80,7 @@ namespace ELSATIA.MDroid
             { 
                 LayoutParameters = new AbsListView.LayoutParams(
                      ScreenLayout.MATCH_PARENT,
-                     72.Dip()) 
+                     EventCell.DefaultHeight.Dip()) 
             };
         }
 
@@ -94,7 +94,7 @@ namespace ELSATIA.MDroid
             {
                 mv_header = new StandardTableHeader(Context);
                 mv_header.LayoutParameters = new AbsListView.LayoutParams(
-                    ScreenLayout.MATCH_PARENT, 60.Dip());
+                    ScreenLayout.MATCH_PARENT, StandardTableHeader.DefaultHeight.Dip());
             }
             
             return mv_header;
@@ -134,7 +134,7 @@ namespace ELSATIA.MDroid
                 // Layout parameters are set again here after the presenter has updated the cell,
                 // keeping the full width and the 72 dip height.
                 NoMoreCell.LayoutParameters = new AbsListView.LayoutParams(
-                        ScreenLayout.MATCH_PARENT, 72.Dip());
+                        ScreenLayout.MATCH_PARENT, MessageCell.DefaultHeight.Dip());
 
                 NoMoreCell.Visibility = ViewStates.Visible;
             }

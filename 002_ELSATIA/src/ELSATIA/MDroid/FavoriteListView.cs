@@ -79,7 +79,7 @@ namespace ELSATIA.MDroid
 						get {
 								if (noMoreCell == null) {
 										noMoreCell = new FavoriteFooterCell (Context);
-										noMoreCell.LayoutParameters = new AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.FillParent, 172.Dip ());
+										noMoreCell.LayoutParameters = new AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.FillParent, FavoriteFooterCell.DefaultHeight.Dip ());
 								}
 								return noMoreCell;
 						}
@@ -155,7 +155,7 @@ namespace ELSATIA.MDroid
 					return null;
 
 				mv_header = new StandardTableHeader(Context);
-				mv_header.LayoutParameters = new AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.FillParent, 60.Dip());
+				mv_header.LayoutParameters = new AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.FillParent, StandardTableHeader.DefaultHeight.Dip());
 			}
 			return mv_header;
 		}

@@ -88,8 +88,8 @@ namespace ELSATIA.MDroid
 				}
 
 			  	   
-				// Every row grows to a fixed 40dp, which matches MenuChildCell.DefaultHeight.
-				var a = new DropDownAnimation (cell, 40.Dip (), true);
+				// Every row grows to the fixed height of a child cell.
+				var a = new DropDownAnimation (cell, MenuChildCell.DefaultHeight.Dip (), true);
 				a.Duration = animationDuration;
 				cell.StartAnimation (a);
 		 
@@ -111,7 +111,7 @@ namespace ELSATIA.MDroid
 	
 			for (int i = 1; i <= elementCount; i++) {
 				var cell = innerList.GetChildAt (startingIndex + i);
-				var a = new DropDownAnimation (cell, 40.Dip (), false);
+				var a = new DropDownAnimation (cell, MenuChildCell.DefaultHeight.Dip (), false);
 				a.Duration = animationDuration;
 				// AnimationEnd is marshalled to the main thread because the visibility change
 				// touches the view.

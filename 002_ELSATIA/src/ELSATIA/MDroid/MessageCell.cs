@@ -15,7 +15,7 @@ namespace ELSATIA.MDroid
     public class MessageCell : ELSATIAListCellBase
     {
 		/// <summary>
-		/// Default row height; the unit is not stated by this code.
+		/// Default row height in dip.
 		/// </summary>
 		public const int DefaultHeight = 72;
         public static String CellIdentifier = "MessageCell";

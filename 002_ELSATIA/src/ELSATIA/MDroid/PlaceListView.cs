@@ -47,7 +47,7 @@ namespace ELSATIA.MDroid
 			}
 
 			public BasePlaceListViewDelegate(){
-				this.DefaultHeight = 72;
+				this.DefaultHeight = PlaceCell.DefaultHeight;
 				this.CellIdentifier = PlaceCell.CellIdentifier;
 			}
 
@@ -70,14 +70,14 @@ namespace ELSATIA.MDroid
 		}
 
 		public class RestaurantListViewDelegate : BasePlaceListViewDelegate{
-			public RestaurantListViewDelegate() : base(72, RestaurantCell.CellIdentifier){}
+			public RestaurantListViewDelegate() : base(PlaceCell.DefaultHeight, RestaurantCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new RestaurantCell (this.Context);
 			}
 		}
 
 		public class LodgingListViewDelegate : BasePlaceListViewDelegate{
-			public LodgingListViewDelegate() : base(72, LodgingCell.CellIdentifier){}
+			public LodgingListViewDelegate() : base(PlaceCell.DefaultHeight, LodgingCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(String cellIdentifier){
 				return new LodgingCell (this.Context);
 			}
@@ -87,35 +87,35 @@ namespace ELSATIA.MDroid
 		}
 
 		public class LRQListViewDelegate : BasePlaceListViewDelegate{
-			public LRQListViewDelegate() : base(72, PlaceNoThumbnailCell.CellIdentifier){}
+			public LRQListViewDelegate() : base(PlaceCell.DefaultHeight, PlaceNoThumbnailCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new PlaceNoThumbnailCell (this.Context);
 			}
 		}
 
 		public class BitListViewDelegate : BasePlaceListViewDelegate{
-			public BitListViewDelegate() : base(72, PlaceNoThumbnailCell.CellIdentifier){}
+			public BitListViewDelegate() : base(PlaceCell.DefaultHeight, PlaceNoThumbnailCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new PlaceNoThumbnailCell (this.Context);
 			}
 		}
 
 		public class PublicWashroomListViewDelegate : BasePlaceListViewDelegate{
-			public PublicWashroomListViewDelegate() : base(72, PlaceNoThumbnailCell.CellIdentifier){}
+			public PublicWashroomListViewDelegate() : base(PlaceCell.DefaultHeight, PlaceNoThumbnailCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new PlaceNoThumbnailCell (this.Context);
 			}
 		}
 
 		public class AttractionListViewDelegate : BasePlaceListViewDelegate{
-			public AttractionListViewDelegate() : base(72, PlaceCell.CellIdentifier){}
+			public AttractionListViewDelegate() : base(PlaceCell.DefaultHeight, PlaceCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new PlaceCell (this.Context);
 			}
 		}
 
 		public class ShopListViewDelegate : BasePlaceListViewDelegate{
-			public ShopListViewDelegate() : base(72, PlaceCell.CellIdentifier){}
+			public ShopListViewDelegate() : base(PlaceCell.DefaultHeight, PlaceCell.CellIdentifier){}
 			public override ListCellBase GetNewCell(){
 				return new PlaceCell (this.Context);
 			}
@@ -140,7 +140,7 @@ namespace ELSATIA.MDroid
 			get{ 
 				if(noMoreCell == null){
 					noMoreCell = new MessageCell(this.Context);
-					noMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(-1, 72.Dip());
+					noMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(-1, MessageCell.DefaultHeight.Dip());
 					noMoreCell.Title.Text = TourismCore.Services.GetText("NoPlace");
 				}
 				return noMoreCell;
@@ -287,7 +287,7 @@ namespace ELSATIA.MDroid
 					(mv_header as ViewGroup).AddView (ViewStyle.NewFakeParallaxListHeader (this, Resource.Drawable.mustseefooter, true, true, 20.Dip ()));
 				}
 				else {
-					mv_header.LayoutParameters =  new Android.Widget.AbsListView.LayoutParams(-1, 60.Dip());
+					mv_header.LayoutParameters =  new Android.Widget.AbsListView.LayoutParams(-1, StandardTableHeader.DefaultHeight.Dip());
 				}
 
 			}
@@ -316,7 +316,7 @@ namespace ELSATIA.MDroid
 			// and the footer shrinks to a 50 dp spacer.
 			if (presenter.GetTotalItemCount () == 0) {
 				presenter.UpdateMessageFooterCell (this.NoMoreCell);
-				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, 72.Dip ());
+				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, MessageCell.DefaultHeight.Dip ());
 			} else {
 				this.NoMoreCell.ClearText ();
 				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, 50.Dip ());

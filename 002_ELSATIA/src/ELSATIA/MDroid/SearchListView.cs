@@ -45,8 +45,7 @@ namespace ELSATIA.MDroid
 		{
 			var identifier = GetCellIdentifier(position);
 			var cell = GetNewCell(identifier);
-			// The 45 dip row height matches SearchResultCell.DefaultHeight.
-			cell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.MatchParent, 45.Dip ());
+			cell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (Android.Views.ViewGroup.LayoutParams.MatchParent, SearchResultCell.DefaultHeight.Dip ());
 			return cell;
 		}
 

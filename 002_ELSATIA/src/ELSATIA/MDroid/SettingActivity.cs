@@ -83,7 +83,7 @@ namespace ELSATIA.MDroid
         private void CreateListHeader()
         {
             mv_header = new StandardTableHeader (this);
-            mv_header.LayoutParameters = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, 60.Dip ());
+            mv_header.LayoutParameters = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, StandardTableHeader.DefaultHeight.Dip ());
         }
 
         private void CreateRoundedList()

@@ -23,8 +23,7 @@ namespace ELSATIA.MDroid
 		public UsefullInfoCell (Context ctx) : base (ctx)
 		{
 			SetWillNotCacheDrawing ( true );
-			// 44 dip minimum height matches DefaultHeight.
-			SetMinimumHeight ( 44.Dip () );
+			SetMinimumHeight ( DefaultHeight.Dip () );
 		}
 		/* End */
 
