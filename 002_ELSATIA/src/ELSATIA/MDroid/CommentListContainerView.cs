@@ -40,7 +40,7 @@ namespace ELSATIA.MDroid
 			loadingView = new LoadingView(Context, this);
 
 			mainContainer = new LinearLayout (Context);
-			mainContainer.LayoutParameters = new ViewGroup.LayoutParams(-1, -1);
+			mainContainer.LayoutParameters = new ViewGroup.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
 			mainContainer.Orientation = Orientation.Vertical;
 			AddView (mainContainer);
 
@@ -55,7 +55,7 @@ namespace ELSATIA.MDroid
 
 		private void CreateSegmentedControl(){
 			m_sortView = new FilterSegmentedView (Context);
-			m_sortView.LayoutParameters = new RelativeLayout.LayoutParams (-1, 40.Dip ());
+			m_sortView.LayoutParameters = new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, 40.Dip ());
 			mainContainer.AddView (m_sortView);
 			presenter.InitializeViewOptions (m_sortView);
 
@@ -81,7 +81,7 @@ namespace ELSATIA.MDroid
 				if (m_tripAdvisorComments == null) {
 
 					m_tripAdvisorComments = new CommentListView (Context, presenter.TripAdvisorListPresenter, loadingView);
-					m_tripAdvisorComments.LayoutParameters = new ViewGroup.LayoutParams (-1, -1);
+					m_tripAdvisorComments.LayoutParameters = new ViewGroup.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
 					mainContainer.AddView (m_tripAdvisorComments);
 					presenter.TripAdvisorListPresenter.InitializeWithView (m_tripAdvisorComments);
 				}
@@ -93,7 +93,7 @@ namespace ELSATIA.MDroid
 			get{
 				if (m_ELSATIAComments == null) {
 					m_ELSATIAComments = new CommentListView (Context, presenter.ELSATIAListPresenter, loadingView);
-					m_ELSATIAComments.LayoutParameters = new ViewGroup.LayoutParams (-1, -1);
+					m_ELSATIAComments.LayoutParameters = new ViewGroup.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
 					mainContainer.AddView (m_ELSATIAComments);
 					presenter.ELSATIAListPresenter.InitializeWithView (m_ELSATIAComments);
 				}

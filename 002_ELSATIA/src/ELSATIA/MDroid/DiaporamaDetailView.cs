@@ -74,7 +74,7 @@ namespace ELSATIA.MDroid
 
             this.viewFlipper = new CustomViewAnimator(this.Context, this); 
             this.viewFlipper.SetPadding(0, 0, 0, 0);
-            this.viewFlipper.LayoutParameters = new RelativeLayout.LayoutParams(-1, -1);
+            this.viewFlipper.LayoutParameters = new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
             // Slides are loaded during construction, before the presenter's InitializeWithView
             // runs.
             this.viewFlipper.LoadSlides(this.m_presenter.Source.SlidesCount, this.m_presenter.Source.StartAtIndex);
@@ -185,7 +185,7 @@ namespace ELSATIA.MDroid
                 }
 
                 this.mapView = new DiaporamaMapView(this.Context, this.mapPresenter);
-                this.mapView.LayoutParameters = new RelativeLayout.LayoutParams(-1, -1);
+                this.mapView.LayoutParameters = new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
                 this.mapView.Visibility = ViewStates.Gone;
                 // Index 1 puts the map above the slide flipper, which was the first child added.
                 this.AddView(this.mapView, 1);

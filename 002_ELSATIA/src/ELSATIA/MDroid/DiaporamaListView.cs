@@ -45,9 +45,8 @@ namespace ELSATIA.MDroid
             if (this.mv_header == null)
             {
                 this.mv_header = new StandardTableHeader(this.Context);
-                // -1 is MatchParent, so the header spans the full list width at a fixed 60 dip
-                // height.
-                this.mv_header.LayoutParameters = new AbsListView.LayoutParams(-1, StandardTableHeader.DefaultHeight.Dip());
+                // The header spans the full list width at a fixed 60 dip height.
+                this.mv_header.LayoutParameters = new AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, StandardTableHeader.DefaultHeight.Dip());
             }
 
             View e = this.mv_header;

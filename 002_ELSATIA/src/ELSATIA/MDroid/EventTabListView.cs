@@ -37,13 +37,13 @@ namespace ELSATIA.MDroid
         {
             ViewStyle.SetDefaultBackground (this);
             datePickerHeader = new DatePickerHeader (Context, this);
-            datePickerHeader.LayoutParameters = (new RelativeLayout.LayoutParams(-1, 40.Dip()));
+            datePickerHeader.LayoutParameters = (new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, 40.Dip()));
             // Choosing a date starts a new query straight away.
             datePickerHeader.ValueSelected += OnDateChanged;
             this.CenterOnTop (datePickerHeader);
 
             m_sortView = new FilterSegmentedView (Context);
-            m_sortView.LayoutParameters = (new RelativeLayout.LayoutParams(-1, 40.Dip()));
+            m_sortView.LayoutParameters = (new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, 40.Dip()));
 			// Vertical order is date picker, sort bar, list; each view anchors to the one above
 			// it.
 			this.MoveUnder (m_sortView, datePickerHeader);
@@ -52,7 +52,7 @@ namespace ELSATIA.MDroid
 
             // The list gets the loading view so it can show progress while a query runs.
             listView = new EventListView (Context, presenter, loadingView);
-            listView.LayoutParameters = (new RelativeLayout.LayoutParams (-1, -1));
+            listView.LayoutParameters = (new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT));
             this.MoveUnder (listView, m_sortView);
 
             // Runs last, so the presenter finds the list, sort view and date picker through the

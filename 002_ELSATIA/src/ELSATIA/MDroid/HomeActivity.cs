@@ -115,7 +115,7 @@ namespace ELSATIA.MDroid
 		    m_topBanner.SetBackgroundColor(ViewStyle.CustomColor.Orange);
             // The orange banner spans the full width and is 20dp shorter than the logo, so the
             // logo, moved up by 30 in UpdateLayout, overhangs it.
-            m_topBanner.LayoutParameters = new RelativeLayout.LayoutParams(-1, (int)Math.Round(s / 2.2 - 20.Dip()));
+            m_topBanner.LayoutParameters = new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, (int)Math.Round(s / 2.2 - 20.Dip()));
 
 			presenter.InitializeWithView (this);
 		}
@@ -132,7 +132,7 @@ namespace ELSATIA.MDroid
 			parallaxImage.LayoutParameters = new RelativeLayout.LayoutParams (screenWidth, (int)(screenWidth * 0.8f));
 
 			parallax = new RelativeLayout (this);
-			parallax.LayoutParameters = new ViewGroup.LayoutParams (-1, (int)(screenWidth * 0.8f));
+			parallax.LayoutParameters = new ViewGroup.LayoutParams (ScreenLayout.MATCH_PARENT, (int)(screenWidth * 0.8f));
 			parallax.MoveToTopLeft (parallaxImage);
 
 		}
@@ -183,7 +183,7 @@ namespace ELSATIA.MDroid
 		{	
 			m_menuPresenter = new MenuListPresenter (presenter);
 			m_menuList = new MenuLinearList (this, m_menuPresenter); 
-			m_menuList.LayoutParameters = new RelativeLayout.LayoutParams (-1, -1);
+			m_menuList.LayoutParameters = new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
 			// The parallax picture becomes the list header, so it scrolls away with the menu.
 			m_menuList.Header = parallax;
 			m_menuPresenter.InitializeWithView (m_menuList);

@@ -28,7 +28,7 @@ namespace ELSATIA.MDroid
             this.SetBackgroundColor(Color.Transparent);
 
             image = new ImageViewWatched(this.Context);
-            image.LayoutParameters = new RelativeLayout.LayoutParams(-1, -1);
+            image.LayoutParameters = new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
             image.SetScaleType(ScaleType);
             image.DrawableChanged = OnImageDrawableChanged;
 
@@ -37,7 +37,7 @@ namespace ELSATIA.MDroid
 
             activity = new LoadingView(this.Context, this);
             activity.SetBackgroundColor(Color.Transparent);
-            activity.LayoutParameters = new RelativeLayout.LayoutParams(-1, -1);
+            activity.LayoutParameters = new RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
             activity.SetGravity(GravityFlags.Center);
 
             activity.ShowSpinnerOnly = true;

@@ -39,7 +39,7 @@ namespace ELSATIA.MDroid
             listView = new LRQPlaceListView (Context, presenter);
             // -1 is MatchParent in both directions; MoveUnder below then pins the list under the
             // sort bar.
-            listView.LayoutParameters = (new RelativeLayout.LayoutParams (-1, -1));
+            listView.LayoutParameters = (new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT));
             //the list view is the same as top
             this.MoveToTopLeft (listView, 0, 0);
             this.MoveUnder (listView, m_sortView);

@@ -30,11 +30,11 @@ namespace ELSATIA.MDroid
 
 			// Create our layouts
 			this.generalLayout = new LinearLayout(ctx);
-			generalLayout.LayoutParameters = new ViewGroup.LayoutParams(-1, -2);
+			generalLayout.LayoutParameters = new ViewGroup.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.WRAP_CONTENT);
 			generalLayout.Orientation = Orientation.Vertical;
 
 			this.innerList = new LinearLayout(ctx);
-			innerList.LayoutParameters = new ViewGroup.LayoutParams(-1, -2);
+			innerList.LayoutParameters = new ViewGroup.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.WRAP_CONTENT);
 			innerList.Orientation = Orientation.Vertical;
 
 			// The inner list is added first; Header is later inserted at index 0 so it sits above
@@ -91,7 +91,7 @@ namespace ELSATIA.MDroid
 
 			dataSource.UpdateCell (final, index);
 
-			final.LayoutParameters = new ViewGroup.LayoutParams (-1, -2);
+			final.LayoutParameters = new ViewGroup.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.WRAP_CONTENT);
 
 			return final;
 		}

@@ -29,7 +29,7 @@ namespace ELSATIA.MDroid
 		{
 			int defaulteWidth = 240.Dip ();
 			TextTitle.SetSingleLine(true);
-			var titleWlp = new RelativeLayout.LayoutParams (-1, -2);
+			var titleWlp = new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.WRAP_CONTENT);
 			// The right margin keeps the title clear of the 20dp arrow anchored 5 from the right
 			// edge.
 			titleWlp.RightMargin = DefaultHeight.Dip ();

@@ -46,7 +46,7 @@ namespace ELSATIA.MDroid
 			TextTitle.SetMaxWidth(maxWidth);
 			TextTitle.Ellipsize = TextUtils.TruncateAt.End;
 			TextTitle.SetHorizontallyScrolling (true);
-			var titleWlp = new RelativeLayout.LayoutParams (-1, -2);
+			var titleWlp = new RelativeLayout.LayoutParams (ScreenLayout.MATCH_PARENT, ScreenLayout.WRAP_CONTENT);
 			titleWlp.RightMargin = 40.Dip ();
 			TextTitle.LayoutParameters = titleWlp;
 			DisclosureImage.LayoutParameters = new RelativeLayout.LayoutParams (20.Dip(), 20.Dip ());

@@ -75,7 +75,7 @@ namespace ELSATIA.MDroid
 	
 					// A new cell starts at height 0 so that the drop-down animation grows it from
 					// nothing.
-					cell.LayoutParameters = new Android.Widget.LinearLayout.LayoutParams (-1, 0);
+					cell.LayoutParameters = new Android.Widget.LinearLayout.LayoutParams (ScreenLayout.MATCH_PARENT, 0);
 	
 					innerList.AddView (cell, i);
 					cell.Visibility = ViewStates.Visible;

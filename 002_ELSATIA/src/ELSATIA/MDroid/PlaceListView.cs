@@ -140,7 +140,7 @@ namespace ELSATIA.MDroid
 			get{ 
 				if(noMoreCell == null){
 					noMoreCell = new MessageCell(this.Context);
-					noMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(-1, MessageCell.DefaultHeight.Dip());
+					noMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, MessageCell.DefaultHeight.Dip());
 					noMoreCell.Title.Text = TourismCore.Services.GetText("NoPlace");
 				}
 				return noMoreCell;
@@ -248,7 +248,7 @@ namespace ELSATIA.MDroid
 
 			// Creation height comes from the delegate; for PlaceCell rows GetCellView replaces it
 			// with the projected height.
-			cell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, placeListDelegate.DefaultHeight.Dip ());
+			cell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (ScreenLayout.MATCH_PARENT, placeListDelegate.DefaultHeight.Dip ());
 			
 			return cell;
 		}
@@ -266,7 +266,7 @@ namespace ELSATIA.MDroid
 
 			if(final is PlaceCell){
 				int cellHeight = ((PlaceCell)final).GetProjectedHeight();
-				final.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(-1, cellHeight.Dip());
+				final.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, cellHeight.Dip());
 			}
 
 			return final;
@@ -282,12 +282,12 @@ namespace ELSATIA.MDroid
 				// A must-see list gets a wrap-content header holding a fake parallax image; any
 				// other list gets a fixed 60 dp header.
 				if(this.presenter.RootPresenter.IsMustSee){
-					mv_header.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(-2,-2);
+					mv_header.LayoutParameters = new Android.Widget.AbsListView.LayoutParams(ScreenLayout.WRAP_CONTENT,ScreenLayout.WRAP_CONTENT);
 
 					(mv_header as ViewGroup).AddView (ViewStyle.NewFakeParallaxListHeader (this, Resource.Drawable.mustseefooter, true, true, 20.Dip ()));
 				}
 				else {
-					mv_header.LayoutParameters =  new Android.Widget.AbsListView.LayoutParams(-1, StandardTableHeader.DefaultHeight.Dip());
+					mv_header.LayoutParameters =  new Android.Widget.AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, StandardTableHeader.DefaultHeight.Dip());
 				}
 
 			}
@@ -316,10 +316,10 @@ namespace ELSATIA.MDroid
 			// and the footer shrinks to a 50 dp spacer.
 			if (presenter.GetTotalItemCount () == 0) {
 				presenter.UpdateMessageFooterCell (this.NoMoreCell);
-				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, MessageCell.DefaultHeight.Dip ());
+				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (ScreenLayout.MATCH_PARENT, MessageCell.DefaultHeight.Dip ());
 			} else {
 				this.NoMoreCell.ClearText ();
-				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (-1, 50.Dip ());
+				this.NoMoreCell.LayoutParameters = new Android.Widget.AbsListView.LayoutParams (ScreenLayout.MATCH_PARENT, 50.Dip ());
 			}
 		}
 

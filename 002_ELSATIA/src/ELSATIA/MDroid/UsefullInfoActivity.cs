@@ -39,7 +39,7 @@ namespace ELSATIA.MDroid
 			ViewStyle.AddNavBarFavoriteButton ( this, topBar );
 
 			listView = new UsefullInfoListView (this, presenter, loadView);
-			listView.LayoutParameters = new Android.Widget.RelativeLayout.LayoutParams(-1,-1);
+			listView.LayoutParameters = new Android.Widget.RelativeLayout.LayoutParams(ScreenLayout.MATCH_PARENT, ScreenLayout.MATCH_PARENT);
 
 			// Binding the view to the presenter comes last, once the list view exists.
 			presenter.InitializeWithView ( listView );

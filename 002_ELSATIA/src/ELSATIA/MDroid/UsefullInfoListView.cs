@@ -41,7 +41,7 @@ namespace ELSATIA.MDroid
 			if (mv_header == null) {
 				mv_header = new StandardTableHeader ( Context );
 
-				mv_header.LayoutParameters = new AbsListView.LayoutParams(-1, StandardTableHeader.DefaultHeight.Dip());
+				mv_header.LayoutParameters = new AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, StandardTableHeader.DefaultHeight.Dip());
 			}
 
 			return mv_header;
