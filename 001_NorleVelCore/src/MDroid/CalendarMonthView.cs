@@ -191,8 +191,8 @@ namespace NorleVel.Core.MDroid
 		public int GetRowHeight() {
 			var parent = (ViewGroup) this.Parent;
 			if (parent != null)
-				return ((parent.Height / 3) * 2 - 50.Dip()) / 6;
-			return ((Context.Resources.DisplayMetrics.HeightPixels / 3) * 2 - 50.Dip()) / 6;
+				return ((parent.Height / 3) * 2 - headerHeight) / 6;
+			return ((Context.Resources.DisplayMetrics.HeightPixels / 3) * 2 - headerHeight) / 6;
 		}
 
 		protected override void OnScrollChanged(int l, int t, int oldl, int oldt) {
