@@ -37,7 +37,7 @@ namespace NorleVel.Core.MDroid
             this.selectorId = selectorId;
 
             spinComponents = new Dictionary<Component, SpinWheel>();
-            LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, 175.Dip());
+            LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, SpinWheel.DefaultHeight.Dip());
         }
 
         protected override void OnLayout (bool changed, int l, int t, int r, int b)
@@ -73,7 +73,7 @@ namespace NorleVel.Core.MDroid
         private SpinWheel AddComponent (Component component, List<SpinWheelItem> spinItems, float percentWidth)
         {
             var spinWheel = new SpinWheel(Context, backgroundId, selectorId);
-            var spinWheelLayout = new LayoutParams((int)(MeasuredWidth * percentWidth), 175.Dip());
+            var spinWheelLayout = new LayoutParams((int)(MeasuredWidth * percentWidth), SpinWheel.DefaultHeight.Dip());
             spinWheel.LayoutParameters = spinWheelLayout;
             spinWheel.SetItems(spinItems);
             spinComponents.Add(component, spinWheel);
