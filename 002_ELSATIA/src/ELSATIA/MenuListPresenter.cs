@@ -294,7 +294,7 @@ namespace ELSATIA
                 EventSummaryPresenter evtSummaryPresenter = new EventSummaryPresenter(entry, GetEventTypeFromMenuType(entry.Type));
                 Services.ViewFlow.NavigateTo(evtSummaryPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.EventTheaters)
+            else if (entry.Type == CustomMenuTypeEnum.EventTheaters)
             {
                 PlaceSummaryPresenter theatersSummaryPresenter =
                     new PlaceSummaryPresenter(entry, GetPlaceTypeFromMenuType(entry.Type), m_rootPresenter.RegionId);
@@ -329,29 +329,29 @@ namespace ELSATIA
 
                 Services.ViewFlow.NavigateTo(faqListPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.GettingHere)
+            else if (entry.Type == CustomMenuTypeEnum.GettingHere)
             {
                 UsefullInfoListPresenter gettingHereListPresenter
                     = new UsefullInfoListPresenter(entry, CustomPostTypeEnum.GetttingHereFAQ);
 
                 Services.ViewFlow.NavigateTo(gettingHereListPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.MovingAround)
+            else if (entry.Type == CustomMenuTypeEnum.MovingAround)
             {
                 UsefullInfoListPresenter movingAroundListPresenter
                     = new UsefullInfoListPresenter(entry, CustomPostTypeEnum.MovingAroundFAQ);
 
                 Services.ViewFlow.NavigateTo(movingAroundListPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.PublicWashroom)
+            else if (entry.Type == CustomMenuTypeEnum.PublicWashroom)
             {
                 PlaceSummaryPresenter toiletteSummaryPresenter = // Type -> Place Summary
                     new PlaceSummaryPresenter(entry, GetPlaceTypeFromMenuType(entry.Type), m_rootPresenter.RegionId);
 
                 Services.ViewFlow.NavigateTo(toiletteSummaryPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.SocialNetworkFacebook ||
-                     entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.SocialNetworkTwitter)
+            else if (entry.Type == CustomMenuTypeEnum.SocialNetworkFacebook ||
+                     entry.Type == CustomMenuTypeEnum.SocialNetworkTwitter)
             {
                 if (Services.Network.IsInternetAvailable)
                 {
@@ -398,14 +398,14 @@ namespace ELSATIA
 
                 Services.ViewFlow.NavigateTo(settingSummaryPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.Favorites)
+            else if (entry.Type == CustomMenuTypeEnum.Favorites)
             {
                 FavoriteSummaryPresenter favoriteSummaryPresenter
                    = new FavoriteSummaryPresenter(entry);
 
                 Services.ViewFlow.NavigateTo(favoriteSummaryPresenter);
             }
-            else if (entry.Type == (MenuTypeEnum)CustomMenuTypeEnum.MobileApps)
+            else if (entry.Type == CustomMenuTypeEnum.MobileApps)
             {
                 // The apps screen opens only when connected; on an OS family other than iOS or
                 // Android there is no URL key and nothing opens.
@@ -454,16 +454,16 @@ namespace ELSATIA
                 case var _ when menuType == MenuTypeEnum.Restaurant:
                     type = PlaceTypeEnum.Restaurant;
                     break;
-                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.MustSeeAttraction:
+                case var _ when menuType == CustomMenuTypeEnum.MustSeeAttraction:
                     type = CustomPlaceType.MajorAttraction;
                     break;
-                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.EventTheaters:
+                case var _ when menuType == CustomMenuTypeEnum.EventTheaters:
                     type = CustomPlaceType.Theater;
                     break;
-                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.Bit:
+                case var _ when menuType == CustomMenuTypeEnum.Bit:
                     type = CustomPlaceType.BIT;
                     break;
-                case var _ when menuType == (MenuTypeEnum)CustomMenuTypeEnum.PublicWashroom:
+                case var _ when menuType == CustomMenuTypeEnum.PublicWashroom:
                     type = CustomPlaceType.Toilette;
                     break;
                 default:

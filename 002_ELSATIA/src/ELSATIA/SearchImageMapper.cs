@@ -32,13 +32,13 @@ namespace ELSATIA
 					return LodgingImage;
 
 				// Custom place types are cast into the same enum so they compare against SubType.
-				if (placeType == PlaceTypeEnum.Attraction || placeType == (PlaceTypeEnum)CustomPlaceType.MajorAttraction)
+				if (placeType == PlaceTypeEnum.Attraction || placeType == CustomPlaceType.MajorAttraction)
 					return ActivityImage;
 
 				if (placeType == PlaceTypeEnum.Shop)
 					return ShopImage;
 
-				if (placeType == (PlaceTypeEnum)CustomPlaceType.Toilette || placeType == (PlaceTypeEnum)CustomPlaceType.BIT)
+				if (placeType == CustomPlaceType.Toilette || placeType == CustomPlaceType.BIT)
 					return InfoImage;
 			}
 			else if (searchType == SearchEntityType.Region)

@@ -87,11 +87,11 @@ namespace ELSATIA
 
 			switch (this.m_postType)
 			{
-                case var _ when this.m_postType == (TourismCore.PostTypeEnum)CustomPostTypeEnum.GetttingHereFAQ:
+                case var _ when this.m_postType == CustomPostTypeEnum.GetttingHereFAQ:
                     id = (int)AttributeRootEnum.GettingHere;
                     break;
 
-                case var _ when this.m_postType == (TourismCore.PostTypeEnum)CustomPostTypeEnum.MovingAroundFAQ:
+                case var _ when this.m_postType == CustomPostTypeEnum.MovingAroundFAQ:
                     id = (int)AttributeRootEnum.MovingAround;
                     break;
 

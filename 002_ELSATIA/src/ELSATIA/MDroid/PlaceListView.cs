@@ -190,15 +190,15 @@ namespace ELSATIA.MDroid
 		int CalculateCellHeight(){
 
 			MenuTypeEnum context = presenter.RootPresenter.MenuContextType;
-			if (context == (MenuTypeEnum)CustomMenuTypeEnum.QuebecRoad) {
+			if (context == CustomMenuTypeEnum.QuebecRoad) {
 				return 72;
-			} else if (context == (MenuTypeEnum)MenuTypeEnum.Restaurant) {
+			} else if (context == MenuTypeEnum.Restaurant) {
 				return 72;
-			} else if (context == (MenuTypeEnum)MenuTypeEnum.Lodging) {
+			} else if (context == MenuTypeEnum.Lodging) {
 				return 72;
-			} else if (context == (MenuTypeEnum)CustomMenuTypeEnum.Bit) {
+			} else if (context == CustomMenuTypeEnum.Bit) {
 				return 72;
-			} else if (context == (MenuTypeEnum)CustomMenuTypeEnum.PublicWashroom) {
+			} else if (context == CustomMenuTypeEnum.PublicWashroom) {
 				return 72;
 			} else {
 				return 72;
