@@ -82,10 +82,10 @@ namespace NorleVel.Core.MDroid
 			imageView.SetImageResource(image);
 			imageView.SetScaleType(ImageView.ScaleType.FitCenter);
 
-			LayoutParams layoutParams = new LinearLayout.LayoutParams((int)ImageWidth.Dip(),(int)ImageHeight.Dip());
+			LayoutParams layoutParams = new LinearLayout.LayoutParams(ImageWidth.Dip(),ImageHeight.Dip());
 			// The margin is split evenly between left and right, so two neighbouring images are
 			// separated by the full margin.
-			layoutParams.SetMargins((int)m_margin.Dip()/2 ,0, (int)m_margin.Dip()/2, 0);
+			layoutParams.SetMargins(m_margin.Dip()/2 ,0, m_margin.Dip()/2, 0);
 
 			// Position is captured per view; with RightToLeft a tap reports the mirrored index,
 			// matching how ActiveIndexes maps indexes to views.

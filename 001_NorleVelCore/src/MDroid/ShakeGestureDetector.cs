@@ -68,7 +68,7 @@ namespace NorleVel.Core.MDroid
 		int EventDiffMillisec (SensorEvent e)
 		{
 			// Sensor timestamps are in nanoseconds, so dividing by 1,000,000 gives milliseconds.
-			return	(int)Math.Min ((e.Timestamp - (long)mFirstEventTimestamp) / 1000000, int.MaxValue);	
+			return	(int)Math.Min ((e.Timestamp - mFirstEventTimestamp) / 1000000, int.MaxValue);	
 		}
 
 		void TriggerDeviceShaked ()

@@ -120,7 +120,7 @@ namespace ELSATIA
         {
             int padding = 0;
             if (numberOfFilterLine > 0)
-                padding += (int)(14 * numberOfFilterLine);
+                padding += 14 * numberOfFilterLine;
 
             m_view.ChangeTableViewRowHeightFactor(padding);
         }
