@@ -244,10 +244,7 @@ namespace NorleVel.Core.MDroid
 			cv.CurrentMapable = mapable;
 			cv.DisclosureClick += () => OnCalloutDisclosureClick (cv);
 			OnCalloutViewShown (cv);
-			var cv2 = (Android.Views.View)cv;
-
-
-			return cv2;
+			return cv;
 		}
 
 		public Tile GetTile(int xValue, int yValue, int zoom)

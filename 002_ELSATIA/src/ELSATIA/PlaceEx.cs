@@ -269,9 +269,7 @@ namespace ELSATIA
         /// <returns>The slide urls.</returns>
         public List<Extension> GetSlideUrls()
         {
-            List<Extension> result = null;
-            result = (List<Extension>)GetExtensions((int)ExtensionKeyEnum.MemberSlideUrl).ToList();
-            return (result);
+            return GetExtensions((int)ExtensionKeyEnum.MemberSlideUrl).ToList();
         }
 
         /// <summary>

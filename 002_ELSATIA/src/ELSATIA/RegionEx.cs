@@ -21,8 +21,7 @@ namespace ELSATIA
         /// <returns>Les SlideUrls.</returns>
         public List<Extension> GetSlideUrls()
         {
-            List<Extension> result = (List<Extension>)GetExtensions((int)ExtensionKeyEnum.MemberSlideUrl).ToList();
-            return result;
+            return GetExtensions((int)ExtensionKeyEnum.MemberSlideUrl).ToList();
         }
 
         /// <summary>

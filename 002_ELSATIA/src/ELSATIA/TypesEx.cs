@@ -120,8 +120,7 @@ namespace ELSATIA
 
         public static implicit operator ExtensionKeyEnum(int i)
         {
-            ExtensionKeyEnum k = new ExtensionKeyEnum(i);
-            return k;
+            return new ExtensionKeyEnum(i);
         }
     }
 
@@ -198,8 +197,7 @@ namespace ELSATIA
 
         public static implicit operator AttributeRootEnum(int i)
         {
-            AttributeRootEnum k = new AttributeRootEnum(i);
-            return k;
+            return new AttributeRootEnum(i);
         }
 
 

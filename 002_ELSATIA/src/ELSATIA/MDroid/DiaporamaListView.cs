@@ -34,8 +34,7 @@ namespace ELSATIA.MDroid
 
         public override ListCellBase CreateCellView(int position)
         {
-            ListCellBase e = new DiaporamaCell(this.Context);
-            return e;
+            return new DiaporamaCell(this.Context);
         }
 
         public override View GetListHeaderView()
@@ -49,8 +48,7 @@ namespace ELSATIA.MDroid
                 this.mv_header.LayoutParameters = new AbsListView.LayoutParams(ScreenLayout.MATCH_PARENT, StandardTableHeader.DefaultHeight.Dip());
             }
 
-            View e = this.mv_header;
-            return e;
+            return this.mv_header;
         }
 
         public void SetIcon(byte[] iconData)
@@ -73,8 +71,7 @@ namespace ELSATIA.MDroid
             {
                 // Depends on GetListHeaderView having run first, because mv_header is null until
                 // then.
-                ILabel e = this.Adapters.GetLabel(this.mv_header.TitleLabel);
-                return e;
+                return this.Adapters.GetLabel(this.mv_header.TitleLabel);
             }
         }
 
@@ -82,8 +79,7 @@ namespace ELSATIA.MDroid
         {
             get
             {
-                ILabel e = this.Adapters.GetLabel(this.mv_header.SubTitleLabel);
-                return e;
+                return this.Adapters.GetLabel(this.mv_header.SubTitleLabel);
             }
         }
 
@@ -91,8 +87,7 @@ namespace ELSATIA.MDroid
         {
             get
             {
-                IImage e = this.Adapters.GetImage(this.mv_header.Icon);
-                return e;
+                return this.Adapters.GetImage(this.mv_header.Icon);
             }
         }
 
@@ -107,8 +102,7 @@ namespace ELSATIA.MDroid
             {
                 // The activity's loading view is handed out as the list's activity indicator
                 // rather than one this list creates.
-                IActivityView e = this.loadingView;
-                return e;
+                return this.loadingView;
             }
         }
 

@@ -136,9 +136,7 @@ namespace ELSATIA.MDroid
 
 		public IListCell GetVisibleCell (Func<IListCell, bool> predicate)
 		{
-			IListCell final = null;
-
-			return final;
+			return null;
 		}
 			
 		public virtual void ReloadData ()
