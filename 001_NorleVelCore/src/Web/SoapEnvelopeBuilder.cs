@@ -2,12 +2,13 @@ using System.Text;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Security;
 
 namespace NorleVel.Core.Web
 {
 	/// <summary>
 	/// Builds SOAP envelope XML by plain string concatenation; content and field values are
-	/// appended exactly as given, without escaping.
+	/// escaped as XML text.
 	/// </summary>
 	public class SoapEnvelopeBuilder
 	{
@@ -64,7 +65,7 @@ namespace NorleVel.Core.Web
 			xml.Append (BeginTag(pre, type.TypeName));
 
 			if (type.TypeValue != null) {
-				xml.Append (type.TypeValue.Content);
+				xml.Append (SecurityElement.Escape (Convert.ToString (type.TypeValue.Content)));
 				
 			}else {
 				foreach (var child in type.Childs) {
@@ -98,7 +99,7 @@ namespace NorleVel.Core.Web
 				xml.Append (noValueTag);
 			} else {
 				xml.Append (BeginTag (prefix, fieldName));
-				xml.Append (fieldValue);
+				xml.Append (SecurityElement.Escape (Convert.ToString (fieldValue)));
 				xml.Append (EndTag (prefix, fieldName));
 			}
 		}
