@@ -85,8 +85,14 @@ namespace ELSATIA.MDroid
         {
             // Exposed values are one-based: active indexes 0 to 4 read as 1 to 5.
             get { return Increment(imageIndicator.ActiveIndexes).ToArray(); }
-            // Incoming values are shifted back to zero-based indexes.
-            set { imageIndicator.ActiveIndexes = Decrement (value).ToArray (); }
+            // Incoming values are shifted back to zero-based indexes, and the thumbs and text follow
+            // them: indexes 1 to 2 put the thumbs on 1 and 3.
+            set {
+                imageIndicator.ActiveIndexes = Decrement (value).ToArray ();
+                rangeSlider.SelectedMinValue = imageIndicator.ActiveIndexes.First ();
+                rangeSlider.SelectedMaxValue = imageIndicator.ActiveIndexes.Last () + 1;
+                UpdatePriceIndicator ();
+            }
         }
 
         IEnumerable<int> Decrement(int[] values) {
