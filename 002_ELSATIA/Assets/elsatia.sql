@@ -13,7 +13,7 @@ CREATE TABLE Menu (MenuId INT NOT NULL PRIMARY KEY, MenuTypeId INT NOT NULL, Par
   RegionId INT, AttributeCSVList TEXT, InactiveInRegionCSVList TEXT);
 CREATE TABLE MenuLocalize (MenuId INT NOT NULL, LanguageId INT NOT NULL, Title TEXT, PRIMARY KEY (MenuId, LanguageId));
 CREATE TABLE Region (RegionId INT NOT NULL PRIMARY KEY, RegionTypeId INT, Latitude NUMERIC, Longitude NUMERIC,
-  Thumbnail BLOB, Image BLOB, Phone TEXT);
+  Thumbnail BLOB, Image BLOB, Phone TEXT, SortKey INT);
 CREATE TABLE RegionLocalize (RegionId INT NOT NULL, LanguageId INT NOT NULL, Title TEXT, Summary TEXT, Detail TEXT,
   URL TEXT, Overlay BLOB, Splash BLOB, PRIMARY KEY (RegionId, LanguageId));
 CREATE TABLE RegionExtension (RegionId INT NOT NULL, ExtensionId INT NOT NULL, PRIMARY KEY (RegionId, ExtensionId));
@@ -259,8 +259,8 @@ INSERT INTO MenuLocalize VALUES
  (52,1,'Nos applications'),(52,2,'Our apps');
 
 -- regions: 1 and 2 (type 1), shopping streets 11 and 12 (type 101, LRQ)
-INSERT INTO Region VALUES (1,1,46.8139,-71.2080,NULL,NULL,'418 555-0100'),(2,1,47.5500,-70.4000,NULL,NULL,'418 555-0200'),
- (11,101,46.8110,-71.2190,NULL,NULL,NULL),(12,101,46.8140,-71.2270,NULL,NULL,NULL);
+INSERT INTO Region VALUES (1,1,46.8139,-71.2080,NULL,NULL,'418 555-0100',1),(2,1,47.5500,-70.4000,NULL,NULL,'418 555-0200',2),
+ (11,101,46.8110,-71.2190,NULL,NULL,NULL,1),(12,101,46.8140,-71.2270,NULL,NULL,NULL,2);
 UPDATE Region SET Thumbnail = (SELECT b FROM img), Image = (SELECT b FROM img);
 INSERT INTO RegionLocalize (RegionId, LanguageId, Title, Summary, Detail, URL) VALUES
  (1,1,'Québec','Capitale-Nationale','<p>La ville de Québec et ses environs.</p>','http://www.example.org/fr/quebec'),

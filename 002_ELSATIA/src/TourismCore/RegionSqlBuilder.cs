@@ -90,7 +90,7 @@ namespace TourismCore
 		{
 			return
 				(RegionSqlBuilder)this
-				.Select ("R.RegionId as Id", "RL.Title", "RL.Summary", "R.Latitude", "R.Longitude")
+				.Select ("R.RegionId as Id", "RL.Title", "RL.Summary", "R.Latitude", "R.Longitude", "R.SortKey")
 				.From ("Region R")
 				.Join ("RegionLocalize RL", "R.RegionId = RL.RegionId")
 				.Where ("RL.LanguageId = {0}", this.LanguageId);
