@@ -87,13 +87,11 @@ namespace ELSATIA
 		{
 			XmlDocument xmlDoc = new XmlDocument (); //Create an XML document object
 			xmlDoc.XmlResolver = null;
-			// A malformed response throws here, before the try, so isDownloading is not cleared on
-			// that path.
-			xmlDoc.Load((System.IO.Stream)data);
 			var list = new List<ImportedELSATIAFavorite>();
 
 			try
 			{
+				xmlDoc.Load((System.IO.Stream)data);
 				XmlElement rootElement = xmlDoc.DocumentElement;
 				foreach (XmlElement favoriteElement in rootElement)
 				{
